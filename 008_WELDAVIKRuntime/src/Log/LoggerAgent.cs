@@ -1,0 +1,12 @@
+namespace WELDAVIK.Runtime.Log
+{
+  public class LoggerAgent
+  {
+    public void Trace(string message)
+    {
+    
+    }
+
+    
+  }
+}

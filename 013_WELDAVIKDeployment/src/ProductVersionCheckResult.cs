@@ -1,0 +1,12 @@
+namespace WELDAVIK.Deployment
+{
+    public enum ProductVersionCheckResult
+    {
+        OK,
+        SignFail,
+        ErrorProductCode,
+        XmlError,
+        Unknown,
+        PublicRSAKeyError
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using ObdeRix.Base;
+using DaldeVex;
+namespace ObvaTec
+{
+    /*GNT-1, Graves non tratitée Indice de portance 1*/
+    [Serializable]
+    public class Material43 : Material
+    {
+        /// <summary>
+        /// Same parameter list as the other catalogue materials, passed unchanged to the base
+        /// constructor.
+        /// </summary>
+        public Material43(int id, string lable, string description,
+            bool cbrRetrieve, bool cbrEdit, bool youngEditable, bool possionEditable,
+            bool givePhoto, int photoWidth, string photoAdd, bool allowComment)
+            : base(id, lable, description, cbrRetrieve, cbrEdit, youngEditable, possionEditable,
+            givePhoto, photoWidth, photoAdd, allowComment)
+        { }
+
+        /// <summary>
+        /// Copy constructor used only by CloneMe, so a clone keeps the Material43 type.
+        /// </summary>
+        protected Material43(Material original)
+            : base(original)
+        { }
+
+        public override double YoungModule
+        { get { return 5000; } }
+
+        public override double PoissonModule
+        { get { return 0.33; } }
+
+        public override bool ValidInZone(LayerZone zone)
+        {
+            // Only ForllowingEarthWork is accepted; every other zone returns false.
+            return ((zone == LayerZone.ForllowingEarthWork ? true : false));
+        }
+
+        public override double MaxCBR()
+        { return 25; }
+
+        public override double MinCBR()
+        { return 1; }
+
+        public override double AlspahltPavementSafetyFactor(out Notification notification)
+        {
+            notification = null;
+            // A strain of 0.006443 gives 1, and half that strain gives about 12.7. Zero strain
+            // gives positive infinity.
+            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Above)) / 0.006443, -3.670667694);   //SLA5
+            // service à basse température = 175 µdef
+            // long terme, fissuration par fatigue  = 240 µdef à 75 µdef
+        }
+
+        public override double MaxThickness()
+        { return 15; }
+
+        public override double MinThickness()
+        { return 4; }
+
+        public override Material CloneMe()
+        {
+            return new Material43(this);
+        }
+
+        /// <summary>
+        /// Needs Layer and Layer.Section to be set, because both are dereferenced. T4 and T5 give
+        /// 0.75, T6 gives 0.85, and every other category gives 1. For example, 8 under T4 scales to
+        /// 6.
+        /// </summary>
+        public override double ThicknessReduction()
+        {
+            if (this.Layer.Section.TrafficCategory == TrafficCategory.T4 || this.Layer.Section.TrafficCategory == TrafficCategory.T5)
+                return 0.75;
+
+            if (this.Layer.Section.TrafficCategory == TrafficCategory.T6 || this.Layer.Section.TrafficCategory == TrafficCategory.T6)
+                return 0.85;
+
+            return 1;
+        }
+
+
+        public override bool ValidForTraffic(TrafficCategory category)
+        {
+            // Relies on enum order: only categories declared after T3 are accepted, the opposite
+            // set from Material44.
+            return (category > TrafficCategory.T3 ? true : false);
+        }
+
+        public override double LongTermFlexoTractionResistance()
+        {
+            return 3.85;
+        }
+    }
+}
