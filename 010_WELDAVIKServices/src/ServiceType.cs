@@ -34,6 +34,7 @@ namespace WELDAVIK.Services
         , UserLogin
         , UserLogout, UserAccess
         , UserGet
+        , UserSet
         , CheckLicense // checks to valid license
         , GTKDBAppSettingsGetValues
         , GTKDBSettingsGetValues

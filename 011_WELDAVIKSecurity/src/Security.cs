@@ -13,12 +13,12 @@ namespace WELDAVIK.Security
             {
                 switch (req.ServiceType)
                 {
-                    case ServiceType.SEC_GETUSER:
+                    case ServiceType.UserGet:
                         if (req.FistInputValueIsString)
                         {
                             // Mis usuarios están en una tabla 
-                            Request check = ServiceManager.ProcessRequest(ServiceType.DB_CHECK_TABLE, csTablaUsuarios);
-                            if (check.Result == Request.RequestResult.ERROR_NOPROVIDER) {
+                            Request check = ServiceManager.ProcessRequest(ServiceType.DBExistsTable, csTablaUsuarios);
+                            if (check.Result == Request.RequestResult.NoProvider) {
                                 throw new Exception("No existe proveedor del servicio 'DBExistsTable'");
                             }
                             if (!Convert.ToBoolean(check.Answer)) {
@@ -27,19 +27,19 @@ namespace WELDAVIK.Security
 
                             string sSQL = "SELECT * FROM GTKUsers WHERE username='" + ((object[])req.InputValues)[0].ToString().Replace("'", "''") + "'";
 
-                            Request sql = ServiceManager.ProcessRequest(ServiceType.DB_EXECUTE_QUERY, sSQL);
+                            Request sql = ServiceManager.ProcessRequest(ServiceType.DBGetTable, sSQL);
                             if (sql.Answer != null)
                             {
                                 System.Data.DataTable dt = (System.Data.DataTable)sql.Answer;
                                 if (dt.Rows.Count == 1)
                                 {
                                     req.Answer = new User(dt.Rows[0]);
-                                    req.Result = Request.RequestResult.OK;
+                                    req.Result = Request.RequestResult.NoErrors;
                                 }
                                 else
                                 {
                                     req.Answer = null;
-                                    req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                                    req.Result = Request.RequestResult.WrongInputValues;
                                 }
                             }
                             else
@@ -50,10 +50,10 @@ namespace WELDAVIK.Security
                         }
                         else
                         {
-                            req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                            req.Result = Request.RequestResult.WrongInputValues;
                         }
                         break;
-                    case ServiceType.SEC_LOGIN:
+                    case ServiceType.UserLogin:
                         if (req.FistInputValueIsString && req.InputValueIsType(1, typeof(string)))
                         {
                             // Validamos el usuario
@@ -61,8 +61,8 @@ namespace WELDAVIK.Security
                                             ((object[])req.InputValues)[0].ToString().Replace("'", "''") + "','" +
                                             ((object[])req.InputValues)[1].ToString().Replace("'", "''") + "'";
 
-                            Request ids = ServiceManager.ProcessRequest(ServiceType.DB_EXECUTE_INT, sSQL);
-                            if (ids.Result == Request.RequestResult.OK)
+                            Request ids = ServiceManager.ProcessRequest(ServiceType.DBExecuteScalar, sSQL);
+                            if (ids.Result == Request.RequestResult.NoErrors)
                             {
                                 int idUsr = -1;
                                 try
@@ -74,64 +74,64 @@ namespace WELDAVIK.Security
                                 {
                                     // Obtenemos el nombre
                                     sSQL = "SELECT nombre FROM security_users WHERE idUsuario=" + idUsr;
-                                    ids = ServiceManager.ProcessRequest(ServiceType.DB_EXECUTE_INT, sSQL);
-                                    if (ids.Result == Request.RequestResult.OK)
+                                    ids = ServiceManager.ProcessRequest(ServiceType.DBExecuteScalar, sSQL);
+                                    if (ids.Result == Request.RequestResult.NoErrors)
                                     {
                                         req.Answer = new User(idUsr, ids.Answer.ToString());
                                     }
                                 }
+                                req.Result = Request.RequestResult.NoErrors;
                             }
                             else
                             {
-                                ServiceManager.ProcessRequest( ServiceType.LOG,"Error en executeScalar");
+                                ServiceManager.ProcessRequest( ServiceType.LogInfo,"Error en executeScalar");
                                 // Devolvemos error
-                                req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                                req.Result = Request.RequestResult.WrongInputValues;
                                 req.Answer = null;
                             }
-                            req.Result = Request.RequestResult.OK;
                         }
                         else
                         {
-                            req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                            req.Result = Request.RequestResult.WrongInputValues;
                         }
                         break;
-                    case ServiceType.SEC_SETUSER:
+                    case ServiceType.UserSet:
                         if (req.FistInputValueIsInt)
                         {
-                            req.Result = Request.RequestResult.OK;
+                            req.Result = Request.RequestResult.NoErrors;
                         }
                         else
                         {
-                            req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                            req.Result = Request.RequestResult.WrongInputValues;
                         }
                         break;
-                    case ServiceType.SEC_CHEKACCESS:
+                    case ServiceType.UserAccess:
                         if (req.FistInputValueIsInt && req.InputValueIsType(1, typeof(string)))
                         {
                             string sSQL = "exec dbo.security_checkAccess " + ((object[])req.InputValues)[0] + " ,'" + ((object[])req.InputValues)[1].ToString().Replace("'", "''") + "'";
-                            ServiceManager.ProcessRequest(ServiceType.LOG, "CheckPermisos:"+sSQL );
-                            Request r = ServiceManager.ProcessRequest(ServiceType.DB_EXECUTE_INT, sSQL);
+                            ServiceManager.ProcessRequest(ServiceType.LogInfo, "CheckPermisos:"+sSQL );
+                            Request r = ServiceManager.ProcessRequest(ServiceType.DBExecuteScalar, sSQL);
                             req.Answer = r.Answer;
-                            req.Result = Request.RequestResult.OK;
+                            req.Result = Request.RequestResult.NoErrors;
                         }
                         else
                         {
-                            req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                            req.Result = Request.RequestResult.WrongInputValues;
                         }
                         break;
                 }
             }
             else
             {
-                req.Result = Request.RequestResult.ERROR_INPUTPARAMETERS;
+                req.Result = Request.RequestResult.WrongInputValues;
             }
         }
         public bool RegisterAllServices()
         {
-            ServiceManager.registerServiceProvider(ServiceType.SEC_LOGIN, this);
-            ServiceManager.registerServiceProvider(ServiceType.SEC_SETUSER, this);
-            ServiceManager.registerServiceProvider(ServiceType.SEC_CHEKACCESS, this);
-            ServiceManager.registerServiceProvider(ServiceType.SEC_GETUSER, this);
+            ServiceManager.registerServiceProvider(ServiceType.UserLogin, this);
+            ServiceManager.registerServiceProvider(ServiceType.UserSet, this);
+            ServiceManager.registerServiceProvider(ServiceType.UserAccess, this);
+            ServiceManager.registerServiceProvider(ServiceType.UserGet, this);
                        
             return true;
         }

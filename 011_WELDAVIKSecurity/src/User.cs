@@ -61,8 +61,8 @@ namespace WELDAVIK.Security
 	    public virtual bool Can( string sRole)
 		{
 	        bool bOk = false;
-	        Request req = ServiceManager.ProcessRequest(ServiceType.SEC_CHEKACCESS, m_idUsuario, sRole);
-	        if (req.Result == Request.RequestResult.OK && req.Answer!=null)
+	        Request req = ServiceManager.ProcessRequest(ServiceType.UserAccess, m_idUsuario, sRole);
+	        if (req.Result == Request.RequestResult.NoErrors && req.Answer!=null)
 	        {
 	            bOk = Convert.ToInt32(req.Answer) > 0;
 	        }

@@ -299,7 +299,7 @@ namespace WELDAVIK.Windows.Controls.Base
 
             // A missing key shows an error dialog and also returns null, so callers must check for
             // null.
-            Services.ServiceManager.ProcessRequest(Services.ServiceType.DialogWindow,
+            Services.ServiceManager.ProcessRequest(Services.ServiceType.MessageError,
                                            "No se encuentra el control con la clave: " + key);
             return null;
         }

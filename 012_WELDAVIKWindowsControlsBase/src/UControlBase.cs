@@ -225,7 +225,7 @@ namespace WELDAVIK.Windows.Controls.Base
         /// <param name="sMensaje">mensaje que se quiere mostrar</param>
         protected virtual void Logger_LogInfo(string sMensaje)
         {
-            Services.ServiceManager.ProcessRequest(Services.ServiceType.Logger,
+            Services.ServiceManager.ProcessRequest(Services.ServiceType.LogInfo,
                                                     sMensaje);
         }
 
@@ -235,7 +235,7 @@ namespace WELDAVIK.Windows.Controls.Base
         /// <param name="sMensaje">mensaje que se quiere mostrar por el log</param>
         protected virtual void Logger_LogError(string sMensaje)
         {
-            Services.ServiceManager.ProcessRequest(Services.ServiceType.LoggerError,
+            Services.ServiceManager.ProcessRequest(Services.ServiceType.LogError,
                                                     sMensaje);
 
         }
@@ -248,7 +248,7 @@ namespace WELDAVIK.Windows.Controls.Base
         /// <param name="mensajes">listado de mensajes que desean mostrarse por la ventana de dialogo</param>
         protected virtual void Message_ShowError(params object[] mensajes)
         {
-            Services.ServiceManager.ProcessRequest(Services.ServiceType.DialogWindow,
+            Services.ServiceManager.ProcessRequest(Services.ServiceType.MessageError,
                                                     mensajes);
 
         }
@@ -259,7 +259,7 @@ namespace WELDAVIK.Windows.Controls.Base
         /// <param name="mensajes">listado de mensajes que se desean mostrar</param>
         protected virtual void Message_ShowInfo(params object[] mensajes)
         {
-            Services.ServiceManager.ProcessRequest(Services.ServiceType.InformationWindow,
+            Services.ServiceManager.ProcessRequest(Services.ServiceType.MessageInfo,
                                                     mensajes);
 
         }
@@ -289,12 +289,12 @@ namespace WELDAVIK.Windows.Controls.Base
         
         protected object AppSetting_Get(string settingname, bool error_message)
         {
-            Services.Request r = Services.ServiceManager.ProcessRequest(Services.ServiceType.SettingAccess,
+            Services.Request r = Services.ServiceManager.ProcessRequest(Services.ServiceType.AppSettingGetValue,
                                                                             settingname);
 
-            // Both conditions are required. A request that reports NO_ERROR but has a null answer
-            // is still a failure, and the dialog then shows NO_ERROR as the result.
-            if (r.Result == Services.Request.RequestResult.NO_ERROR && r.Answer != null)
+            // Both conditions are required. A request that reports NoErrors but has a null answer
+            // is still a failure, and the dialog then shows NoErrors as the result.
+            if (r.Result == Services.Request.RequestResult.NoErrors && r.Answer != null)
             {
                 return r.Answer;
             }
@@ -302,7 +302,7 @@ namespace WELDAVIK.Windows.Controls.Base
             if (error_message)
             {
                 // Arguments are the message text, the product name and the request result.
-                Services.ServiceManager.ProcessRequest(Services.ServiceType.DialogWindow,
+                Services.ServiceManager.ProcessRequest(Services.ServiceType.MessageError,
                                                "Se ha producido un error obteniendo el Setting " + settingname,
                                                System.Windows.Forms.Application.ProductName,
                                                "Resultado de la peticion: " + r.Result.ToString());
@@ -318,17 +318,17 @@ namespace WELDAVIK.Windows.Controls.Base
         /// <param name="value">Valor a guardar</param>
         protected void AppSetting_Save(string settingname, object value)
         {
-            Services.Request r = Services.ServiceManager.ProcessRequest(Services.ServiceType.SettingSave,
+            Services.Request r = Services.ServiceManager.ProcessRequest(Services.ServiceType.AppSettingSetValue,
                                                                             settingname,
                                                                             value);
 
-            // Saving counts as successful only when the result is NO_ERROR and Answer is a boxed
+            // Saving counts as successful only when the result is NoErrors and Answer is a boxed
             // true. The null test must come before the cast, because unboxing null throws.
-            if (r.Result != Services.Request.RequestResult.NO_ERROR || r.Answer == null || !(bool)r.Answer)
+            if (r.Result != Services.Request.RequestResult.NoErrors || r.Answer == null || !(bool)r.Answer)
             {
                 // Unlike AppSetting_Get, a failed save always shows the dialog and cannot be
                 // silenced.
-                Services.ServiceManager.ProcessRequest(Services.ServiceType.DialogWindow,
+                Services.ServiceManager.ProcessRequest(Services.ServiceType.MessageError,
                                                "Se ha producido un error guardando el valor del Setting " + settingname,
                                                System.Windows.Forms.Application.ProductName,
                                                "Resultado de la peticion: " + r.Result.ToString());

@@ -1159,16 +1159,18 @@ namespace WELDAVIK.Runtime.StateManagement
                 key = memento.Properties.Keys[i];
                 basePropertyElement = memento.Properties.Values[i].Property;
                 operation = memento.Properties.Values[i].Operation;
-                typeofPairKey = memento.Properties.Values[i].Property.Type;
-
-                // Get the property (this is usted for get the attribute and create the new types if needed
-                propertyInfoInnerElement = typeofPairKey.GetProperty(basePropertyElement.Name);
 
                 // Check that the variable has not been null
                 if (basePropertyElement == null)
                 {
                     continue;
                 }
+
+                // A plain value stored as null (a deleted item of a list of simple values) has no type
+                typeofPairKey = basePropertyElement.Type;
+
+                // Get the property (this is usted for get the attribute and create the new types if needed
+                propertyInfoInnerElement = typeofPairKey != null ? typeofPairKey.GetProperty(basePropertyElement.Name) : null;
 
                 // Check the operations
                 if (operation == Operation.Delete)

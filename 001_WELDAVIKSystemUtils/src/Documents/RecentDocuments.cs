@@ -76,6 +76,9 @@ namespace WELDAVIK.SystemUtils.Documents
 		/// <param name="path">Full path to the document to add.</param>
 		public static void Add(string path)
 		{
+			// No Windows shell and no Recent folder outside Windows (Mono on Linux): nothing to record.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
+
 			// ensure path is fully qualified
 			path = Path.GetFullPath(path);
 
@@ -97,6 +100,9 @@ namespace WELDAVIK.SystemUtils.Documents
 		/// </summary>
 		public static void ClearList()
 		{
+			// No Windows shell and no Recent folder outside Windows (Mono on Linux): nothing to record.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
+
 			// check permissions
 			string dir = MyRecentDocuments;
 			FileIOPermission permissions = new FileIOPermission(FileIOPermissionAccess.PathDiscovery, dir);
