@@ -34,8 +34,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only Subgrade is accepted; every other zone returns false.
-            return ( (zone == LayerZone.Subgrade ? true : false) );
+            // Only PavementBase is accepted; every other zone returns false.
+            return ( (zone == LayerZone.PavementBase ? true : false) );
         }
 
         public override double MaxCBR()
@@ -50,7 +50,7 @@ namespace ObvaTec
             // -1 / 0.28 is a double division, so the exponent is about -3.571. A deflection of
             // 0.0216 gives 1, and 0.0108 gives about 11.9. Zero deflection gives positive
             // infinity.
-            return Math.Pow(Math.Abs(MaxVerticalDef(LayerSide.Under)) / 0.0216, -1 / 0.28);
+            return Math.Pow(Math.Abs(MaxVerticalDef(LayerSide.Top)) / 0.0216, -1 / 0.28);
         }
 
         public override double MaxThickness()

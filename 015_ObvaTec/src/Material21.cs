@@ -32,8 +32,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only Subgrade is accepted; every other zone returns false.
-            return ((zone == LayerZone.Subgrade ? true : false));
+            // Only PavementBase is accepted; every other zone returns false.
+            return ((zone == LayerZone.PavementBase ? true : false));
         }
 
         public override double MaxCBR()
@@ -48,7 +48,7 @@ namespace ObvaTec
             // Same law as Material20, applied to this material's own computed deflection. A
             // deflection of 0.0216 gives 1, and 0.0108 gives about 11.9. Zero deflection gives
             // positive infinity.
-            return Math.Pow(Math.Abs(MaxVerticalDef(LayerSide.Under)) / 0.0216, -1 / 0.28);
+            return Math.Pow(Math.Abs(MaxVerticalDef(LayerSide.Top)) / 0.0216, -1 / 0.28);
         }
 
         public override double MaxThickness()

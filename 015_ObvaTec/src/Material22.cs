@@ -32,8 +32,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -47,7 +47,7 @@ namespace ObvaTec
             notification = null;
             // Radial strain on top of the layer, exponent about -3.67. A strain of 0.00692 gives
             // 1, and 0.00346 gives about 12.7. Zero strain gives positive infinity.
-            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Above)) / 0.00692, -3.670667694);
+            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Bottom)) / 0.00692, -3.670667694);
         }
 
         public override double MaxThickness()

@@ -37,8 +37,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -52,7 +52,7 @@ namespace ObvaTec
             notification = null;
             // The reference strain is 0.006612. Equal strain gives 1, and 0.003306 gives about
             // 12.7. Zero strain gives positive infinity. Larger strains fall below 1.
-            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Above)) / 0.006612, -3.670667694);
+            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Bottom)) / 0.006612, -3.670667694);
         }
 
         /// <summary>

@@ -34,8 +34,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -50,7 +50,7 @@ namespace ObvaTec
             // The reference strain is 0.006443. Equal strain gives 1, and half gives about 12.7.
             // Zero strain gives positive infinity. The trailing comments below the return are
             // never executed.
-            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Above)) / 0.006443, -3.670667694);   //SLA5
+            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Bottom)) / 0.006443, -3.670667694);   //SLA5
             // service à basse température = 175 µdef
             // long terme, fissuration par fatigue  = 240 µdef à 75 µdef
         }

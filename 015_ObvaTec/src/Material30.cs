@@ -37,8 +37,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -49,7 +49,7 @@ namespace ObvaTec
 
         //il y a d'autre abaque pour BB couche de base, BB couche d'assise, couche d'enrobée traïté aux liants hydrauliques, semi-rigide riches
         public override double AlspahltPavementSafetyFactor(out Notification notification)
-        { notification = null; return Math.Pow(10, (1-Math.Abs(MaxTangentialStress(LayerSide.Above) )/0.43)/0.065); }        //BB
+        { notification = null; return Math.Pow(10, (1-Math.Abs(MaxTangentialStress(LayerSide.Bottom) )/0.43)/0.065); }        //BB
 
         /// <summary>
         /// Thickness limits are 20 to 30.
@@ -71,9 +71,9 @@ namespace ObvaTec
 
         public override bool ValidForTraffic(TrafficCategory category)
         {
-            // This relies on the enum's declared order: only categories declared after T4 are
-            // accepted. T4 itself and all earlier categories return false.
-            if (category > TrafficCategory.T4)
+            // This relies on the enum's declared order: only categories declared after T3A are
+            // accepted. T3A itself and all earlier categories return false.
+            if (category > TrafficCategory.T3A)
                 return true;
 
             return false;

@@ -32,8 +32,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -47,7 +47,7 @@ namespace ObvaTec
         /// Above 0.72 the factor drops below 1.
         /// </summary>
         public override double AlspahltPavementSafetyFactor(out Notification notification)
-        { notification = null; return Math.Pow(10, (1 - Math.Abs(MaxTangentialStress(LayerSide.Above)) / 0.72) / 0.065); }   //1000 * 0.018/25
+        { notification = null; return Math.Pow(10, (1 - Math.Abs(MaxTangentialStress(LayerSide.Bottom)) / 0.72) / 0.065); }   //1000 * 0.018/25
 
         public override double MaxThickness()
         { return 30; }

@@ -32,8 +32,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -47,7 +47,7 @@ namespace ObvaTec
         /// Above 1.30 the factor drops below 1.
         /// </summary>
         public override double AlspahltPavementSafetyFactor(out Notification notification)
-        { notification = null; return Math.Pow(10, (1 - Math.Abs(MaxTangentialStress(LayerSide.Above)) / 1.30) / 0.065); }
+        { notification = null; return Math.Pow(10, (1 - Math.Abs(MaxTangentialStress(LayerSide.Bottom)) / 1.30) / 0.065); }
 
         public override double MaxThickness()
         { return 30; }

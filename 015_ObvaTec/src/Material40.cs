@@ -33,8 +33,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only EarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.EarthWork ? true : false));
+            // Only Pavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.Pavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -48,7 +48,7 @@ namespace ObvaTec
             notification = null;
             // A strain of 0.006443 gives 1, and half that strain gives about 12.7. Zero strain
             // gives positive infinity.
-            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Above)) / 0.006443, -3.670667694);   //SLA5
+            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Bottom)) / 0.006443, -3.670667694);   //SLA5
             // service à basse température = 175 µdef
             // long terme, fissuration par fatigue  = 240 µdef à 75 µdef
         }
@@ -65,16 +65,16 @@ namespace ObvaTec
         }
 
         /// <summary>
-        /// Needs Layer and Layer.Section to be set, because both are dereferenced. T4 and T5 give
-        /// 0.75, T6 gives 0.85, and every other category gives 1. For example, a thickness of 20
-        /// under T4 scales to 15.
+        /// Needs Layer and Layer.Section to be set, because both are dereferenced. T3A and T3B give
+        /// 0.75, T4A gives 0.85, and every other category gives 1. For example, a thickness of 20
+        /// under T3A scales to 15.
         /// </summary>
         public override double ThicknessReduction()
         {
-            if(this.Layer.Section.TrafficCategory == TrafficCategory.T4 || this.Layer.Section.TrafficCategory == TrafficCategory.T5)
+            if(this.Layer.Section.TrafficCategory == TrafficCategory.T3A || this.Layer.Section.TrafficCategory == TrafficCategory.T3B)
                 return 0.75;
 
-            if (this.Layer.Section.TrafficCategory == TrafficCategory.T6 || this.Layer.Section.TrafficCategory == TrafficCategory.T6)
+            if (this.Layer.Section.TrafficCategory == TrafficCategory.T4A || this.Layer.Section.TrafficCategory == TrafficCategory.T4A)
                 return 0.85;
 
             return 1;
@@ -83,8 +83,8 @@ namespace ObvaTec
 
         public override bool ValidForTraffic(TrafficCategory category)
         {
-            // Relies on enum order: only categories declared after T3 are accepted.
-            return (category > TrafficCategory.T3 ? true : false);
+            // Relies on enum order: only categories declared after T2 are accepted.
+            return (category > TrafficCategory.T2 ? true : false);
         }
 
         public override double LongTermFlexoTractionResistance()

@@ -34,8 +34,8 @@ namespace ObvaTec
 
         public override bool ValidInZone(LayerZone zone)
         {
-            // Only ForllowingEarthWork is accepted; every other zone returns false.
-            return ((zone == LayerZone.ForllowingEarthWork ? true : false));
+            // Only ConcretePavement is accepted; every other zone returns false.
+            return ((zone == LayerZone.ConcretePavement ? true : false));
         }
 
         public override double MaxCBR()
@@ -49,7 +49,7 @@ namespace ObvaTec
             notification = null;
             // A strain of 0.006443 gives 1, and half that strain gives about 12.7. Zero strain
             // gives positive infinity.
-            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Above)) / 0.006443, -3.670667694);   //SLA5
+            return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Bottom)) / 0.006443, -3.670667694);   //SLA5
             // service à basse température = 175 µdef
             // long terme, fissuration par fatigue  = 240 µdef à 75 µdef
         }
@@ -66,16 +66,16 @@ namespace ObvaTec
         }
 
         /// <summary>
-        /// Needs Layer and Layer.Section to be set, because both are dereferenced. T4 and T5 give
-        /// 0.75, T6 gives 0.85, and every other category gives 1. For example, 20 under T6 scales
+        /// Needs Layer and Layer.Section to be set, because both are dereferenced. T3A and T3B give
+        /// 0.75, T4A gives 0.85, and every other category gives 1. For example, 20 under T4A scales
         /// to 17.
         /// </summary>
         public override double ThicknessReduction()
         {
-            if (this.Layer.Section.TrafficCategory == TrafficCategory.T4 || this.Layer.Section.TrafficCategory == TrafficCategory.T5)
+            if (this.Layer.Section.TrafficCategory == TrafficCategory.T3A || this.Layer.Section.TrafficCategory == TrafficCategory.T3B)
                 return 0.75;
 
-            if (this.Layer.Section.TrafficCategory == TrafficCategory.T6 || this.Layer.Section.TrafficCategory == TrafficCategory.T6)
+            if (this.Layer.Section.TrafficCategory == TrafficCategory.T4A || this.Layer.Section.TrafficCategory == TrafficCategory.T4A)
                 return 0.85;
 
             return 1;
@@ -84,8 +84,8 @@ namespace ObvaTec
 
         public override bool ValidForTraffic(TrafficCategory category)
         {
-            // Relies on enum order: T3 and every category declared before it are accepted.
-            return (category <= TrafficCategory.T3 ? true : false);
+            // Relies on enum order: T2 and every category declared before it are accepted.
+            return (category <= TrafficCategory.T2 ? true : false);
         }
 
         public override double LongTermFlexoTractionResistance()

@@ -33,7 +33,7 @@ namespace ObvaTec {
 			}
 		}
 		public override bool ValidInZone(LayerZone zone) {
-			if (zone == LayerZone.Zone1) {
+			if (zone == LayerZone.ConcretePavement) {
 				return true;
 			} else {
 				return false;
@@ -62,21 +62,21 @@ namespace ObvaTec {
             return new Material45(this);
         }
         public override double ThicknessReduction() {
-            // The C4 test repeats the same value, so only C2/C3 (0.75) and C4 (0.85) reduce the
+            // The T4A test repeats the same value, so only T3A/T3B (0.75) and T4A (0.85) reduce the
             // thickness. Every other category gives 1.0. This needs Layer and its Section to be
             // set.
-            if (Layer.Section.TrafficCategory == TrafficCategory.C2 ||
-                Layer.Section.TrafficCategory == TrafficCategory.C3) {
+            if (Layer.Section.TrafficCategory == TrafficCategory.T3A ||
+                Layer.Section.TrafficCategory == TrafficCategory.T3B) {
                 return 0.75;
-            } else if (Layer.Section.TrafficCategory == TrafficCategory.C4 ||
-                Layer.Section.TrafficCategory == TrafficCategory.C4) {
+            } else if (Layer.Section.TrafficCategory == TrafficCategory.T4A ||
+                Layer.Section.TrafficCategory == TrafficCategory.T4A) {
                 return 0.85;
             }
             return 1.0;
         }
         public override bool ValidForTraffic(TrafficCategory category) {
-            // Every category from C0 upward is accepted.
-            if (category >= TrafficCategory.C0) {
+            // Every category from T1 upward is accepted.
+            if (category >= TrafficCategory.T1) {
                 return true;
             } else {
                 return false;

@@ -32,7 +32,7 @@ namespace ObvaTec {
 			}
 		}
 		public override bool ValidInZone(LayerZone zone) {
-			if (zone == LayerZone.Zone1) {
+			if (zone == LayerZone.ConcretePavement) {
 				return true;
 			} else {
 				return false;
@@ -60,21 +60,21 @@ namespace ObvaTec {
             return new Material46(this);
         }
         public override double ThicknessReduction() {
-            // The C4 check is duplicated, so only C2/C3 map to 0.75 and C4 maps to 0.85.
+            // The T4A check is duplicated, so only T3A/T3B map to 0.75 and T4A maps to 0.85.
             // Everything else stays at 1.0. Layer.Section must not be null.
-            if (Layer.Section.TrafficCategory == TrafficCategory.C2 ||
-                Layer.Section.TrafficCategory == TrafficCategory.C3) {
+            if (Layer.Section.TrafficCategory == TrafficCategory.T3A ||
+                Layer.Section.TrafficCategory == TrafficCategory.T3B) {
                 return 0.75;
-            } else if (Layer.Section.TrafficCategory == TrafficCategory.C4 ||
-                Layer.Section.TrafficCategory == TrafficCategory.C4) {
+            } else if (Layer.Section.TrafficCategory == TrafficCategory.T4A ||
+                Layer.Section.TrafficCategory == TrafficCategory.T4A) {
                 return 0.85;
             }
             return 1.0;
         }
         public override bool ValidForTraffic(TrafficCategory category) {
-            // This depends on the enum order. Only categories ordered after C1 are valid, so C0
-            // and C1 are rejected.
-            if (category > TrafficCategory.C1) {
+            // This depends on the enum order. Only categories ordered after T2 are valid, so T2
+            // and every heavier category are rejected.
+            if (category > TrafficCategory.T2) {
                 return true;
             } else {
                 return false;

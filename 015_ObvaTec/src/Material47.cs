@@ -32,8 +32,9 @@ namespace ObvaTec {
 			}
 		}
 		public override bool ValidInZone(LayerZone zone) {
-			// Unlike the two HF slabs, this material is allowed only in Zone2.
-			if (zone == LayerZone.Zone2) {
+			// Lean concrete is only a layer of the concrete pavement section, whose layers are in
+			// ConcretePavement (ConcreteSection.DefaultZone); it shares that zone with the HF slabs.
+			if (zone == LayerZone.ConcretePavement) {
 				return true;
 			} else {
 				return false;
@@ -61,21 +62,21 @@ namespace ObvaTec {
             return new Material47(this);
         }
         public override double ThicknessReduction() {
-            // The C4 comparison is repeated, so C2/C3 give 0.75 and C4 gives 0.85. Other
+            // The T4A comparison is repeated, so T3A/T3B give 0.75 and T4A gives 0.85. Other
             // categories keep the full thickness. Layer.Section is required.
-            if (Layer.Section.TrafficCategory == TrafficCategory.C2 ||
-                Layer.Section.TrafficCategory == TrafficCategory.C3) {
+            if (Layer.Section.TrafficCategory == TrafficCategory.T3A ||
+                Layer.Section.TrafficCategory == TrafficCategory.T3B) {
                 return 0.75;
-            } else if (Layer.Section.TrafficCategory == TrafficCategory.C4 ||
-                Layer.Section.TrafficCategory == TrafficCategory.C4) {
+            } else if (Layer.Section.TrafficCategory == TrafficCategory.T4A ||
+                Layer.Section.TrafficCategory == TrafficCategory.T4A) {
                 return 0.85;
             }
             return 1.0;
         }
         public override bool ValidForTraffic(TrafficCategory category) {
-            // Validity is the reverse of Material46: only C1 and the categories ordered before it
+            // Validity is the reverse of Material46: only T2 and the categories ordered before it
             // are accepted.
-            if (category <= TrafficCategory.C1) {
+            if (category <= TrafficCategory.T2) {
                 return true;
             } else {
                 return false;

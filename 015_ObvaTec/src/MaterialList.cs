@@ -33,7 +33,7 @@ namespace ObvaTec
 		public override bool ValidInZone(LayerZone zone)
 		{
 			// This is the only zone accepted; every other zone is rejected.
-			if(zone == LayerZone.binderCourse) return true;
+			if(zone == LayerZone.Ground) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -117,7 +117,7 @@ namespace ObvaTec
 		public override bool ValidInZone(LayerZone zone)
 		{
 			// Only these two zones are accepted.
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -182,8 +182,8 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			// Four zones are accepted. Substratum and mainSite are not among them.
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer) return true;
+			// Four zones are accepted. ConcretePavementSupport and Pavement are not among them.
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -254,7 +254,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -325,7 +325,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -394,7 +394,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -460,7 +460,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -525,7 +525,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -589,8 +589,8 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			// Same as the lower-stiffness soil grades, plus substratum.
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer || zone == LayerZone.substratum) return true;
+			// Same as the lower-stiffness soil grades, plus ConcretePavementSupport.
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base || zone == LayerZone.ConcretePavementSupport) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -656,7 +656,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer || zone == LayerZone.substratum) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base || zone == LayerZone.ConcretePavementSupport) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -725,8 +725,8 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			// mainSite is accepted here in addition to the four base zones.
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer || zone == LayerZone.mainSite) return true;
+			// Pavement is accepted here in addition to the four base zones.
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base || zone == LayerZone.Pavement) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -793,7 +793,7 @@ namespace ObvaTec
 		public override bool ValidInZone(LayerZone zone)
 		{
 			// This material has the widest zone set in the catalogue: six zones.
-			if(zone == LayerZone.binderCourse || zone == LayerZone.ops || zone == LayerZone.upperPart || zone == LayerZone.sandDrainageLayer || zone == LayerZone.mainSite || zone == LayerZone.substratum) return true;
+			if(zone == LayerZone.Ground || zone == LayerZone.EmbankmentCore || zone == LayerZone.GroundEnhacement || zone == LayerZone.Base || zone == LayerZone.Pavement || zone == LayerZone.ConcretePavementSupport) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -857,7 +857,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse) return true;
+			if(zone == LayerZone.Ground) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -921,7 +921,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse) return true;
+			if(zone == LayerZone.Ground) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -985,7 +985,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse) return true;
+			if(zone == LayerZone.Ground) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -1049,7 +1049,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse) return true;
+			if(zone == LayerZone.Ground) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -1115,7 +1115,7 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			if(zone == LayerZone.binderCourse) return true;
+			if(zone == LayerZone.Ground) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -1179,8 +1179,8 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			// ops is the only zone accepted.
-			if(zone == LayerZone.ops) return true;
+			// EmbankmentCore is the only zone accepted.
+			if(zone == LayerZone.EmbankmentCore) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -1248,8 +1248,8 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			// sandDrainageLayer is the only zone accepted.
-			if(zone == LayerZone.sandDrainageLayer) return true;
+			// Base is the only zone accepted.
+			if(zone == LayerZone.Base) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -1317,8 +1317,8 @@ namespace ObvaTec
 
 		public override bool ValidInZone(LayerZone zone)
 		{
-			// concreteRoadSubbase is the only zone accepted.
-			if(zone == LayerZone.concreteRoadSubbase) return true;
+			// PavementBase is the only zone accepted.
+			if(zone == LayerZone.PavementBase) return true;
 			return false;
 		}
 		public override double MaxCBR()
@@ -1336,7 +1336,7 @@ namespace ObvaTec
 			// of the deformation irrelevant. A deformation equal to 0.0216 gives exactly 1, and
 			// twice that gives 2^(-1/0.28), about 0.084. A zero deformation makes the power of
 			// zero with a negative exponent infinite.
-			return Math.Pow(Math.Abs(MaxVerticalDef(LayerSide.BottomOppositeWheel))/0.0216, -1/0.28);
+			return Math.Pow(Math.Abs(MaxVerticalDef(LayerSide.Top))/0.0216, -1/0.28);
 		}
 		public override double MaxThickness()
 		{

@@ -2,7 +2,6 @@ using System;
 
 using ObdeRix.Design;
 using ObdeRix.Calc;
-using ObdeRix.Resource;
 
 namespace ObdeRix.Base
 {

@@ -4,15 +4,6 @@ using System.Collections.Generic;
 namespace ObdeRix.Base
 {
     /// <summary>
-    /// Tipos de error
-    /// </summary>
-    public enum ErrorType
-    {
-        Error,
-        Warning,
-        Information
-    }
-    /// <summary>
     /// Clase de error
     /// </summary>
     [Serializable()]

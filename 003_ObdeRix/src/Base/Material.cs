@@ -256,7 +256,7 @@ namespace ObdeRix.Base
             m_bHasCBR = hascbr;
             m_bHasThickness = hasthickness;
             m_color = Color.FromArgb(colorARGB);
-            m_surfaceType = surfaceRought==true?SurfaceType.Roguh:SurfaceType.Smooth;
+            m_surfaceType = surfaceRought==true?SurfaceType.Rough:SurfaceType.Smoth;
             m_bBituminousMaterial = bituminousMaterial;
             m_bCalculateAxis = calculateAxis;
             m_sDocumentation = doc;
@@ -396,7 +396,7 @@ namespace ObdeRix.Base
             this.m_bHasCBR = false;
             this.m_bHasThickness = false;
             this.m_color = Color.Red;
-            this.m_surfaceType = SurfaceType.Smooth;
+            this.m_surfaceType = SurfaceType.Smoth;
             this.m_sDocumentation = Resources.sInvalidMaterialDocumentation;
         }
 
@@ -434,6 +434,11 @@ namespace ObdeRix.Base
         }
 
         public override bool ValidInZone(LayerZone zone)
+        {
+            return false;
+        }
+
+        public override bool ValidForTraffic(TrafficCategory traffic)
         {
             return false;
         }

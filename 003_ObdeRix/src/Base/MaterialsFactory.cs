@@ -66,7 +66,7 @@ namespace ObdeRix.Base
         {
             string modeloDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
-            ObjectHandle materialList = Activator.CreateInstanceFrom(modeloDirectory + @"\ObvaTec.dll", @"ObvaTec.MaterialList");
+            ObjectHandle materialList = Activator.CreateInstanceFrom(System.IO.Path.Combine(modeloDirectory, "ObvaTec.dll"), @"ObvaTec.MaterialList");
             m_materialList = (MaterialListBase)materialList.Unwrap();
             //Añade la columna de identificación del material
             columnIDMaterial = new DataColumn("IDMaterial", typeof(int));

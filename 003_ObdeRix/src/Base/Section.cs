@@ -331,7 +331,7 @@ namespace ObdeRix.Base
                             for (int i = layerpos < model.Layers.Length - 1 ? 2 : 1, j = 0; j < i; j++)
                             {
 
-                                if (model.ECargas == DaldeVex.LoadingType.Simple)
+                                if (model.ECargas == DaldeVex.LoadingType.Single)
                                 {
                                     DSCalcModel.DTStressSimpleRow sr = olddsCalc.DTStressSimple.NewRow() as DSCalcModel.DTStressSimpleRow;
                                     sr.Young = calclayer.ElastModule / 10;

@@ -97,9 +97,9 @@ namespace ObdeRix.Base
       // The default traffic is created before the pavement so that SetPavement, which calls
       // ChangePavementType on the traffic, always finds one.
       m_traffic = new NoCalculationTraffic();
-      // Both category and minimum start at EXPLANADA1, so the rule FoundationCategory >=
+      // Both category and minimum start at Low, so the rule FoundationCategory >=
       // FoundationCategoryMinimun holds from construction.
-      m_foundationCategory = m_foundationCategoryMinimun = FoundationCategory.EXPLANADA1;
+      m_foundationCategory = m_foundationCategoryMinimun = FoundationCategory.Low;
       m_traffic.Stretch = this;
       m_substretchs = new List<Substretch>();
       m_sComments = "";

@@ -45,9 +45,9 @@ namespace ObdeRix.Calc {
         }
 
         private void CheckIgnoreLayers() {
-            // Only traffic categories from T31 upward skip thin bituminous layers. For lower
+            // Only traffic categories from T3A upward skip thin bituminous layers. For lower
             // categories the ignore flags all stay false.
-            if (m_trafficCategory >= TrafficCategory.T31) {
+            if (m_trafficCategory >= TrafficCategory.T3A) {
                 int iStartIgnoreIndex = -1;
                 bool bLayersGroup = false;
                 double dThickGroup = 0;
@@ -203,25 +203,25 @@ namespace ObdeRix.Calc {
             }
 
             if (m_termalZone == ThermalZone.ZT4) {
-                this.m_aBousquinetModels[0] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, dblDesignTemp, 0.35, true);
+                this.m_aBousquinetModels[0] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, dblDesignTemp, 0.35, true);
                 m_aBousquinetModels[0].Name = "Sección de Firme - Primavera/Otoño - Contacto adherente";
-                this.m_aBousquinetModels[1] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, 0.5 * dblDesignTemp, 0.35, true);
+                this.m_aBousquinetModels[1] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, 0.5 * dblDesignTemp, 0.35, true);
                 m_aBousquinetModels[1].Name = "Sección de Firme - Verano - Contacto adherente";
-                this.m_aBousquinetModels[2] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, 1.5 * dblDesignTemp, 0.3, true);
+                this.m_aBousquinetModels[2] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, 1.5 * dblDesignTemp, 0.3, true);
                 m_aBousquinetModels[2].Name = "Sección de Firme - Invierno - Contacto adherente";
                 if (m_bHasSemiroughtContact) {
-                    this.m_aBousquinetModels[3] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, dblDesignTemp, 0.35, false);
+                    this.m_aBousquinetModels[3] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, dblDesignTemp, 0.35, false);
                     m_aBousquinetModels[3].Name = "Sección de Firme - Primavera/Otoño - Contacto deslizante";
-                    this.m_aBousquinetModels[4] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, 0.5 * dblDesignTemp, 0.35, false);
+                    this.m_aBousquinetModels[4] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, 0.5 * dblDesignTemp, 0.35, false);
                     m_aBousquinetModels[4].Name = "Sección de Firme - Verano - Contacto deslizante";
-                    this.m_aBousquinetModels[5] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, 1.5 * dblDesignTemp, 0.3, false);
+                    this.m_aBousquinetModels[5] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, 1.5 * dblDesignTemp, 0.3, false);
                     m_aBousquinetModels[5].Name = "Sección de Firme - Invierno - Contacto deslizante";
                 }
             } else {
-                this.m_aBousquinetModels[0] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, dblDesignTemp, 0.35, true);
+                this.m_aBousquinetModels[0] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, dblDesignTemp, 0.35, true);
                 m_aBousquinetModels[0].Name = "Sección de Firme - Contacto adherente";
                 if (m_bHasSemiroughtContact) {
-                    this.m_aBousquinetModels[1] = GenerateBousquinet(m_section, LoadingType.D, 37.500, 11.350, 8d, dblDesignTemp, 0.35, false);
+                    this.m_aBousquinetModels[1] = GenerateBousquinet(m_section, LoadingType.Double, 37.500, 11.350, 8d, dblDesignTemp, 0.35, false);
                     m_aBousquinetModels[1].Name = "Sección de Firme - Contacto deslizante";
                 }
             }

@@ -117,7 +117,7 @@ namespace ObdeRix.Design
             m_sectionPavement.ErrorList.AddError(ErrorType.Warning,
                 m_sectionPavement.Container,
                 null,
-                Base.Resources.sWarningRecommendedSection,
+                Resources.sWarningRecommendedSection,
                 true, Resources.sHelpRecommended);
             // A mismatch is only a warning; the method always returns true.
             return true;

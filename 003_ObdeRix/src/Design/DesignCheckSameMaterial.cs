@@ -11,7 +11,7 @@ namespace ObdeRix.Design
 	{
         public override bool IsValidFor(CheckType checkType)
 		{
-            if (checkType == CheckType.Foundation || checkType == CheckType.Standard)
+            if (checkType == CheckType.Foundation || checkType == CheckType.Pavement)
             {
                 return true;
             }

@@ -32,7 +32,7 @@ namespace ObdeRix.Design
                 {
                     string sMessage = String.Format(Resources.sWarningLowerLayerResistance, tyTop.Material.Name, tyNext.Material.Name);
                     ErrorList.AddError(ErrorType.Warning,
-                        tyTop.Section is AsphaltSection ? (object)tyTop.Section.Container : (object)tyTop.Section, tyTop,
+                        tyTop.Section is AsphaltSection ? tyTop.Section.Container : tyTop.Section, tyTop,
                         sMessage, true,
                         String.Empty);
                 }

@@ -18,7 +18,7 @@ namespace ObdeRix.Design
         /// <returns>True si le aplica</returns>
         public override bool IsValidFor(CheckType checkType)
         {
-            if (checkType == CheckType.PavementAndFoundation || checkType == CheckType.Full)
+            if (checkType == CheckType.PavementAndFoundation || checkType == CheckType.Pavement)
                 return true;
             else return false;
         }

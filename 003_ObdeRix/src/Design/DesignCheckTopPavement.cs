@@ -92,9 +92,9 @@ namespace ObdeRix.Design
                 tyTop.Section.ErrorList.AddError(ErrorType.Error,
                     tyTop.Section.Container,
                     tyTop,
-                    string.Format(Base.Resources.sErrorMaterialNotValidTopPavement, sMaterialName, dThick),
+                    string.Format(Resources.sErrorMaterialNotValidTopPavement, sMaterialName, dThick),
                     true,
-                    Base.Resources.sHelpPavementValidMaterials);
+                    Resources.sHelpPavementValidMaterials);
             }
 
             // The surface material is kept here because the lower-layer rules for T3B and T4
@@ -184,9 +184,9 @@ namespace ObdeRix.Design
                         tyBottom1.Section.ErrorList.AddError(ErrorType.Error,
                             tyBottom1.Section.Container,
                             tyBottom1,
-                            string.Format(Base.Resources.sErrorMaterialNotValidMediumPavement, sMaterialName, dThick),
+                            string.Format(Resources.sErrorMaterialNotValidMediumPavement, sMaterialName, dThick),
                             true,
-                            Base.Resources.sHelpPavementValidMaterials);
+                            Resources.sHelpPavementValidMaterials);
                     }
                 }
                 // tyBottom2 is not null here: the swap above replaces a null or non-bituminous
@@ -262,9 +262,9 @@ namespace ObdeRix.Design
                     tyBottom2.Section.ErrorList.AddError(ErrorType.Error,
                         tyBottom2.Section.Container,
                         tyBottom2,
-                        string.Format(Base.Resources.sErrorMaterialNotValidBottomPavement, sMaterialName, dThick),
+                        string.Format(Resources.sErrorMaterialNotValidBottomPavement, sMaterialName, dThick),
                         true,
-                        Base.Resources.sHelpPavementValidMaterials);
+                        Resources.sHelpPavementValidMaterials);
                 }
             }
             // Returns false if any of the three layers failed; each failure has already been

@@ -27,7 +27,7 @@ namespace ObdeRix.Design
             {
                 ErrorList.AddError(ErrorType.Error,
                         m_sectionFoundation, m_sectionFoundation.Layers[0],
-                        string.Format(Base.Resources.sErrorMaterialNotValidFoundationConcrete,
+                        string.Format(Resources.sErrorMaterialNotValidFoundationConcrete,
                        m_sectionFoundation.Layers[0].Material.Name),
                         true,
                         Resources.sHelpDifferentMaterialConcrete);

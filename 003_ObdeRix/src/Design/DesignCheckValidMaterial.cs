@@ -26,7 +26,7 @@ namespace ObdeRix.Design
                     string sMessage = string.Format(Resources.sErrorInvalidMaterial,
                         tyLayer.Section.Path);
                     ErrorList.AddError(ErrorType.Error,
-                        tyLayer.Section is AsphaltSection ? (object)tyLayer.Section.Container : (object)tyLayer.Section, tyLayer,
+                        tyLayer.Section is AsphaltSection ? tyLayer.Section.Container : tyLayer.Section, tyLayer,
                         sMessage, true,
                         string.Empty);
                     bValid = false;
