@@ -61,6 +61,11 @@ namespace WELDAVIK.Windows.Deployment
 			get { return m_sProductName; }
 			set { m_sProductName = value; }
 		}
+
+		public string XmlURL
+		{
+			get { return m_sXmlURL; }
+		}
 		#endregion
 
 
@@ -113,12 +118,12 @@ namespace WELDAVIK.Windows.Deployment
 
 		public void GetRemoteData ( bool asyncMode )
 		{
-			ProductVersionCheckResult	chkResult = ProductVersionCheckResult.Ok;
+			ProductVersionCheckResult	chkResult = ProductVersionCheckResult.OK;
 			
 			try
 			{
 				// Needs GetLocalData to have succeeded; otherwise m_verLocal is null, the call
-				// throws, and the result is Error.
+				// throws, and the result is Unknown.
 				m_pverChecker = new ProductVersionChecker ( m_sProductName, m_sUpgradeProductCode, m_verLocal.ToString(), m_sSignature );
 			}
 			catch
@@ -126,15 +131,15 @@ namespace WELDAVIK.Windows.Deployment
 				m_verLast = null;
 				m_sUpdatesURL = String.Empty;
 				
-				chkResult = ProductVersionCheckResult.Error;
+				chkResult = ProductVersionCheckResult.Unknown;
 			}
 
 
-			// Error is raised synchronously in both modes, before any download starts.
-			if ( chkResult == ProductVersionCheckResult.Error )
+			// Unknown is raised synchronously in both modes, before any download starts.
+			if ( chkResult == ProductVersionCheckResult.Unknown )
 			{
 				if ( OnCheckVersion != null )
-					OnCheckVersion ( this, ProductVersionCheckResult.Error );
+					OnCheckVersion ( this, ProductVersionCheckResult.Unknown );
 			}
 			else
 			{
@@ -186,7 +191,7 @@ namespace WELDAVIK.Windows.Deployment
 
 			switch ( chkResult )
 			{
-				case ProductVersionCheckResult.Ok:
+				case ProductVersionCheckResult.OK:
 				{
 					m_verLast = new Version ( pver.VersionCode );
 					m_sUpdatesURL = pver.Url;

@@ -130,7 +130,7 @@ namespace WELDAVIK.Windows.Deployment
 		{
 			switch ( e )
 			{
-				case ProductVersionCheckResult.Ok:
+				case ProductVersionCheckResult.OK:
 				{
 					// Any non-Ok result is ignored and no notice is shown. Version compares field
 					// by field, so 1.2.10 is higher than 1.2.9.
