@@ -97,6 +97,7 @@ namespace TALVINOR
             m_displayState = new DisplayStateMemento(0, null);
             m_manager.OnRefreshDisplay += new Manager.ObjectDelegate(m_manager_OnRefreshDisplay);
             m_manager.OnChangeStatesList += new Manager.EmptyDelegate(m_manager_OnChangeStatesList);
+            m_manager.DeletingPostStates += new MementoCollection.DeleteMementosDelegate(m_manager_DeletingPostStates);
             m_ioManager = new IOManager();
             m_ioManager.OnRecentFilesChanged += new IOManager.RecentFilesDelegate(m_ioManager_OnRecentFilesChanged);
             m_taskManager = new TaskManager(Properties.Resources.sTasks);
@@ -334,7 +335,7 @@ namespace TALVINOR
 
             // Earthwork platforms have no section, so the section child node is removed. This
             // assumes the node still has that child at index 0.
-            if (e.Paltform == PlatformType.Earthwork)
+            if (e.Paltform == PlatformType.ExistingPavement)
             {
                 w_node.Nodes[0].Remove();
                 return;
@@ -360,12 +361,12 @@ namespace TALVINOR
             // tree would keep pointing at the old instance.
             switch (e.TrafficType)
             {
-                case TrafficCalcType.Linear:
+                case TrafficCalcType.LinearCalc:
                     // Linear traffic starts from a fresh object, while the no-calculation type is
                     // built from the previous traffic.
                     m_activeData = new ObdeRix.Base.LinearCalculationTraffic();
                     break;
-                case TrafficCalcType.None:
+                case TrafficCalcType.NoCalc:
                     m_activeData = new ObdeRix.Base.NoCalculationTraffic(m_activeData as Traffic);
                     break;
             }
@@ -459,10 +460,10 @@ namespace TALVINOR
                     case ErrorType.Error: 
                         icon = Properties.Resources.Grid_Error.ToBitmap();
                         break;
-                    case ErrorType.Info: 
+                    case ErrorType.Information: 
                         icon = Properties.Resources.Grid_Info.ToBitmap();
                         break;
-                    case ErrorType.Ok: 
+                    case ErrorType.OK: 
                         icon = (Properties.Resources.Grid_Ok);
                         break;
                     case ErrorType.Warning: 

@@ -112,8 +112,8 @@ namespace TALVINOR
                 Settings.Default.DefaultPavementMaterial,
                 Settings.Default.DefaultEmbankmentCoreMaterial,
                 Settings.Default.DefaultBaseMaterial,
-                Settings.Default.DefaultGroundEnhacementMaterial,
                 Settings.Default.DefaultGroundMaterial,
+                Settings.Default.DefaultGroundEnhacementMaterial,
                 Settings.Default.DefaultConcretetMaterial,
                 Settings.Default.DefaultConcreteBaseMaterial,
                 Settings.Default.DefaultPavementThickness,
@@ -256,9 +256,8 @@ namespace TALVINOR
 
         private void RecentFiles_Click(object sender, EventArgs e)
         {
-            // The menu text is used as the full path, so recent-file items must show the complete
-            // file name.
-            LoadDirectProject((sender as ToolStripMenuItem).Text);
+            // The menu text shows only the position and the file name; the full path is in Tag.
+            LoadDirectProject((sender as ToolStripMenuItem).Tag as string);
         }
 
         private void newToolStripButton_Click(object sender, EventArgs e)

@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using WELDAVIK;
 using ObdeRix;
-using ObdeRix.ProjectData;
 using ObdeRix.Base;
 using System.Windows.Forms;
 using System.Reflection;
@@ -134,7 +133,7 @@ namespace TALVINOR
         public CompleteProject GetDefaultProject(PavementType type)
         {
             string filePath;
-            if (type == PavementType.EntryPaveType)
+            if (type == PavementType.Asphalt)
             {
                 filePath = "TALVINOR.Templates.Nuevo.jalsafen";
             }

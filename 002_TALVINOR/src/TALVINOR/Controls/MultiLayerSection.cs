@@ -206,19 +206,20 @@ namespace TALVINOR.Controls
 			int iBaseY = 0;
 			int y = this.Height - m_iMarginBottom;
 
-			// Berm and NoAdmisible inset the whole stack by Slope and keep it straight-sided. The
+			// Cuts (Disassemble) inset the whole stack by Slope and keep it straight-sided. The
 			// other listed types step each upper layer inward by Slope. Any other value keeps
 			// MarginLaterals with no step.
 			switch (this.m_platformType)
 			{
-				case PlatformType.NoAdmisible:
-				case PlatformType.Berm:
+				case PlatformType.Disassemble:
+				case PlatformType.DisassembleWhithGroundEnhacement:
 					iMarginLaterals = m_iSlope + m_iMarginLaterals;
 					indentado = 0;
 					break;
-				case PlatformType.GroundTreatment:
-				case PlatformType.Embankment:
-				case PlatformType.Road:
+				case PlatformType.EmbankmentLess2m:
+				case PlatformType.EmbankmentLess2mWhithGroundEnhacement:
+				case PlatformType.EmbankmentMore2m:
+				case PlatformType.Pavement:
 					iMarginLaterals = m_iMarginLaterals;
 					indentado = m_iSlope;
 					break;
@@ -277,7 +278,7 @@ namespace TALVINOR.Controls
 					case LayerZone.Ground:
 						sZone = " - " + Resources.LayerZone_Ground;
 						break;
-					case LayerZone.GroundEnhancement:
+					case LayerZone.GroundEnhacement:
 						sZone = " - " + Resources.LayerZone_GroundEnhacement;
 						break;
 					case LayerZone.EmbankmentCore:

@@ -143,7 +143,7 @@ namespace TALVINOR.Controls
             this.multiLayerSection1.MarginBottom = 0;
             this.multiLayerSection1.MarginLaterals = 0;
             this.multiLayerSection1.Name = "multiLayerSection1";
-            this.multiLayerSection1.PlatformType = ObdeRix.Base.PlatformType.GravelCaliche;
+            this.multiLayerSection1.PlatformType = ObdeRix.Base.PlatformType.Pavement;
             this.multiLayerSection1.Size = new System.Drawing.Size(210, 60);
             this.multiLayerSection1.Slope = 8;
             this.multiLayerSection1.TabIndex = 0;

@@ -55,7 +55,7 @@ namespace TALVINOR.Controls
 
         void InitCombo()
         {
-            comboMaterial.DataSource = MaterialsFactory.Instance.FilteredTableMaterials(LayerZone.Pavement,
+            comboMaterial.DataSource = MaterialsFactory.Instance.FilteredTableMaterials(LayerZone.ConcretePavement,
                 m_concretePavement.Stretch.Traffic.TrafficCategory);
             comboMaterial.ValueMember = "IDMaterial";
             comboMaterial.DisplayMember = "Name";
@@ -143,7 +143,7 @@ namespace TALVINOR.Controls
 
                     MultiLayerSection mlSection = new MultiLayerSection();
                     mlSection.Layers = cs.Layers;
-                    mlSection.PlatformType = PlatformType.GravelCaliche;
+                    mlSection.PlatformType = PlatformType.Pavement;
                     mlSection.Left = 15;
                     mlSection.Top = iTop;
                     mlSection.Width = 210;

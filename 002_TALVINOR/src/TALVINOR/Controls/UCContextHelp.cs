@@ -171,7 +171,7 @@ namespace TALVINOR.Controls
             //Asociar el objeto de scripting
             webBrowserHelp.ObjectForScripting = m_objectScripting;
             //Acceder y mostrar la página HTML asociada a la tarea
-            webBrowserHelp.Navigate(Application.StartupPath + "\\" + m_sTaskID);
+            webBrowserHelp.Navigate(System.IO.Path.Combine(Application.StartupPath, m_sTaskID));
         }
 
         #endregion

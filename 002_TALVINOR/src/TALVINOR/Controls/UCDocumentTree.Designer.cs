@@ -193,24 +193,23 @@ namespace TALVINOR.Controls {
             // 
             // imageListIconos
             // 
-            this.imageListIconos.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListIconos.ImageStream")));
             this.imageListIconos.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListIconos.Images.SetKeyName(0, "vacio.png");
-            this.imageListIconos.Images.SetKeyName(1, "Jalsafen.png");
-            this.imageListIconos.Images.SetKeyName(2, "proyecto.png");
-            this.imageListIconos.Images.SetKeyName(3, "datos.png");
-            this.imageListIconos.Images.SetKeyName(4, "tramo.png");
-            this.imageListIconos.Images.SetKeyName(5, "trafico.png");
-            this.imageListIconos.Images.SetKeyName(6, "SeccionFirme.png");
-            this.imageListIconos.Images.SetKeyName(7, "subtramo.png");
-            this.imageListIconos.Images.SetKeyName(8, "SeccionCimiento.png");
-            this.imageListIconos.Images.SetKeyName(9, "proyecto_x.png");
-            this.imageListIconos.Images.SetKeyName(10, "datos_x.png");
-            this.imageListIconos.Images.SetKeyName(11, "tramo_x.png");
-            this.imageListIconos.Images.SetKeyName(12, "trafico_x.png");
-            this.imageListIconos.Images.SetKeyName(13, "SeccionFirme_x.png");
-            this.imageListIconos.Images.SetKeyName(14, "subtramo_x.png");
-            this.imageListIconos.Images.SetKeyName(15, "SeccionCimiento_x.png");
+            this.imageListIconos.Images.Add("vacio.png", new System.Drawing.Bitmap(16, 16));
+            this.imageListIconos.Images.Add("Jalsafen.png", global::TALVINOR.Properties.Resources.JalsaFen.ToBitmap());
+            this.imageListIconos.Images.Add("proyecto.png", global::TALVINOR.Properties.Resources.proyecto);
+            this.imageListIconos.Images.Add("datos.png", new System.Drawing.Bitmap(16, 16));
+            this.imageListIconos.Images.Add("tramo.png", global::TALVINOR.Properties.Resources.tramo);
+            this.imageListIconos.Images.Add("trafico.png", global::TALVINOR.Properties.Resources.trafico);
+            this.imageListIconos.Images.Add("SeccionFirme.png", global::TALVINOR.Properties.Resources.SeccionFirme);
+            this.imageListIconos.Images.Add("subtramo.png", global::TALVINOR.Properties.Resources.subtramo);
+            this.imageListIconos.Images.Add("SeccionCimiento.png", global::TALVINOR.Properties.Resources.SeccionCimiento);
+            this.imageListIconos.Images.Add("proyecto_x.png", global::TALVINOR.Properties.Resources.proyecto_x);
+            this.imageListIconos.Images.Add("datos_x.png", new System.Drawing.Bitmap(16, 16));
+            this.imageListIconos.Images.Add("tramo_x.png", global::TALVINOR.Properties.Resources.tramo_x);
+            this.imageListIconos.Images.Add("trafico_x.png", global::TALVINOR.Properties.Resources.trafico_x);
+            this.imageListIconos.Images.Add("SeccionFirme_x.png", global::TALVINOR.Properties.Resources.SeccionFirme_x);
+            this.imageListIconos.Images.Add("subtramo_x.png", global::TALVINOR.Properties.Resources.subtramo_x);
+            this.imageListIconos.Images.Add("SeccionCimiento_x.png", global::TALVINOR.Properties.Resources.SeccionCimiento_x);
             // 
             // toolStrip1
             // 

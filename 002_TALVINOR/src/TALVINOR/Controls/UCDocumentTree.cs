@@ -152,7 +152,7 @@ namespace TALVINOR.Controls {
 
 
             // The explicit cast throws if Section is not a Section instance.
-            if (((Section)substretch.Section).Platform != PlatformType.Envelope)
+            if (((Section)substretch.Section).Platform != PlatformType.ExistingPavement)
             {
                 ((JalsafenTreeNode) node.Nodes[0]).ProjectElement = substretch.Section;
             }

@@ -115,12 +115,11 @@ namespace TALVINOR.Controls {
             // 
             // imglist16
             // 
-            this.imglist16.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imglist16.ImageStream")));
             this.imglist16.TransparentColor = System.Drawing.Color.Transparent;
-            this.imglist16.Images.SetKeyName(0, "");
-            this.imglist16.Images.SetKeyName(1, "");
-            this.imglist16.Images.SetKeyName(2, "");
-            this.imglist16.Images.SetKeyName(3, "");
+            this.imglist16.Images.Add("", new System.Drawing.Bitmap(16, 16));
+            this.imglist16.Images.Add("", new System.Drawing.Bitmap(16, 16));
+            this.imglist16.Images.Add("", new System.Drawing.Bitmap(16, 16));
+            this.imglist16.Images.Add("", new System.Drawing.Bitmap(16, 16));
             // 
             // btDeleteLayer
             // 

@@ -258,7 +258,7 @@ namespace TALVINOR.Controls
 				Notification noti = notifications[i];
 				if (noti.ErrorType == ErrorType.Error) bError = true;
 				if (noti.ErrorType == ErrorType.Warning) bWarning = true;
-				if (noti.ErrorType == ErrorType.Info) bInfo = true;
+				if (noti.ErrorType == ErrorType.Information) bInfo = true;
 				// A newline goes between descriptions but not after the last one, so the tooltip
 				// ends without a blank line.
 				if (i == notifications.Count - 1) sbNotifications.Append(noti.Description);

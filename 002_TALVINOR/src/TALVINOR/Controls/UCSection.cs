@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ObdeRix;
-using ObdeRix.Results;
 using ObdeRix.Base;
 using TALVINOR.Controls;
 
@@ -88,7 +87,7 @@ namespace TALVINOR.Controls
             this.multilayerSection.MarginBottom = 8;
             this.multilayerSection.MarginLaterals = 0;
             this.multilayerSection.Name = "multilayerSection";
-            this.multilayerSection.PlatformType = ObdeRix.Base.PlatformType.Unknown;
+            this.multilayerSection.PlatformType = ObdeRix.Base.PlatformType.Disassemble;
             this.multilayerSection.Size = new System.Drawing.Size(219, 208);
             this.multilayerSection.Slope = 8;
             this.multilayerSection.TabIndex = 0;

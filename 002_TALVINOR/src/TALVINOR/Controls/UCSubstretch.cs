@@ -277,19 +277,19 @@ namespace TALVINOR.Controls {
             ( m_substretchRef.Section as Section ).Platform = (PlatformType) comboPlatformType.SelectedIndex;
             int layerCount = 0;
             switch (( m_substretchRef.Section as Section ).Platform) {
-                case PlatformType.Desmonte:
+                case PlatformType.Disassemble:
                     layerCount = 2;
                     break;
-                case PlatformType.Desmonte_saneo:
+                case PlatformType.DisassembleWhithGroundEnhacement:
                     layerCount = 3;
                     break;
-                case PlatformType.TerraplenMenos2m:
+                case PlatformType.EmbankmentLess2m:
                     layerCount = 3;
                     break;
-                case PlatformType.TerraplenMenos2m_Saneamiento:
+                case PlatformType.EmbankmentLess2mWhithGroundEnhacement:
                     layerCount = 4;
                     break;
-                case PlatformType.TerraplenMas2m:
+                case PlatformType.EmbankmentMore2m:
                     layerCount = 2;
                     break;
                 // Clears all layers and leaves layerCount at 0, so the loop below adds none.

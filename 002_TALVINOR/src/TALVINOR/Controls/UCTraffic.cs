@@ -256,11 +256,11 @@ namespace TALVINOR.Controls
 				{
 					if( this.m_iTrafficTypeSelectedIndex == 0 )
 					{
-						this.d( this, new TrafficEventArgs( TrafficCalcType.Calculate ) );
+						this.d( this, new TrafficEventArgs( TrafficCalcType.LinearCalc ) );
 					}
 					else
 					{
-						this.d( this, new TrafficEventArgs( TrafficCalcType.NoCalculate ) );
+						this.d( this, new TrafficEventArgs( TrafficCalcType.NoCalc ) );
 					}
 
 					// hacer el recálculo
@@ -288,27 +288,27 @@ namespace TALVINOR.Controls
 			// Tipo de categoría de cimiento
 			switch( m_trafficRef.Stretch.FoundationCategoryMinimun )
 			{
-				case FoundationCategory.TipoCategoria1:
+				case FoundationCategory.Low:
 					this.rbFoundationCategoryLow.Enabled = this.rbFoundationCategoryMedium.Enabled = this.rbFoundationCategoriHigh.Enabled = true;
 					break;
-				case FoundationCategory.TipoCategoria2:
+				case FoundationCategory.Medium:
 					this.rbFoundationCategoryLow.Enabled = false;
 					this.rbFoundationCategoryMedium.Enabled = this.rbFoundationCategoriHigh.Enabled = true;
 					break;
-				case FoundationCategory.TipoCategoria3:
+				case FoundationCategory.High:
 					this.rbFoundationCategoryLow.Enabled = this.rbFoundationCategoryMedium.Enabled = false;
 					this.rbFoundationCategoriHigh.Enabled = true;
 					break;
 			}			
 			switch( m_trafficRef.Stretch.FoundationCategory )
 			{
-				case FoundationCategory.TipoCategoria1:
+				case FoundationCategory.Low:
 					this.rbFoundationCategoryLow.Checked = true;
 					break;
-				case FoundationCategory.TipoCategoria2:
+				case FoundationCategory.Medium:
 					this.rbFoundationCategoryMedium.Checked = true;
 					break;
-				case FoundationCategory.TipoCategoria3:
+				case FoundationCategory.High:
 					this.rbFoundationCategoriHigh.Checked = true;
 					break;
 			}

@@ -218,22 +218,22 @@ namespace TALVINOR.Controls.TrafficCalc
 			tbVehiclesDistributionValue.Enabled	= false;	
 			switch (m_trafficLinear.DistributionOfVehicles)
 			{
-				case DistributionOfVehicles.Higher6meters:
+				case DistributionOfVehicles.RoadMore6:
 					rbRoadMore6.Select();
 					break;
-				case DistributionOfVehicles.Between5and6meters:
+				case DistributionOfVehicles.RoadBetwen5and6:
 					rbRoadBetwen5and6.Select();
 					break;
-				case DistributionOfVehicles.Minor5meters:
+				case DistributionOfVehicles.RoadMinor5:
 					rbRoadMinor5.Select();
 					break;
-				case DistributionOfVehicles.TwoTracsPerSense:
+				case DistributionOfVehicles.TwoTracks:
 					rbTwoTracs.Select();
 					break;
-				case DistributionOfVehicles.MoreThanTwoTracsPerSense:
+				case DistributionOfVehicles.MoreThanTwoTracks:
 					rbMoreThanTwoTracs.Select();
 					break;
-				case DistributionOfVehicles.Others:
+				case DistributionOfVehicles.Value:
 					rbDistributionOfVehiclesValue.Select();
 					tbVehiclesDistributionValue.Enabled	= true;	
 					break;
@@ -247,16 +247,16 @@ namespace TALVINOR.Controls.TrafficCalc
 			tbEquivalenceRateValue.Enabled	= false;	
 			switch (m_trafficLinear.EquivalenceCoefficient)
 			{
-				case EquivalenceCoefficient.AsphaltBase:
+				case EquivalenceCoefficient.PavementWithAsphaltBase:
 					rbAsphaltBase.Select();
 					break;
-				case EquivalenceCoefficient.ConcreteBase:
+				case EquivalenceCoefficient.PavementWithConcreteBase:
 					rbConcreteBase.Select();
 					break;
 				case EquivalenceCoefficient.ConcretePavement:
 					rbConcretePavement.Select();
 					break;
-				case EquivalenceCoefficient.Others:
+				case EquivalenceCoefficient.Value:
 					rbEquivalenceRateValue.Select();
 					tbEquivalenceRateValue.Enabled	= true;	
 					break;
@@ -325,28 +325,28 @@ namespace TALVINOR.Controls.TrafficCalc
 		{
 			// If no button is checked, this falls through to Others.
 			if (rbRoadMore6.Checked)
-				return DistributionOfVehicles.Higher6meters;
+				return DistributionOfVehicles.RoadMore6;
 			else if (rbRoadBetwen5and6.Checked)
-				return DistributionOfVehicles.Between5and6meters;
+				return DistributionOfVehicles.RoadBetwen5and6;
 			else if (rbRoadMinor5.Checked)
-					return DistributionOfVehicles.Minor5meters;
+					return DistributionOfVehicles.RoadMinor5;
 			else if (rbMoreThanTwoTracs.Checked)
-						return DistributionOfVehicles.MoreThanTwoTracsPerSense;
+						return DistributionOfVehicles.MoreThanTwoTracks;
 			else if (rbTwoTracs.Checked)
-							return DistributionOfVehicles.TwoTracsPerSense;
+							return DistributionOfVehicles.TwoTracks;
 			else
-				return DistributionOfVehicles.Others;
+				return DistributionOfVehicles.Value;
 		}
 		private ObdeRix.Base.EquivalenceCoefficient GetEquivalenceCoefficient()
 		{
 			// If no button is checked, this falls through to Others.
 			if (rbAsphaltBase.Checked)
-				return EquivalenceCoefficient.AsphaltBase;
+				return EquivalenceCoefficient.PavementWithAsphaltBase;
 			else if (rbConcreteBase.Checked)
-				return EquivalenceCoefficient.ConcreteBase;
+				return EquivalenceCoefficient.PavementWithConcreteBase;
 			else if (rbConcretePavement.Checked)
 				return EquivalenceCoefficient.ConcretePavement;
-			else return EquivalenceCoefficient.Others;
+			else return EquivalenceCoefficient.Value;
 
 		}
 
@@ -684,7 +684,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbDistributionOfVehiclesValue.Size = new System.Drawing.Size(49, 17);
 			this.rbDistributionOfVehiclesValue.TabIndex = 8;
 			this.rbDistributionOfVehiclesValue.TabStop = true;
-			this.rbDistributionOfVehiclesValue.Tag = ObdeRix.Base.DistributionOfVehicles.Others;
+			this.rbDistributionOfVehiclesValue.Tag = ObdeRix.Base.DistributionOfVehicles.Value;
 			this.rbDistributionOfVehiclesValue.Text = "Valor";
 			this.rbDistributionOfVehiclesValue.UseVisualStyleBackColor = true;
 			this.rbDistributionOfVehiclesValue.CheckedChanged += new System.EventHandler(this.DistributionChanged);
@@ -697,7 +697,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbMoreThanTwoTracs.Size = new System.Drawing.Size(160, 17);
 			this.rbMoreThanTwoTracs.TabIndex = 6;
 			this.rbMoreThanTwoTracs.TabStop = true;
-			this.rbMoreThanTwoTracs.Tag = ObdeRix.Base.DistributionOfVehicles.MoreThanTwoTracsPerSense;
+			this.rbMoreThanTwoTracs.Tag = ObdeRix.Base.DistributionOfVehicles.MoreThanTwoTracks;
 			this.rbMoreThanTwoTracs.Text = "Más de 2 carriles por sentido";
 			this.rbMoreThanTwoTracs.UseVisualStyleBackColor = true;
 			this.rbMoreThanTwoTracs.CheckedChanged += new System.EventHandler(this.DistributionChanged);
@@ -710,7 +710,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbTwoTracs.Size = new System.Drawing.Size(122, 17);
 			this.rbTwoTracs.TabIndex = 5;
 			this.rbTwoTracs.TabStop = true;
-			this.rbTwoTracs.Tag = ObdeRix.Base.DistributionOfVehicles.TwoTracsPerSense;
+			this.rbTwoTracs.Tag = ObdeRix.Base.DistributionOfVehicles.TwoTracks;
 			this.rbTwoTracs.Text = "2 carriles por sentido";
 			this.rbTwoTracs.UseVisualStyleBackColor = true;
 			this.rbTwoTracs.CheckedChanged += new System.EventHandler(this.DistributionChanged);
@@ -733,7 +733,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbRoadMinor5.Size = new System.Drawing.Size(130, 17);
 			this.rbRoadMinor5.TabIndex = 3;
 			this.rbRoadMinor5.TabStop = true;
-			this.rbRoadMinor5.Tag = ObdeRix.Base.DistributionOfVehicles.Minor5meters;
+			this.rbRoadMinor5.Tag = ObdeRix.Base.DistributionOfVehicles.RoadMinor5;
 			this.rbRoadMinor5.Text = "Calzada menor de 5 m";
 			this.rbRoadMinor5.UseVisualStyleBackColor = true;
 			this.rbRoadMinor5.CheckedChanged += new System.EventHandler(this.DistributionChanged);
@@ -746,7 +746,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbRoadBetwen5and6.Size = new System.Drawing.Size(138, 17);
 			this.rbRoadBetwen5and6.TabIndex = 2;
 			this.rbRoadBetwen5and6.TabStop = true;
-			this.rbRoadBetwen5and6.Tag = ObdeRix.Base.DistributionOfVehicles.Between5and6meters;
+			this.rbRoadBetwen5and6.Tag = ObdeRix.Base.DistributionOfVehicles.RoadBetwen5and6;
 			this.rbRoadBetwen5and6.Text = "Calzada entre 5 m y 6 m";
 			this.rbRoadBetwen5and6.UseVisualStyleBackColor = true;
 			this.rbRoadBetwen5and6.CheckedChanged += new System.EventHandler(this.DistributionChanged);
@@ -769,7 +769,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbRoadMore6.Size = new System.Drawing.Size(132, 17);
 			this.rbRoadMore6.TabIndex = 1;
 			this.rbRoadMore6.TabStop = true;
-			this.rbRoadMore6.Tag = ObdeRix.Base.DistributionOfVehicles.Higher6meters;
+			this.rbRoadMore6.Tag = ObdeRix.Base.DistributionOfVehicles.RoadMore6;
 			this.rbRoadMore6.Text = "Calzada mayor de  6 m";
 			this.rbRoadMore6.UseVisualStyleBackColor = true;
 			this.rbRoadMore6.CheckedChanged += new System.EventHandler(this.DistributionChanged);
@@ -807,7 +807,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbEquivalenceRateValue.Size = new System.Drawing.Size(49, 17);
 			this.rbEquivalenceRateValue.TabIndex = 3;
 			this.rbEquivalenceRateValue.TabStop = true;
-			this.rbEquivalenceRateValue.Tag = ObdeRix.Base.EquivalenceCoefficient.Others;
+			this.rbEquivalenceRateValue.Tag = ObdeRix.Base.EquivalenceCoefficient.Value;
 			this.rbEquivalenceRateValue.Text = "Valor";
 			this.rbEquivalenceRateValue.UseVisualStyleBackColor = true;
 			this.rbEquivalenceRateValue.CheckedChanged += new System.EventHandler(this.EquivalenceValueChanged);
@@ -833,7 +833,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbConcreteBase.Size = new System.Drawing.Size(198, 17);
 			this.rbConcreteBase.TabIndex = 1;
 			this.rbConcreteBase.TabStop = true;
-			this.rbConcreteBase.Tag = ObdeRix.Base.EquivalenceCoefficient.ConcreteBase;
+			this.rbConcreteBase.Tag = ObdeRix.Base.EquivalenceCoefficient.PavementWithConcreteBase;
 			this.rbConcreteBase.Text = "Firme con base tratada con cemento";
 			this.rbConcreteBase.UseVisualStyleBackColor = true;
 			this.rbConcreteBase.CheckedChanged += new System.EventHandler(this.EquivalenceValueChanged);
@@ -846,7 +846,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			this.rbAsphaltBase.Size = new System.Drawing.Size(200, 17);
 			this.rbAsphaltBase.TabIndex = 0;
 			this.rbAsphaltBase.TabStop = true;
-			this.rbAsphaltBase.Tag = ObdeRix.Base.EquivalenceCoefficient.AsphaltBase;
+			this.rbAsphaltBase.Tag = ObdeRix.Base.EquivalenceCoefficient.PavementWithAsphaltBase;
 			this.rbAsphaltBase.Text = "Firme con base bituminosa o granular";
 			this.rbAsphaltBase.UseVisualStyleBackColor = true;
 			this.rbAsphaltBase.CheckedChanged += new System.EventHandler(this.EquivalenceValueChanged);
