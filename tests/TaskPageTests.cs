@@ -116,10 +116,12 @@ namespace Tests
             // The design checks' ids, which the error list's "Ver" link passes to DisplayManager.ShowHelp.
             ResourceSet ids = new ResourceManager("ObdeRix.Resources", typeof(Manager).Assembly).GetResourceSet(CultureInfo.InvariantCulture, true, true);
             int count = 0;
+            string helpId = null;
             foreach (DictionaryEntry id in ids)
                 if (((string)id.Key).StartsWith("sHelp"))
                 {
                     Assert.True(File.Exists(HelpTopic((string)id.Value)), id.Key + ": " + id.Value);
+                    helpId = (string)id.Value;
                     count++;
                 }
             Assert.Equal(12, count);
@@ -134,15 +136,17 @@ namespace Tests
             ProgramWindow.Select<Traffic>(form);
             foreach (string button in new string[] { "btnSeeTZMap", "btnSeeRZMap" })
                 ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+            // and the error list's "Ver" link, through DisplayManager.ShowHelp
+            ProgramWindow.Display(form).ShowHelp(helpId);
             string[] shown = null;
-            for (int i = 0; i < 100 && (shown == null || shown.Length < 2); i++)
+            for (int i = 0; i < 100 && (shown == null || shown.Length < 3); i++)
             {
                 Thread.Sleep(50);
                 if (File.Exists(record)) shown = File.ReadAllLines(record);
             }
             File.Delete(record + ".sh");
             File.Delete(record);
-            Assert.Equal(2, shown.Length);
+            Assert.Equal(3, shown.Length);
             foreach (string line in shown)
             {
                 int topic = line.IndexOf("::");

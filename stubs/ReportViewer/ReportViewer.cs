@@ -194,7 +194,7 @@ namespace Microsoft.Reporting.WinForms
                 caption.Font = new Font(Font, FontStyle.Bold);
                 caption.Dock = DockStyle.Top;
                 caption.Height = 24;
-                caption.TextAlign = ContentAlignment.BottomLeft;
+                caption.TextAlign = ContentAlignment.MiddleLeft;
                 m_body.Controls.Add(caption);
             }
             m_body.ResumeLayout();

@@ -260,7 +260,7 @@ namespace TALVINOR
         
         public void ShowHelp(string keywords)
         {    
-            Help.ShowHelp(null,Properties.Resources.sHelpFile,HelpNavigator.Topic,keywords);
+            Help.ShowHelp(null, Properties.Resources.sHelpFile, keywords);
         }
 
         public DialogResult OpenProject()
