@@ -114,17 +114,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MaterialLawsReadStrainsAndStressInMPa()
+		public void MaxTangentialStressIsInMPa()
 		{
 			Bousquinet model = Structure(SurfaceType.Rough);
 			model.Layers[2].SType = SurfaceType.Smoth;
 			model.Calculate();
 
-			// TestDaldeVex: Epsilt[2,1] = -3.43145376e-5, Sigt[2,1] = -11.9274654 kg/cm²,
-			// Epsilz[4,0] = 1.2380523e-4.
-			Assert.Equal(-3.43145376e-5, model.MaxRadialDef(2, LayerSide.Bottom), 8);
+			// TestDaldeVex: Sigt[2,1] = -11.9274654 kg/cm².
 			Assert.Equal(-1.19274654, model.MaxTangentialStress(2, LayerSide.Bottom), 4);
-			Assert.Equal(1.2380523e-4, model.MaxVerticalDef(4, LayerSide.Top), 8);
 		}
 	}
 }

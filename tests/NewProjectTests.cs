@@ -1,70 +1,11 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Windows.Forms;
 using ObdeRix.Base;
 using TALVINOR;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>
-    /// Drives a modal dialog from code: a timer ticking inside the dialog's own message loop finds
-    /// the open form of type T and hands it to act, which works its controls.
-    /// </summary>
-    internal static class ModalDriver
-    {
-        public static void Drive<T>(System.Action start, Action<T> act) where T : Form
-        {
-            bool shown = false;
-            Exception error = null;
-            int ticks = 0;
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                ticks++;
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T && f.Visible)
-                    {
-                        timer.Stop();
-                        shown = true;
-                        try { act((T)f); }
-                        catch (Exception ex) { error = ex; f.DialogResult = DialogResult.Abort; }
-                        return;
-                    }
-                }
-                // A modal box nobody expected (a question or an error) would hang the run.
-                if (ticks > 200)
-                {
-                    timer.Stop();
-                    error = new TimeoutException(typeof(T).Name + " was not shown");
-                    foreach (Form f in Application.OpenForms)
-                        if (f.Modal) f.DialogResult = DialogResult.Cancel;
-                }
-            };
-            timer.Start();
-            try { start(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            if (error != null)
-                throw new Exception("Driving " + typeof(T).Name + " failed", error);
-            Assert.True(shown, typeof(T).Name + " was not shown");
-        }
-
-        public static TControl Find<TControl>(Form form, string name) where TControl : Control
-        {
-            Control[] found = form.Controls.Find(name, true);
-            Assert.Single(found);
-            return (TControl)found[0];
-        }
-
-        public static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-    }
-
     public class NewProjectTests : IDisposable
     {
         private readonly FrmMain m_main;
@@ -73,9 +14,8 @@ namespace Tests
 
         public NewProjectTests()
         {
-            m_main = new FrmMain(new string[0]);
-            m_main.Show();
-            m_display = (DisplayManager)ModalDriver.Field(m_main, "m_displaymng");
+            m_main = ProgramWindow.Start();
+            m_display = ProgramWindow.Display(m_main);
             m_tempDir = Path.Combine(Path.GetTempPath(), "newproject-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(m_tempDir);
         }
@@ -86,21 +26,6 @@ namespace Tests
             Directory.Delete(m_tempDir, true);
         }
 
-        // File > Nuevo, then the given item of the dialog (null: none) and Aceptar.
-        private void NewProject(string itemText)
-        {
-            ToolStripMenuItem mitemNew = (ToolStripMenuItem)ModalDriver.Field(m_main, "mitemNew");
-            ModalDriver.Drive<FrmNewProject>(delegate { mitemNew.PerformClick(); }, delegate(FrmNewProject dlg)
-            {
-                ListView list = ModalDriver.Find<ListView>(dlg, "lvTemplates");
-                foreach (ListViewItem item in list.Items)
-                    if (item.Text == itemText)
-                        item.Selected = true;
-                Assert.Equal(itemText == null ? 0 : 1, list.SelectedItems.Count);
-                ModalDriver.Find<Button>(dlg, "btAccept").PerformClick();
-            });
-        }
-
         [Theory]
         [InlineData("Proyecto en blanco (firme asfáltico)", PavementType.Asphalt, 0)]
         [InlineData("Proyecto en blanco (firme de hormigón)", PavementType.Concrete, 0)]
@@ -108,7 +33,7 @@ namespace Tests
         [InlineData("Proyecto por defecto (firme de hormigón)", PavementType.Concrete, 1)]
         public void EachChoiceGivesTheProjectItNames(string item, PavementType pavement, int stretches)
         {
-            NewProject(item);
+            ProgramWindow.NewProject(m_main, item);
 
             Project project = m_display.GetCurrentProject();
             Assert.NotNull(project);
@@ -123,7 +48,7 @@ namespace Tests
         [Fact]
         public void AcceptingWithNothingChosenLeavesNoProject()
         {
-            NewProject(null);
+            ProgramWindow.NewProject(m_main, null);
 
             Assert.Null(m_display.GetCurrentProject());
         }
@@ -132,14 +57,14 @@ namespace Tests
         public void CustomTemplateStartsANewUnsavedProjectDatedToday()
         {
             // A template made the way the program makes one: a project saved as template.
-            NewProject("Proyecto por defecto (firme de hormigón)");
+            ProgramWindow.NewProject(m_main, "Proyecto por defecto (firme de hormigón)");
             m_display.GetCurrentProject().ProjectName = "Variante norte";
             m_display.GetCurrentProject().Date = new DateTime(2006, 3, 1);
             string template = Path.Combine(m_tempDir, "Variante.icafirct");
             Assert.True(m_display.SaveProjectAsTemplate(template));
             m_display.SetTemplatesDirectory(m_tempDir);
 
-            NewProject("Variante");
+            ProgramWindow.NewProject(m_main, "Variante");
 
             Project project = m_display.GetCurrentProject();
             Assert.Equal("Variante norte", project.ProjectName);

@@ -268,9 +268,9 @@ namespace Tests
             manager.Project.Update();
 
             DSCalcModel data = manager.Project.Data;
-            Assert.Equal("Prueba", data.DTProject[0].Name);
+            Assert.Equal("Prueba", ((DSCalcModel.DTProjectRow)data.DTProject.Rows[0]).Name);
             Assert.Equal(1, data.DTStretch.Rows.Count);
-            Assert.Equal("3+000", data.DTStretch[0].PKEnd);
+            Assert.Equal("3+000", ((DSCalcModel.DTStretchRow)data.DTStretch.Rows[0]).PKEnd);
             Assert.Equal(2, data.DTSubstretch.Rows.Count);
             // Pavement layers (without the foundation row) and both substretch sections.
             Assert.True(data.DTSection.Rows.Count >= 1 + 2 * 2);

@@ -37,17 +37,6 @@ namespace Tests
 
         #region Helpers
 
-        private static object Get(object owner, string field)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (fi != null)
-                    return fi.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, field);
-        }
-
         private static void Raise(Control control, string method)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
@@ -68,62 +57,21 @@ namespace Tests
 
         private void Start(params string[] args)
         {
-            m_form = new FrmMain(args);
-            m_form.Show();
-            Application.DoEvents();
-            m_dm = (DisplayManager)Get(m_form, "m_displaymng");
-        }
-
-        private UCDocumentTree Tree
-        {
-            get { return (UCDocumentTree)Get(m_dm, "m_documentTree"); }
+            m_form = ProgramWindow.Start(args);
+            m_dm = ProgramWindow.Display(m_form);
         }
 
         private JalsafenControl Panel
         {
-            get { return (JalsafenControl)Get(m_dm, "m_activeControl"); }
-        }
-
-        private void Select(ProjectElementBase element)
-        {
-            TreeView tree = Tree.TreeViewObject;
-            tree.SelectedNode = ((JalsafenTreeNode)tree.Nodes[0]).RecurseFind(element);
-            Application.DoEvents();
+            get { return (JalsafenControl)ProgramWindow.Field(m_dm, "m_activeControl"); }
         }
 
         private void TreeButton(string button)
         {
-            ToolStripButton item = (ToolStripButton)Get(Tree, button);
+            ToolStripButton item = (ToolStripButton)ProgramWindow.Field(ProgramWindow.DocumentTree(m_form), button);
             Assert.True(item.Enabled, button + " is disabled");
             item.PerformClick();
             Application.DoEvents();
-        }
-
-        /// <summary>
-        /// Runs action and answers the question (MessageBox) it raises with result; fails if
-        /// none is raised.
-        /// </summary>
-        private static void Answer(DialogResult result, System.Action action)
-        {
-            bool asked = false;
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.Modal)
-                        {
-                            asked = true;
-                            timer.Stop();
-                            form.DialogResult = result;
-                            return;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            Assert.True(asked, "no question was asked");
         }
 
         #endregion
@@ -145,12 +93,12 @@ namespace Tests
         {
             Start();
             m_dm.LoadDocument(WriteProjectFile("original.jalsafen", "Original"));
-            Select(m_dm.GetCurrentProject());
+            ProgramWindow.SelectElement(m_form, m_dm.GetCurrentProject());
             TreeButton("tbbAddElement");
             string copy = Path.Combine(m_dir, "copia.jalsafen");
 
             Assert.True(m_dm.SaveProjectToFile(copy));
-            NumericUpDown end = (NumericUpDown)Get(Panel, "numEndPK");
+            NumericUpDown end = (NumericUpDown)ProgramWindow.Field(Panel, "numEndPK");
             end.Value = 2.5m;
             Raise(end, "OnValidated");
             Assert.True(m_dm.SaveProjectToFile());
@@ -161,7 +109,7 @@ namespace Tests
             Assert.Equal("Original", project.ProjectName);
             Assert.Equal(1, project.StretchCount);
             Assert.Equal(2.5, project[0].KPEnd.Value);
-            Assert.Same(project[0], ((JalsafenTreeNode)Tree.TreeViewObject.SelectedNode).ProjectElement);
+            Assert.Same(project[0], ((JalsafenTreeNode)ProgramWindow.Tree(m_form).SelectedNode).ProjectElement);
         }
 
         [Fact]
@@ -170,7 +118,7 @@ namespace Tests
             Start();
             m_dm.LoadDocument(WriteProjectFile("a.jalsafen", "A"));
             m_dm.LoadDocument(WriteProjectFile("b.jalsafen", "B"));
-            ToolStripMenuItem recent = (ToolStripMenuItem)Get(m_form, "mitemRecentFiles");
+            ToolStripMenuItem recent = (ToolStripMenuItem)ProgramWindow.Field(m_form, "mitemRecentFiles");
 
             Assert.Equal("2  a.jalsafen", recent.DropDownItems[1].Text);
 
@@ -184,7 +132,7 @@ namespace Tests
         {
             Start(WriteProjectFile("arbol.jalsafen", "Árbol"));
             Project project = m_dm.GetCurrentProject();
-            TreeNode root = Tree.TreeViewObject.Nodes[0];
+            TreeNode root = ProgramWindow.Tree(m_form).Nodes[0];
 
             TreeButton("tbbAddElement");
             Stretch first = project[0];
@@ -201,26 +149,26 @@ namespace Tests
             Assert.Equal(1, project.StretchCount);
             Assert.Same(first, project[0]);
             Assert.Equal(1, root.Nodes.Count);
-            Assert.Same(root, Tree.TreeViewObject.SelectedNode);
+            Assert.Same(root, ProgramWindow.Tree(m_form).SelectedNode);
         }
 
         [Fact]
         public void PanelEdit_IsUndoneAndRedone()
         {
             Start(WriteProjectFile("deshacer.jalsafen", "Antes"));
-            TextBox name = (TextBox)Get(Panel, "tboxName");
+            TextBox name = (TextBox)ProgramWindow.Field(Panel, "tboxName");
             name.Text = "Después";
             Raise(name, "OnLeave");
-            ToolStripSplitButton undo = (ToolStripSplitButton)Get(m_form, "tbbUndoCmd");
-            ToolStripSplitButton redo = (ToolStripSplitButton)Get(m_form, "tbbRedoCmd");
+            ToolStripSplitButton undo = (ToolStripSplitButton)ProgramWindow.Field(m_form, "tbbUndoCmd");
+            ToolStripSplitButton redo = (ToolStripSplitButton)ProgramWindow.Field(m_form, "tbbRedoCmd");
 
             undo.PerformButtonClick();
             Assert.Equal("Antes", m_dm.GetCurrentProject().ProjectName);
-            Assert.Equal("Antes", ((TextBox)Get(Panel, "tboxName")).Text);
+            Assert.Equal("Antes", ((TextBox)ProgramWindow.Field(Panel, "tboxName")).Text);
             redo.PerformButtonClick();
 
             Assert.Equal("Después", m_dm.GetCurrentProject().ProjectName);
-            Assert.Equal("Después", Tree.Title);
+            Assert.Equal("Después", ProgramWindow.DocumentTree(m_form).Title);
         }
 
         [Fact]
@@ -229,12 +177,12 @@ namespace Tests
             Start(WriteProjectFile("pasos.jalsafen", "0"));
             foreach (string text in new string[] { "1", "2", "3" })
             {
-                TextBox name = (TextBox)Get(Panel, "tboxName");
+                TextBox name = (TextBox)ProgramWindow.Field(Panel, "tboxName");
                 name.Text = text;
                 Raise(name, "OnLeave");
             }
-            ToolStripSplitButton undo = (ToolStripSplitButton)Get(m_form, "tbbUndoCmd");
-            ToolStripSplitButton redo = (ToolStripSplitButton)Get(m_form, "tbbRedoCmd");
+            ToolStripSplitButton undo = (ToolStripSplitButton)ProgramWindow.Field(m_form, "tbbUndoCmd");
+            ToolStripSplitButton redo = (ToolStripSplitButton)ProgramWindow.Field(m_form, "tbbRedoCmd");
 
             undo.DropDownItems[2].PerformClick();
             Assert.Equal("0", m_dm.GetCurrentProject().ProjectName);
@@ -249,19 +197,19 @@ namespace Tests
         public void EditAfterUndo_AsksBeforeDroppingTheLaterStates()
         {
             Start(WriteProjectFile("posteriores.jalsafen", "0"));
-            TextBox name = (TextBox)Get(Panel, "tboxName");
+            TextBox name = (TextBox)ProgramWindow.Field(Panel, "tboxName");
             name.Text = "1";
             Raise(name, "OnLeave");
-            ToolStripSplitButton undo = (ToolStripSplitButton)Get(m_form, "tbbUndoCmd");
-            ToolStripSplitButton redo = (ToolStripSplitButton)Get(m_form, "tbbRedoCmd");
+            ToolStripSplitButton undo = (ToolStripSplitButton)ProgramWindow.Field(m_form, "tbbUndoCmd");
+            ToolStripSplitButton redo = (ToolStripSplitButton)ProgramWindow.Field(m_form, "tbbRedoCmd");
             undo.PerformButtonClick();
-            name = (TextBox)Get(Panel, "tboxName");
+            name = (TextBox)ProgramWindow.Field(Panel, "tboxName");
             name.Text = "2";
 
-            Answer(DialogResult.Cancel, delegate { Raise(name, "OnLeave"); });
+            ProgramWindow.Drive<Form>(delegate { Raise(name, "OnLeave"); }, f => f.DialogResult = DialogResult.Cancel, f => f.Modal);
             Assert.Equal(1, redo.DropDownItems.Count);
             name.Text = "3";
-            Answer(DialogResult.OK, delegate { Raise(name, "OnLeave"); });
+            ProgramWindow.Drive<Form>(delegate { Raise(name, "OnLeave"); }, f => f.DialogResult = DialogResult.OK, f => f.Modal);
 
             Assert.Equal(0, redo.DropDownItems.Count);
             Assert.Equal(1, undo.DropDownItems.Count);
@@ -273,10 +221,10 @@ namespace Tests
             Start(WriteProjectFile("errores.jalsafen", "Errores"));
             Project project = m_dm.GetCurrentProject();
             TreeButton("tbbAddElement");
-            DataGridView grid = (DataGridView)Get(m_form, "dgridErrors");
-            ToolStripButton mode = (ToolStripButton)Get(m_form, "tbbListErrorMode");
+            DataGridView grid = (DataGridView)ProgramWindow.Field(m_form, "dgridErrors");
+            ToolStripButton mode = (ToolStripButton)ProgramWindow.Field(m_form, "tbbListErrorMode");
             mode.CheckState = CheckState.Unchecked;
-            Select(project.Stretchs[0].Traffic);
+            ProgramWindow.SelectElement(m_form, project.Stretchs[0].Traffic);
             int elementErrors = project.ErrorList.GetList(null, project.Stretchs[0].Traffic, null, null).Count;
             Assert.Equal(elementErrors, grid.Rows.Count);
 
@@ -288,59 +236,30 @@ namespace Tests
         }
 
         [Fact]
-        public void TaskPanelCalls_SelectAndAddAsTheirPagesAsk()
-        {
-            Start(WriteProjectFile("tareas.jalsafen", "Tareas"));
-            Project project = m_dm.GetCurrentProject();
-            string shown = null;
-            m_dm.TaskManager.ShowTask += delegate(object sender, WELDAVIK.Windows.Forms.ShowTasksEventArgs e) { shown = e.TaskID; };
-            TreeButton("tbbAddElement");
-            Stretch stretch = project[0];
-
-            m_dm.SelectFirstChild();
-            Assert.IsType<UCTraffic>(Panel);
-            m_dm.SelectNextSibling();
-            Assert.IsType<UCSubstretch>(Panel);
-            m_dm.SelectFirstChild();
-            Assert.IsType<UCFoundationSection>(Panel);
-            m_dm.AddSubstretch();
-            Assert.Equal(2, stretch.SubstretchCount);
-            Assert.Same(stretch[1], ((JalsafenTreeNode)Tree.TreeViewObject.SelectedNode).ProjectElement);
-            Select(stretch[0].Section);
-            m_dm.EditPavementSection();
-            Assert.IsType<UCAsphaltSection>(Panel);
-            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, shown)), shown);
-            m_dm.AddStretch();
-
-            Assert.Equal(2, project.StretchCount);
-            Assert.IsType<UCStretch>(Panel);
-        }
-
-        [Fact]
         public void SectionPanels_OfferTheLayerButtonsTheirSectionAllows()
         {
             Start(WriteProjectFile("capas.jalsafen", "Capas"));
             TreeButton("tbbAddElement");
             Stretch stretch = m_dm.GetCurrentProject()[0];
-            Select(stretch[0].Section);
+            ProgramWindow.SelectElement(m_form, stretch[0].Section);
             Assert.Equal(PlatformType.Disassemble, stretch[0].Section.Platform);
             Assert.Equal("100001", Buttons(0) + Buttons(1));
 
-            ((Button)Get(Row(0), "btAddLayer")).PerformClick();
+            ((Button)ProgramWindow.Field(Row(0), "btAddLayer")).PerformClick();
             Assert.Equal(3, stretch[0].Section.Layers.Count);
             Assert.Equal("110", Buttons(1));
 
-            Select(stretch.Pavement);
+            ProgramWindow.SelectElement(m_form, stretch.Pavement);
             Assert.Equal(2, stretch.Pavement.Section.Layers.Count);
             Assert.Equal("100", Buttons(0));
             Assert.Equal("001", Buttons(1));
-            Assert.False((bool)Get(Row(1), "m_bCanChangeMaterial"));
+            Assert.False((bool)ProgramWindow.Field(Row(1), "m_bCanChangeMaterial"));
         }
 
         /// <summary>Layer row i of the open section panel.</summary>
         private UCLayer Row(int i)
         {
-            Panel content = (Panel)Get(Panel, "panelContent");
+            Panel content = (Panel)ProgramWindow.Field(Panel, "panelContent");
             return (UCLayer)content.Controls[4 + i];
         }
 
@@ -348,17 +267,7 @@ namespace Tests
         private string Buttons(int i)
         {
             UCLayer row = Row(i);
-            return ((bool)Get(row, "m_bCanInsert") ? "1" : "0") + ((bool)Get(row, "m_bCanDelete") ? "1" : "0") + ((bool)Get(row, "m_bThickIsIndef") ? "1" : "0");
-        }
-
-        [Fact]
-        public void Start_GivesTheGroundAndEnhancementDefaultsToTheirOwnLayers()
-        {
-            Start();
-
-            object settings = Type.GetType("TALVINOR.Properties.Settings, TALVINOR").GetProperty("Default").GetValue(null, null);
-            Assert.Equal(settings.GetType().GetProperty("DefaultGroundMaterial").GetValue(settings, null), JalsafenSettings.Instance.GroundMaterial);
-            Assert.Equal(settings.GetType().GetProperty("DefaultGroundEnhacementMaterial").GetValue(settings, null), JalsafenSettings.Instance.GroundEnhacementMaterial);
+            return ((bool)ProgramWindow.Field(row, "m_bCanInsert") ? "1" : "0") + ((bool)ProgramWindow.Field(row, "m_bCanDelete") ? "1" : "0") + ((bool)ProgramWindow.Field(row, "m_bThickIsIndef") ? "1" : "0");
         }
     }
 }

@@ -1,88 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ObdeRix;
 using ObdeRix.Base;
 using TALVINOR;
-using TALVINOR.Controls;
 using Xunit;
 
 namespace Tests
 {
-    // The main window started with a template argument (as `mono TALVINOR.exe x.icafirat` does): a new
-    // project with one stretch, loaded and calculated by the DisplayManager.
-    static class ProgramWindow
-    {
-        public static FrmMain Open(PavementType type)
-        {
-            Manager manager = new Manager();
-            manager.NewProject(type);
-            manager.Project.AddChild();
-            string file = Path.Combine(Path.GetTempPath(), "tests-" + type + (type == PavementType.Asphalt ? ".icafirat" : ".icafirct"));
-            Assert.True(new IOManager().SaveAsTemplate(file, new CompleteProject(manager.Project, new DisplayStateMemento())));
-            FrmMain form = new FrmMain(new string[] { file });
-            form.Show();
-            Application.DoEvents();
-            Assert.NotNull(Display(form).GetCurrentProject());
-            return form;
-        }
-
-        public static DisplayManager Display(FrmMain form)
-        {
-            return (DisplayManager)typeof(FrmMain).GetField("m_displaymng", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        public static TreeView Tree(FrmMain form)
-        {
-            return ((UCDocumentTree)form.Controls.Find("documenttreeMain", true)[0]).TreeViewObject;
-        }
-
-        // Selects the first tree node whose element is a T, as a click on the tree does.
-        public static T Select<T>(FrmMain form) where T : ProjectElementBase
-        {
-            foreach (JalsafenTreeNode node in Nodes(Tree(form).Nodes))
-                if (node.ProjectElement is T)
-                {
-                    Tree(form).SelectedNode = node;
-                    Application.DoEvents();
-                    return (T)node.ProjectElement;
-                }
-            throw new InvalidOperationException("no " + typeof(T).Name + " in the tree");
-        }
-
-        public static void SelectElement(FrmMain form, ProjectElementBase element)
-        {
-            foreach (JalsafenTreeNode node in Nodes(Tree(form).Nodes))
-                if (node.ProjectElement == element)
-                {
-                    Tree(form).SelectedNode = node;
-                    Application.DoEvents();
-                    return;
-                }
-            throw new InvalidOperationException(element.Name + " is not in the tree");
-        }
-
-        public static ProjectElementBase Selected(FrmMain form)
-        {
-            JalsafenTreeNode node = Tree(form).SelectedNode as JalsafenTreeNode;
-            return node == null ? null : node.ProjectElement;
-        }
-
-        static IEnumerable<JalsafenTreeNode> Nodes(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode node in nodes)
-            {
-                if (node is JalsafenTreeNode)
-                    yield return (JalsafenTreeNode)node;
-                foreach (JalsafenTreeNode child in Nodes(node.Nodes))
-                    yield return child;
-            }
-        }
-    }
-
     // Informes: the DisplayManager opens FrmReportViewer with the report of its type and the data
     // of the project or of the selected element.
     public class ReportTests : IDisposable
@@ -183,30 +109,18 @@ namespace Tests
         static string MessageOf(Action call)
         {
             string text = null;
-            using (Timer t = new Timer { Interval = 50 })
+            ProgramWindow.Drive<Form>(call, delegate(Form f)
             {
-                t.Tick += delegate
-                {
-                    foreach (Form f in OpenForms())
-                        if (f.GetType().Name == "MessageBoxForm" && f.Visible)
-                        {
-                            t.Stop();
-                            text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                            f.Close();
-                            return;
-                        }
-                };
-                t.Start();
-                call();
-            }
+                text = (string)ProgramWindow.Field(f, "msgbox_text");
+                f.Close();
+            }, f => f.GetType().Name == "MessageBoxForm");
             return text;
         }
 
         [Fact]
         public void CalculationReportWithoutCalculationDataSaysSo()
         {
-            form = new FrmMain(new string[0]);
-            form.Show();
+            form = ProgramWindow.Start();
             DisplayManager display = ProgramWindow.Display(form);
             Assert.Equal("No hay ningún elemento seleccionado", MessageOf(display.ShowCalcResultReport));
             form.Dispose();

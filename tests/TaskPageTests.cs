@@ -34,7 +34,7 @@ namespace Tests
         static string TaskPage(FrmMain form)
         {
             UCContextHelp help = (UCContextHelp)form.Controls.Find("ucContextHelp", true)[0];
-            string task = (string)typeof(UCContextHelp).GetField("m_sTaskID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(help);
+            string task = (string)ProgramWindow.Field(help, "m_sTaskID");
             Assert.NotNull(task);
             return Path.Combine(ExeFolder, task);
         }
@@ -67,25 +67,24 @@ namespace Tests
             return pages;
         }
 
-        [Fact]
-        public void EachElementTypeLoadsItsOwnTaskPage()
+        // Where each link leads from its page: the type of the element selected after it.
+        static readonly Dictionary<string, Type> Leads = new Dictionary<string, Type>
         {
-            form = new FrmMain(new string[0]);
-            string start = TaskPage(form);
-            Dictionary<Type, string> pages = SelectEachElementType(null);
-            Assert.Equal(7, pages.Count);
-            List<string> all = new List<string>(pages.Values);
-            all.Add(start);
-            foreach (string page in all)
-                Assert.True(File.Exists(page), page);
-            Assert.Equal(8, new HashSet<string>(all).Count);
-        }
+            { "Project.AddChild", typeof(Stretch) }, { "Stretch.SelectFirstChild", typeof(Traffic) },
+            { "Stretch.AddChild", typeof(Substretch) }, { "Traffic.SelectNextSibling", typeof(Substretch) },
+            { "Substretch.SelectFirstChild", typeof(SubstretchSection) }, { "SubstretchSection.EditPavementSection", typeof(Pavement) },
+            { "SubstretchSection.AddSubstretch", typeof(Substretch) }, { "AsphaltPavement.AddStretch", typeof(Stretch) },
+            { "ConcretePavement.AddStretch", typeof(Stretch) },
+        };
 
         [Fact]
-        public void EveryTaskPageLinkCallsADisplayManagerMemberThatActs()
+        public void EachElementTypeLoadsItsOwnTaskPageWhoseLinksAct()
         {
+            form = ProgramWindow.Start();
+            string start = TaskPage(form);
+            Assert.True(File.Exists(start), start);
             int calls = 0;
-            SelectEachElementType(delegate (Type element, ProjectElementBase selected)
+            Dictionary<Type, string> pages = SelectEachElementType(delegate (Type element, ProjectElementBase selected)
             {
                 DisplayManager display = ProgramWindow.Display(form);
                 string html = File.ReadAllText(TaskPage(form));
@@ -98,15 +97,24 @@ namespace Tests
                     MethodInfo method = typeof(DisplayManager).GetMethod(call.Groups[1].Value, BindingFlags.Public | BindingFlags.Instance, null, types, null);
                     Assert.True(method != null, element.Name + " page calls " + call.Value + ", which the DisplayManager lacks");
                     ProgramWindow.SelectElement(form, selected);
+                    int nodes = ProgramWindow.Tree(form).GetNodeCount(true);
                     method.Invoke(display, args);
                     Application.DoEvents();
                     if (method.Name == "ShowHelp")
                         Assert.True(File.Exists(HelpTopic(args[0])), call.Value);
                     else
-                        Assert.True(ProgramWindow.Selected(form) != selected, element.Name + " page: " + call.Value + " did nothing");
+                    {
+                        Assert.IsAssignableFrom(Leads[element.Name + "." + method.Name], ProgramWindow.Selected(form));
+                        if (method.Name.StartsWith("Add"))
+                            Assert.True(ProgramWindow.Tree(form).GetNodeCount(true) > nodes, element.Name + " page: " + call.Value + " added nothing");
+                    }
                     calls++;
                 }
             });
+            Assert.Equal(7, pages.Count);
+            List<string> all = new List<string>(pages.Values);
+            all.Add(start);
+            Assert.Equal(8, new HashSet<string>(all).Count);
             Assert.True(calls >= 8);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
 using Microsoft.Win32;
 using Stubs.UpdateServer;
 using WELDAVIK.Windows.Deployment;
@@ -45,25 +44,16 @@ namespace Tests
         static void CheckForUpdates(out string message, out bool gotoUrl)
         {
             string text = null; bool enabled = false;
-            using (Timer t = new Timer { Interval = 50 })
+            ProgramWindow.Drive<NotifyForm>(delegate
             {
-                t.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f is NotifyForm && f.Visible)
-                        {
-                            t.Stop();
-                            text = f.Controls.Find("lblMessage", true)[0].Text;
-                            enabled = f.Controls.Find("btnGotoURL", true)[0].Enabled;
-                            f.Close();
-                            return;
-                        }
-                };
-                t.Start();
                 UpdatesNotifier notifier = new UpdatesNotifier(null) { BallonTipDelay = 100, ProductName = Product };
                 notifier.ActivateForm();
-            }
-            Assert.NotNull(text);
+            }, delegate(NotifyForm f)
+            {
+                text = f.Controls.Find("lblMessage", true)[0].Text;
+                enabled = f.Controls.Find("btnGotoURL", true)[0].Enabled;
+                f.Close();
+            });
             message = text; gotoUrl = enabled;
         }
 

@@ -42,14 +42,6 @@ namespace ObdeRix {
             this.Tables.Add(this.tableDTStressDouble = new DTStressDoubleDataTable());
         }
 
-        // DTErrorDataTable.GetTypedTableSchema reads the DataSet's schema through this.
-        protected override global::System.Xml.Schema.XmlSchema GetSchemaSerializable() {
-            global::System.IO.MemoryStream stream = new global::System.IO.MemoryStream();
-            this.WriteXmlSchema(new global::System.Xml.XmlTextWriter(stream, null));
-            stream.Position = 0;
-            return global::System.Xml.Schema.XmlSchema.Read(new global::System.Xml.XmlTextReader(stream), null);
-        }
-
         private static DataColumn AddColumn(DataTable table, string name, Type type) {
             DataColumn column = new DataColumn(name, type, null, MappingType.Element);
             table.Columns.Add(column);
@@ -65,7 +57,7 @@ namespace ObdeRix {
             }
         }
 
-        public class DTProjectDataTable : DataTable, IEnumerable {
+        public class DTProjectDataTable : DataTable {
             public DTProjectDataTable() : base("DTProject") {
                 this.NameColumn = AddColumn(this, "Name", typeof(string));
                 this.ReferenceColumn = AddColumn(this, "Reference", typeof(string));
@@ -80,16 +72,12 @@ namespace ObdeRix {
             public DataColumn AuthorColumn { get; private set; }
             public DataColumn DateColumn { get; private set; }
             public DataColumn NotesColumn { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTProjectRow this[int index] { get { return (DTProjectRow)this.Rows[index]; } }
             public DTProjectRow NewDTProjectRow() { return (DTProjectRow)this.NewRow(); }
-            public void AddDTProjectRow(DTProjectRow row) { this.Rows.Add(row); }
-            public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTProjectRow(builder); }
             protected override Type GetRowType() { return typeof(DTProjectRow); }
         }
 
-        public class DTStretchDataTable : DataTable, IEnumerable {
+        public class DTStretchDataTable : DataTable {
             public DTStretchDataTable() : base("DTStretch") {
                 this.IDStretchColumn = AddColumn(this, "IDStretch", typeof(int));
                 this.IDStretchColumn.AllowDBNull = false;
@@ -115,16 +103,12 @@ namespace ObdeRix {
             public DataColumn TrafficCategoryColumn { get; private set; }
             public DataColumn CalculationAxesColumn { get; private set; }
             public DataColumn ErrorsColumn { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTStretchRow this[int index] { get { return (DTStretchRow)this.Rows[index]; } }
             public DTStretchRow NewDTStretchRow() { return (DTStretchRow)this.NewRow(); }
-            public void AddDTStretchRow(DTStretchRow row) { this.Rows.Add(row); }
-            public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTStretchRow(builder); }
             protected override Type GetRowType() { return typeof(DTStretchRow); }
         }
 
-        public class DTSubstretchDataTable : DataTable, IEnumerable {
+        public class DTSubstretchDataTable : DataTable {
             public DTSubstretchDataTable() : base("DTSubstretch") {
                 this.IDStretchColumn = AddColumn(this, "IDStretch", typeof(int));
                 this.IDSubstretchColumn = AddColumn(this, "IDSubstretch", typeof(int));
@@ -141,16 +125,12 @@ namespace ObdeRix {
             public DataColumn NotesColumn { get; private set; }
             public DataColumn SectionTypeColumn { get; private set; }
             public DataColumn ErrorsColumn { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTSubstretchRow this[int index] { get { return (DTSubstretchRow)this.Rows[index]; } }
             public DTSubstretchRow NewDTSubstretchRow() { return (DTSubstretchRow)this.NewRow(); }
-            public void AddDTSubstretchRow(DTSubstretchRow row) { this.Rows.Add(row); }
-            public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTSubstretchRow(builder); }
             protected override Type GetRowType() { return typeof(DTSubstretchRow); }
         }
 
-        public class DTSectionDataTable : DataTable, IEnumerable {
+        public class DTSectionDataTable : DataTable {
             public DTSectionDataTable() : base("DTSection") {
                 this.IDStretchColumn = AddColumn(this, "IDStretch", typeof(int));
                 this.IDSubstretchColumn = AddColumn(this, "IDSubstretch", typeof(int));
@@ -197,11 +177,7 @@ namespace ObdeRix {
             public DataColumn SecurityRatioColumn { get; private set; }
             public DataColumn SafetyReferenceColumn { get; private set; }
             public DataColumn SafetyParameterColumn { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTSectionRow this[int index] { get { return (DTSectionRow)this.Rows[index]; } }
             public DTSectionRow NewDTSectionRow() { return (DTSectionRow)this.NewRow(); }
-            public void AddDTSectionRow(DTSectionRow row) { this.Rows.Add(row); }
-            public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTSectionRow(builder); }
             protected override Type GetRowType() { return typeof(DTSectionRow); }
         }
@@ -221,16 +197,13 @@ namespace ObdeRix {
             public DataColumn IDErrorColumn { get; private set; }
             public DataColumn ErrorTypeColumn { get; private set; }
             public DataColumn IDLayerColumn { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTErrorRow this[int index] { get { return (DTErrorRow)this.Rows[index]; } }
             public DTErrorRow NewDTErrorRow() { return (DTErrorRow)this.NewRow(); }
-            public void AddDTErrorRow(DTErrorRow row) { this.Rows.Add(row); }
             public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTErrorRow(builder); }
             protected override Type GetRowType() { return typeof(DTErrorRow); }
         }
 
-        public class DTStressSimpleDataTable : DataTable, IEnumerable {
+        public class DTStressSimpleDataTable : DataTable {
             public DTStressSimpleDataTable() : base("DTStressSimple") {
                 this.ModelNameColumn = AddColumn(this, "ModelName", typeof(string));
                 this.LayerColumn = AddColumn(this, "Layer", typeof(int));
@@ -255,16 +228,11 @@ namespace ObdeRix {
             public DataColumn VerticalStrainColumn { get; private set; }
             public DataColumn TangentialStressColumn { get; private set; }
             public DataColumn VerticalStressColumn { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTStressSimpleRow this[int index] { get { return (DTStressSimpleRow)this.Rows[index]; } }
-            public DTStressSimpleRow NewDTStressSimpleRow() { return (DTStressSimpleRow)this.NewRow(); }
-            public void AddDTStressSimpleRow(DTStressSimpleRow row) { this.Rows.Add(row); }
-            public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTStressSimpleRow(builder); }
             protected override Type GetRowType() { return typeof(DTStressSimpleRow); }
         }
 
-        public class DTStressDoubleDataTable : DataTable, IEnumerable {
+        public class DTStressDoubleDataTable : DataTable {
             public DTStressDoubleDataTable() : base("DTStressDouble") {
                 this.ModelNameColumn = AddColumn(this, "ModelName", typeof(string));
                 this.LayerColumn = AddColumn(this, "Layer", typeof(int));
@@ -305,11 +273,6 @@ namespace ObdeRix {
             public DataColumn VerticalStress1Column { get; private set; }
             public DataColumn VerticalStress2Column { get; private set; }
             public DataColumn VerticalStress3Column { get; private set; }
-            public int Count { get { return this.Rows.Count; } }
-            public DTStressDoubleRow this[int index] { get { return (DTStressDoubleRow)this.Rows[index]; } }
-            public DTStressDoubleRow NewDTStressDoubleRow() { return (DTStressDoubleRow)this.NewRow(); }
-            public void AddDTStressDoubleRow(DTStressDoubleRow row) { this.Rows.Add(row); }
-            public IEnumerator GetEnumerator() { return this.Rows.GetEnumerator(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new DTStressDoubleRow(builder); }
             protected override Type GetRowType() { return typeof(DTStressDoubleRow); }
         }

@@ -32,7 +32,6 @@ namespace DaldeVex
 		// Single-wheel strains [point, side, layer]
 		double[,,] m_dDefz;
 		double[,,] m_dDeft;
-		double[,,] m_dDefr;
 		Tensor[] m_aTensores;
 
 		// Governing values [layer, side] and the point (A, B or C) where they occur
@@ -78,7 +77,6 @@ namespace DaldeVex
 					{
 						m_dDefz[p, s, l] = (bonded.m_dDefz[p, s, l] + sliding.m_dDefz[p, s, l]) / 2;
 						m_dDeft[p, s, l] = (bonded.m_dDeft[p, s, l] + sliding.m_dDeft[p, s, l]) / 2;
-						m_dDefr[p, s, l] = (bonded.m_dDefr[p, s, l] + sliding.m_dDefr[p, s, l]) / 2;
 						tm.Deformacion_U[p, s] = (tb.Deformacion_U[p, s] + ts.Deformacion_U[p, s]) / 2;
 						tm.Deformacion_W[p, s] = (tb.Deformacion_W[p, s] + ts.Deformacion_W[p, s]) / 2;
 						tm.Tension_SigmaR[p, s] = (tb.Tension_SigmaR[p, s] + ts.Tension_SigmaR[p, s]) / 2;
@@ -266,7 +264,6 @@ namespace DaldeVex
 						t.Deformacion_U[p, s] = acc[4, p, s, l];
 						t.Deformacion_W[p, s] = acc[5, p, s, l];
 						m_dDefz[p, s, l] = (sz - nu * (sr + st)) / e;
-						m_dDefr[p, s, l] = (sr - nu * (st + sz)) / e;
 						m_dDeft[p, s, l] = (st - nu * (sr + sz)) / e;
 					}
 			}
@@ -280,7 +277,6 @@ namespace DaldeVex
 			int n = m_nLayers;
 			m_dDefz = new double[3, 2, n];
 			m_dDeft = new double[3, 2, n];
-			m_dDefr = new double[3, 2, n];
 			m_aTensores = new Tensor[n];
 			for (int i = 0; i < n; i++)
 				m_aTensores[i] = new Tensor();

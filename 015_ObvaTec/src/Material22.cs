@@ -45,7 +45,7 @@ namespace ObvaTec
         public override double AlspahltPavementSafetyFactor(out Notification notification)
         {
             notification = null;
-            // Radial strain on top of the layer, exponent about -3.67. A strain of 0.00692 gives
+            // Radial strain at the bottom of the layer, exponent about -3.67. A strain of 0.00692 gives
             // 1, and 0.00346 gives about 12.7. Zero strain gives positive infinity.
             return Math.Pow(Math.Abs(MaxRadialDef(LayerSide.Bottom)) / 0.00692, -3.670667694);
         }

@@ -1332,7 +1332,7 @@ namespace ObvaTec
 		public override double AlspahltPavementSafetyFactor(out Notification notification)
 		{
 			notification = null;
-			// The factor falls as the vertical deformation at the bottom grows. Abs makes the sign
+			// The factor falls as the vertical deformation at the top of the layer grows. Abs makes the sign
 			// of the deformation irrelevant. A deformation equal to 0.0216 gives exactly 1, and
 			// twice that gives 2^(-1/0.28), about 0.084. A zero deformation makes the power of
 			// zero with a negative exponent infinite.

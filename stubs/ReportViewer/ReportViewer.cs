@@ -4,7 +4,6 @@
 // out: for each data set that the definition (.rdlc) names, it shows the rows of the data source of that name
 // in a read-only grid with the fields the data set lists. Messages gives the captions of its toolbar.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -21,10 +20,6 @@ namespace Microsoft.Reporting.WinForms
     /// <summary>A named data source for a data set of the report definition.</summary>
     public sealed class ReportDataSource
     {
-        public ReportDataSource() { }
-
-        public ReportDataSource(string name) { Name = name; }
-
         public ReportDataSource(string name, object dataSourceValue)
         {
             Name = name;
@@ -33,19 +28,19 @@ namespace Microsoft.Reporting.WinForms
 
         public string Name { get; set; }
 
-        /// <summary>A DataTable, or any list a DataGridView can bind to.</summary>
+        /// <summary>The DataTable that holds the rows.</summary>
         public object Value { get; set; }
     }
 
     public sealed class ReportDataSourceCollection : Collection<ReportDataSource>
     {
-        /// <summary>The data source of that name (names compare without case), or null.</summary>
+        /// <summary>The data source of that name, or null.</summary>
         public ReportDataSource this[string name]
         {
             get
             {
                 foreach (ReportDataSource source in this)
-                    if (string.Equals(source.Name, name, StringComparison.OrdinalIgnoreCase))
+                    if (source.Name == name)
                         return source;
                 return null;
             }
@@ -230,13 +225,8 @@ namespace Microsoft.Reporting.WinForms
 
         private static int CountRows(object value)
         {
-            if (value is DataTable)
-                return ((DataTable)value).Rows.Count;
-            if (value is IListSource)
-                return ((IListSource)value).GetList().Count;
-            if (value is ICollection)
-                return ((ICollection)value).Count;
-            return 0;
+            DataTable table = value as DataTable;
+            return table != null ? table.Rows.Count : 0;
         }
 
         private void ApplyMessages()

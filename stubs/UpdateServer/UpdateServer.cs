@@ -24,7 +24,7 @@ namespace Stubs.UpdateServer
 {
 	public enum ServeMode { Newer, Same, Tampered }
 
-	public sealed class StandInUpdateServer : IDisposable
+	public sealed class StandInUpdateServer
 	{
 		/// <summary>The name FrmMain's designer gives its UpdatesNotifier.</summary>
 		public const string DefaultProductName = "JALSAFEN 2006";
@@ -89,11 +89,6 @@ namespace Stubs.UpdateServer
 				return;
 			m_listener.Close();
 			m_listener = null;
-		}
-
-		public void Dispose()
-		{
-			Stop();
 		}
 
 		private void Serve()

@@ -333,7 +333,7 @@ namespace TALVINOR
         {
             JalsafenTreeNode w_node = m_documentTree.GetNodeElement(m_activeData);
 
-            // Earthwork platforms have no section, so the section child node is removed. This
+            // ExistingPavement platforms have no section, so the section child node is removed. This
             // assumes the node still has that child at index 0.
             if (e.Paltform == PlatformType.ExistingPavement)
             {

@@ -140,7 +140,6 @@ namespace TALVINOR
         }
 
         private DisplayManager m_displayManager;
-        private bool m_bShowAllErrors;
 
         private ZoneRow m_rowPavement;
         private ZoneRow m_rowEmbankmentCore;
@@ -188,12 +187,8 @@ namespace TALVINOR
         /// </summary>
         public bool ShowAllErrors
         {
-            get { return m_bShowAllErrors; }
-            set
-            {
-                m_bShowAllErrors = value;
-                chkShowAllErrors.Checked = value;
-            }
+            get { return chkShowAllErrors.Checked; }
+            set { chkShowAllErrors.Checked = value; }
         }
 
         private void NotifyStatus(FrmMain.StatusBarAction action, string text)
@@ -233,8 +228,6 @@ namespace TALVINOR
                 m_displayManager.SetTemplatesDirectory(tboxTemplatesDir.Text);
                 NotifyStatus(FrmMain.StatusBarAction.TemplatesDirectoryChanged, m_displayManager.TemplatesDirectory.FullName);
             }
-
-            m_bShowAllErrors = chkShowAllErrors.Checked;
 
             JalsafenSettings.Instance.SetDefaultLayers(
                 m_rowPavement.MaterialID, m_rowEmbankmentCore.MaterialID, m_rowBase.MaterialID,

@@ -52,8 +52,7 @@ namespace ObdeRix.Base
             : this()
         {
             Stretch = stretch;
-            if (stretch.Pavement != null)
-                ChangePavementType(stretch);
+            ChangePavementType(stretch);
         }
 
         private LinearCalculationTraffic(LinearCalculationTraffic source)

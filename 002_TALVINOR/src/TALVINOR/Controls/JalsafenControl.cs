@@ -116,14 +116,6 @@ namespace TALVINOR.Controls
             get { return this.Title; }
         }
 
-        /// <summary>
-        /// Elemento del proyecto que muestra el panel
-        /// </summary>
-        protected ProjectElementBase Element
-        {
-            get { return m_elementRef; }
-        }
-
         #endregion
 
         #region Métodos

@@ -36,11 +36,9 @@ namespace TALVINOR.Controls
         protected override void UpdateButtons()
         {
             int count = m_subsectionRef.Layers.Count;
-            for (int i = 0; i < count && c_iFirstUCLayerControlIndex + i < panelContent.Controls.Count; i++)
+            for (int i = 0; i < count; i++)
             {
                 UCLayer uclayer = panelContent.Controls[c_iFirstUCLayerControlIndex + i] as UCLayer;
-                if (uclayer == null)
-                    continue;
                 bool bFoundation = (i == count - 1);
                 uclayer.UpdateControls(!bFoundation && count < c_iMaxLayers,
                     !bFoundation && count > 2,

@@ -157,7 +157,7 @@ namespace TALVINOR.Controls {
                 ((JalsafenTreeNode) node.Nodes[0]).ProjectElement = substretch.Section;
             }
             else{
-                // Envelope substretches show no section child, so the section node cloned from the
+                // ExistingPavement substretches show no section child, so the section node cloned from the
                 // template is removed.
                 node.Nodes.Clear();
             }

@@ -38,11 +38,9 @@ namespace TALVINOR.Controls
         {
             int count = m_subsectionRef.Layers.Count;
             int minLayers = MinimumLayers(m_subsectionRef.Platform);
-            for (int i = 0; i < count && c_iFirstUCLayerControlIndex + i < panelContent.Controls.Count; i++)
+            for (int i = 0; i < count; i++)
             {
                 UCLayer uclayer = panelContent.Controls[c_iFirstUCLayerControlIndex + i] as UCLayer;
-                if (uclayer == null)
-                    continue;
                 // Zones are given from the bottom up by the platform type, so only the top (base)
                 // layers can be repeated or removed without losing a zone the type needs.
                 bool bBase = m_subsectionRef.Layers[i].Zone == LayerZone.Base && i < count - 1;

@@ -213,7 +213,7 @@ namespace TALVINOR.Controls.TrafficCalc
 		#region Métodos auxiliares
 		private void UpdateDistributionOfVehicles()
 		{
-			// The value box starts disabled and is enabled only for Others. Its text is refreshed
+			// The value box starts disabled and is enabled only for Value. Its text is refreshed
 			// whatever the choice.
 			tbVehiclesDistributionValue.Enabled	= false;	
 			switch (m_trafficLinear.DistributionOfVehicles)
@@ -243,7 +243,7 @@ namespace TALVINOR.Controls.TrafficCalc
 		}
 		private void UpdateEquivalenceValue()
 		{
-			// Same rule as the distribution box: editable only when Others is chosen.
+			// Same rule as the distribution box: editable only when Value is chosen.
 			tbEquivalenceRateValue.Enabled	= false;	
 			switch (m_trafficLinear.EquivalenceCoefficient)
 			{
@@ -323,7 +323,7 @@ namespace TALVINOR.Controls.TrafficCalc
 		}
 		private ObdeRix.Base.DistributionOfVehicles GetDistributionOfVehicles()
 		{
-			// If no button is checked, this falls through to Others.
+			// If no button is checked, this falls through to Value.
 			if (rbRoadMore6.Checked)
 				return DistributionOfVehicles.RoadMore6;
 			else if (rbRoadBetwen5and6.Checked)
@@ -339,7 +339,7 @@ namespace TALVINOR.Controls.TrafficCalc
 		}
 		private ObdeRix.Base.EquivalenceCoefficient GetEquivalenceCoefficient()
 		{
-			// If no button is checked, this falls through to Others.
+			// If no button is checked, this falls through to Value.
 			if (rbAsphaltBase.Checked)
 				return EquivalenceCoefficient.PavementWithAsphaltBase;
 			else if (rbConcreteBase.Checked)
