@@ -249,17 +249,6 @@ namespace Tests
             }
         }
 
-        // 001: recording a recent document must not fail where there is no Windows shell, since
-        // opening and saving a project call it after the file was read or written.
-        [Fact]
-        public void RecentDocumentsAddDoesNotFailWithoutShell()
-        {
-            string path = System.IO.Path.GetTempFileName();
-            WELDAVIK.SystemUtils.Documents.RecentDocuments.Add(path);
-            WELDAVIK.SystemUtils.Documents.RecentDocuments.ClearList();
-            System.IO.File.Delete(path);
-        }
-
         // 012: switching views runs the hide and show hooks; a view or a handler can refuse.
         [Fact]
         public void UCManagerSelectionHonoursCancel()

@@ -256,6 +256,21 @@ namespace Tests
             Assert.False((bool)ProgramWindow.Field(Row(1), "m_bCanChangeMaterial"));
         }
 
+        [Fact]
+        public void TrafficSwitchedToCalculated_OnAConcreteStretch_TakesTheConcreteDefaults()
+        {
+            m_form = ProgramWindow.Open(PavementType.Concrete);
+            m_dm = ProgramWindow.Display(m_form);
+            Stretch stretch = m_dm.GetCurrentProject()[0];
+            ProgramWindow.SelectElement(m_form, stretch.Traffic);
+
+            ((RadioButton)ProgramWindow.Field(Panel, "rbTrafficTypeCalc")).Checked = true;
+
+            LinearCalculationTraffic traffic = Assert.IsType<LinearCalculationTraffic>(stretch.Traffic);
+            Assert.Equal(30, traffic.YearsOfOperation);
+            Assert.Equal(EquivalenceCoefficient.ConcretePavement, traffic.EquivalenceCoefficient);
+        }
+
         /// <summary>Layer row i of the open section panel.</summary>
         private UCLayer Row(int i)
         {

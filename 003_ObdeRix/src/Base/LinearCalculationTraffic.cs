@@ -52,7 +52,6 @@ namespace ObdeRix.Base
             : this()
         {
             Stretch = stretch;
-            ChangePavementType(stretch);
         }
 
         private LinearCalculationTraffic(LinearCalculationTraffic source)

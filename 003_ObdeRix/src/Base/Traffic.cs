@@ -35,12 +35,13 @@ namespace ObdeRix.Base
         }
 
         /// <summary>
-        /// Tramo al que pertenece el tráfico.
+        /// Tramo al que pertenece el tráfico; al asignarlo, el tráfico toma los valores por defecto
+        /// del firme del tramo.
         /// </summary>
         public Stretch Stretch
         {
             get { return m_stretch; }
-            set { m_stretch = value; }
+            set { m_stretch = value; ChangePavementType(value); }
         }
 
         public virtual TrafficCategory TrafficCategory

@@ -97,6 +97,7 @@ namespace TALVINOR.Controls {
             this.tboxThick.Size = new System.Drawing.Size(59, 20);
             this.tboxThick.TabIndex = 1;
             this.tboxThick.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.tboxThick.Controls[1].BringToFront(); // Mono docks the text box under the spin buttons otherwise, hiding right-aligned digits
             this.tboxThick.Enter += new System.EventHandler(this.tboxThick_Enter);
             this.tboxThick.Leave += new System.EventHandler(this.tboxThick_Leave);
             // 

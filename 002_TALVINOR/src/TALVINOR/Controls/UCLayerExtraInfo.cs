@@ -56,6 +56,7 @@ namespace TALVINOR.Controls
             this.tboxValue.Size = new System.Drawing.Size(48, 20);
             this.tboxValue.TabIndex = 3;
             this.tboxValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.tboxValue.Controls[1].BringToFront(); // Mono docks the text box under the spin buttons otherwise, hiding right-aligned digits
             this.tboxValue.Visible = false;
             this.tboxValue.Enter += new System.EventHandler(this.tboxValue_Enter);
             this.tboxValue.Leave += new System.EventHandler(this.tboxValue_Leave);

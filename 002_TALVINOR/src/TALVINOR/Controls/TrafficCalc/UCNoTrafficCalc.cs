@@ -93,6 +93,7 @@ namespace TALVINOR.Controls.TrafficCalc
             this.numericUpDownAxis.Size = new System.Drawing.Size(121, 20);
             this.numericUpDownAxis.TabIndex = 6;
             this.numericUpDownAxis.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericUpDownAxis.Controls[1].BringToFront(); // Mono docks the text box under the spin buttons otherwise, hiding right-aligned digits
             this.numericUpDownAxis.ThousandsSeparator = true;
             this.numericUpDownAxis.Value = new decimal(new int[] {
             10000000,
