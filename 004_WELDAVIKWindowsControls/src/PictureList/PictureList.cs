@@ -89,7 +89,7 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             PictureBox box = new PictureBox();
             box.SizeMode = PictureBoxSizeMode.Zoom;
             box.Height = (box.Width = this.trackBarSize.Value);
-            if (item.StoreType == PictureItemType.Ruta) {
+            if (item.StoreType == PictureItemType.File) {
                 box.ImageLocation = item.PicturePath;
             } else {
                 box.Image = item.PictureImage;
@@ -228,20 +228,20 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             PictureItem tag = (PictureItem)pictureBox.Tag;
             FormEditText text1 = new FormEditText();
             switch (tag.StoreType) {
-                case PictureItemType.Ruta:
+                case PictureItemType.File:
                     text1.PicturePath = tag.PicturePath;
                     break;
 
-                case PictureItemType.Imagen:
+                case PictureItemType.Image:
                     text1.PictureImage = tag.PictureImage;
                     break;
             }
             text1.Notes = tag.Notes;
             if (text1.ShowDialog() == DialogResult.OK) {
                 tag.Notes = text1.Notes;
-                // Only a Loaded item becomes Modified; other statuses are kept.
-                if (tag.Status == PictureItemStatus.Loaded) {
-                    tag.Status = PictureItemStatus.Modified;
+                // Only a Normal item becomes Changed; other statuses are kept.
+                if (tag.Status == PictureItemStatus.Normal) {
+                    tag.Status = PictureItemStatus.Changed;
                 }
                 // Controls[1] of the thumbnail panel is the notes label.
                 pictureBox.Parent.Controls[1].Text = tag.Notes;
