@@ -24,6 +24,7 @@ namespace WELDAVIK.Services
         , AppSettingSetEncrypted
         , DatabaseOutput // to the database App provider
         , StatusInfo   // to the status bar
+        , StatusState // the status shown (GTKEventDealer)
         , DBExecuteScalar
         , DBExecuteNonQuery
         , DBGetTable
@@ -42,6 +43,7 @@ namespace WELDAVIK.Services
         , GTKDBSettingsUpdateValue
         , GTKDBSettingsDelete
         , DBLogError, DBLogWarning, DBLogTrace, DBLogInfo, DBLogDebug
+        , DBLogException
         , GTKTaxiGetAllTags
         , GTKTaxiGetItemsByTag
         , GTKTaxiGetTagsByItem

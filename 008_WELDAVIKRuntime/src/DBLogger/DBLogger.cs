@@ -1,5 +1,6 @@
 using System;
 using WELDAVIK.Services;
+using IServiceProvider = WELDAVIK.Services.IServiceProvider;
 
 namespace WELDAVIK.Runtime.DBLogger
 {
@@ -44,10 +45,10 @@ namespace WELDAVIK.Runtime.DBLogger
         
         public bool Init()
         {
-            if (!ServiceManager.hasProvider(ServiceType.ServicePurgeDBGetTable) || !ServiceManager.hasProvider(ServiceType.ServiceProcessDBRequest))
+            if (!ServiceManager.hasProvider(ServiceType.DBGetTable) || !ServiceManager.hasProvider(ServiceType.DBExecuteNonQuery))
             {
                 Request r;
-                r = ServiceManager.ProcessRequest(ServiceType.ServiceLogError, "Se requiere el servicio DBGetTAble");
+                r = ServiceManager.ProcessRequest(ServiceType.LogError, "Se requiere el servicio DBGetTAble");
                 return false;
             }
 
@@ -56,13 +57,13 @@ namespace WELDAVIK.Runtime.DBLogger
         protected bool createTabla()
         {
             Request r;
-            r=ServiceManager.ProcessRequest(ServiceType.ServiceExistsDBTable,csTablaDBLog);
+            r=ServiceManager.ProcessRequest(ServiceType.DBExistsTable,csTablaDBLog);
             if (!Convert.ToBoolean(r.Answer))
             {
                 string sTabla=null;
 
                 Request r2;
-                r2 = ServiceManager.ProcessRequest(ServiceType.ServiceGetDBType);
+                r2 = ServiceManager.ProcessRequest(ServiceType.DBGetDBType);
                 switch (r2.Answer.ToString())
                 {
                     case "sqlserver":
@@ -99,7 +100,7 @@ namespace WELDAVIK.Runtime.DBLogger
                         break;
                 }
 
-                ServiceManager.ProcessRequest(ServiceType.ServiceProcessDBRequest, sTabla);
+                ServiceManager.ProcessRequest(ServiceType.DBExecuteNonQuery, sTabla);
             }
 
             return true;
@@ -116,35 +117,35 @@ namespace WELDAVIK.Runtime.DBLogger
                 {
                     
                     
-                    case ServiceType.ServiceLogError:
-                    case ServiceType.ServiceTriggerLogErrorNotification:
-                        if (req.ServiceType == ServiceType.ServiceLogError && !m_bRegistradoComoLog)
-                            ServiceManager.ProcessRequest(ServiceType.ServiceLogError, req.InputValues);
+                    case ServiceType.LogError:
+                    case ServiceType.DBLogError:
+                        if (req.ServiceType == ServiceType.LogError && !m_bRegistradoComoLog)
+                            ServiceManager.ProcessRequest(ServiceType.LogError, req.InputValues);
                         req.Result = generateLogItem(req.InputValues, csTipoError);
                         break;
-                    case ServiceType.ServiceLogWarning:
-                    case ServiceType.ServiceTriggerLogWarningNotification:
-                        if (req.ServiceType == ServiceType.ServiceLogWarning && !m_bRegistradoComoLog)
-                            ServiceManager.ProcessRequest(ServiceType.ServiceLogWarning, req.InputValues);
+                    case ServiceType.LogWarning:
+                    case ServiceType.DBLogWarning:
+                        if (req.ServiceType == ServiceType.LogWarning && !m_bRegistradoComoLog)
+                            ServiceManager.ProcessRequest(ServiceType.LogWarning, req.InputValues);
                         req.Result = generateLogItem(req.InputValues, csTipoWarning);
                         break;
-                    case ServiceType.ServiceLogDebug:
-                    case ServiceType.ServiceTriggerLogDebugNotification:
-                        if (req.ServiceType == ServiceType.ServiceLogDebug && !m_bRegistradoComoLog)
-                            ServiceManager.ProcessRequest(ServiceType.ServiceLogDebug, req.InputValues);
+                    case ServiceType.LogDebug:
+                    case ServiceType.DBLogDebug:
+                        if (req.ServiceType == ServiceType.LogDebug && !m_bRegistradoComoLog)
+                            ServiceManager.ProcessRequest(ServiceType.LogDebug, req.InputValues);
                         req.Result = generateLogItem(req.InputValues, csTipoDebug);
                         break;
-                    case ServiceType.ServiceLogInfo:
-                    case ServiceType.ServiceTriggerLogInfoNotification:
-                        if (req.ServiceType == ServiceType.ServiceLogInfo && !m_bRegistradoComoLog)
-                            ServiceManager.ProcessRequest(ServiceType.ServiceLogInfo, req.InputValues);
+                    case ServiceType.LogInfo:
+                    case ServiceType.DBLogInfo:
+                        if (req.ServiceType == ServiceType.LogInfo && !m_bRegistradoComoLog)
+                            ServiceManager.ProcessRequest(ServiceType.LogInfo, req.InputValues);
                         req.Result = generateLogItem(req.InputValues, csTipoInfo);
                         break;
-                    case ServiceType.ServiceLogTrace:
-                    case ServiceType.ServiceTriggerLogTraceNotification:
-                        if (req.ServiceType == ServiceType.ServiceLogTrace && !m_bRegistradoComoLog)
+                    case ServiceType.LogTrace:
+                    case ServiceType.DBLogTrace:
+                        if (req.ServiceType == ServiceType.LogTrace && !m_bRegistradoComoLog)
 
-                            ServiceManager.ProcessRequest(ServiceType.ServiceLogTrace, req.InputValues);
+                            ServiceManager.ProcessRequest(ServiceType.LogTrace, req.InputValues);
                         req.Result = generateLogItem(req.InputValues, csTipoTrace);
                         break;
 
@@ -175,14 +176,14 @@ namespace WELDAVIK.Runtime.DBLogger
             filtraCampoSQL(Environment.StackTrace) + "' )";
 
             Request r;
-            r = ServiceManager.ProcessRequest(ServiceType.ServiceProcessDBRequest, sQuery);
+            r = ServiceManager.ProcessRequest(ServiceType.DBExecuteNonQuery, sQuery);
             return r.Result;
         }
         private string DBConvertDateTimeToString(DateTime dateTime)
         {
             Request r;
-            r = ServiceManager.ProcessRequest(ServiceType.ServiceConvertDBDateTimeToString, dateTime);
-            if (r.Result == Request.RequestResult.Ok)
+            r = ServiceManager.ProcessRequest(ServiceType.DBConvertDateTimeToString, dateTime);
+            if (r.Result == Request.RequestResult.NoErrors)
                 return "'" + r.Answer.ToString() + "'";
             return null;
         }
@@ -191,11 +192,11 @@ namespace WELDAVIK.Runtime.DBLogger
         public bool RegisterAllServices()
         {
             
-            ServiceManager.registerServiceProvider(ServiceType.ServiceTriggerLogErrorNotification, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceTriggerLogDebugNotification, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceTriggerLogInfoNotification, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceTriggerLogTraceNotification, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceTriggerLogWarningNotification, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogError, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogDebug, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogInfo, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogTrace, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogWarning, this);
             return true;
         }
         /// <summary>
@@ -204,11 +205,11 @@ namespace WELDAVIK.Runtime.DBLogger
         public bool RegisterLoggerServices()
         {
            m_bRegistradoComoLog = true;
-            ServiceManager.registerServiceProvider(ServiceType.ServiceLogError, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceLogDebug, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceLogInfo, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceLogTrace, this);
-            ServiceManager.registerServiceProvider(ServiceType.ServiceLogWarning, this);
+            ServiceManager.registerServiceProvider(ServiceType.LogError, this);
+            ServiceManager.registerServiceProvider(ServiceType.LogDebug, this);
+            ServiceManager.registerServiceProvider(ServiceType.LogInfo, this);
+            ServiceManager.registerServiceProvider(ServiceType.LogTrace, this);
+            ServiceManager.registerServiceProvider(ServiceType.LogWarning, this);
             return true;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using WELDAVIK.Services;
+using IServiceProvider = WELDAVIK.Services.IServiceProvider;
 using System.Runtime.CompilerServices;
 
 namespace WELDAVIK.Runtime.Events
@@ -128,7 +129,7 @@ namespace WELDAVIK.Runtime.Events
         {
             if (request.FistInputValueIsString == false)
             {
-                request.Result = Request.RequestResult.MandatoryParameterError;
+                request.Result = Request.RequestResult.WrongInputValues;
 
                 m_sCaption = null;
                 m_sMessage = null;
@@ -156,7 +157,7 @@ namespace WELDAVIK.Runtime.Events
             {
                 m_sDetails = null;
             }
-            request.Result = Request.RequestResult.ProcessedCorrectly;
+            request.Result = Request.RequestResult.NoErrors;
 
         }
 
@@ -164,44 +165,44 @@ namespace WELDAVIK.Runtime.Events
         {
             switch (service)
             {
-                case ServiceType.Error_msg:
+                case ServiceType.MessageError:
                     return m_bErrorMessages == false;
 
-                case ServiceType.Wng_msg:
+                case ServiceType.MessageWarning:
                     return m_bAvisosMessages == false;
             
-                case ServiceType.Info_msg:
-                case ServiceType.Sts_inf:
+                case ServiceType.MessageInfo:
+                case ServiceType.StatusInfo:
                     return m_bInfoMessages == false;
 
-                case ServiceType.DbLogger_Out:
+                case ServiceType.DatabaseOutput:
                     return m_bDBOutput == false;
 
-                case ServiceType.DbLogger_Inf:
+                case ServiceType.DBLogInfo:
                     return m_bInfoDBLogger == false;
 
-                case ServiceType.DbLogger_Err:
+                case ServiceType.DBLogError:
                     return m_bAvisosDBLogger == false;
 
-                case ServiceType.DbLogger_Wng:
+                case ServiceType.DBLogWarning:
                     return m_bErrorDBLogger == false;
 
-                case ServiceType.Debug_dbg:
+                case ServiceType.LogDebug:
                     return m_bInfoLogger == false;
 
-                case ServiceType.Info_log:
+                case ServiceType.LogInfo:
                     return m_bInfoLogger == false;
 
-                case ServiceType.Trace_trc:
+                case ServiceType.LogTrace:
                     return m_bInfoLogger == false;
 
-                case ServiceType.Error_err:
+                case ServiceType.LogError:
                     return m_bErrorLogger == false;
 
-                case ServiceType.Wng_wng:
+                case ServiceType.LogWarning:
                     return m_bAvisosLogger == false;
 
-                case ServiceType.Sts_sts:
+                case ServiceType.StatusState:
                     return m_bStatusInfo == false;
 
                 default:
@@ -213,21 +214,21 @@ namespace WELDAVIK.Runtime.Events
         {
             switch (service)
             {
-                case ServiceType.Error_msg:
-                case ServiceType.Error_err:
-                case ServiceType.DbLogger_Out:
-                case ServiceType.DbLogger_Err:
+                case ServiceType.MessageError:
+                case ServiceType.LogError:
+                case ServiceType.DatabaseOutput:
+                case ServiceType.DBLogError:
                     return GTKEvent.GKTEventType.Error;
-                case ServiceType.Sts_inf:
-                case ServiceType.Info_log:
-                case ServiceType.Info_msg:
-                case ServiceType.Debug_dbg:
-                case ServiceType.DbLogger_Inf:
+                case ServiceType.StatusInfo:
+                case ServiceType.LogInfo:
+                case ServiceType.MessageInfo:
+                case ServiceType.LogDebug:
+                case ServiceType.DBLogInfo:
                     return GTKEvent.GKTEventType.Info;
 
-                case ServiceType.Wng_wng:
-                case ServiceType.Wng_msg:
-                case ServiceType.DbLogger_Wng:
+                case ServiceType.LogWarning:
+                case ServiceType.MessageWarning:
+                case ServiceType.DBLogWarning:
                     return GTKEvent.GKTEventType.Aviso;
 
                 default:
@@ -260,35 +261,35 @@ namespace WELDAVIK.Runtime.Events
 
         public bool RegisterDatabaseOutput()
         {
-            return ServiceManager.registerServiceProvider(ServiceType.DbLogger_Out, this);
+            return ServiceManager.registerServiceProvider(ServiceType.DatabaseOutput, this);
         }
 
         public bool RegisterDBLoggerServices()
         {
-            ServiceManager.registerServiceProvider(ServiceType.DbLogger_Err, this);
-            ServiceManager.registerServiceProvider(ServiceType.DbLogger_Trace, this);
-            ServiceManager.registerServiceProvider(ServiceType.DbLogger_Inf, this);
-            ServiceManager.registerServiceProvider(ServiceType.DbLogger_Exception, this);
-            ServiceManager.registerServiceProvider(ServiceType.DbLogger_Wng, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogError, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogTrace, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogInfo, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogException, this);
+            ServiceManager.registerServiceProvider(ServiceType.DBLogWarning, this);
             return true;
         }
 
         public bool RegisterLogServices()
         {
-            bool res = ServiceManager.registerServiceProvider(ServiceType.Wng_wng, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Error_err, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Trace_trc, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Info_log, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Debug_dbg, this);
+            bool res = ServiceManager.registerServiceProvider(ServiceType.LogWarning, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogError, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogTrace, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogInfo, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogDebug, this);
             return res; ;
         }
 
         public bool RegisterMessagesServices()
         {
-            return ServiceManager.registerServiceProvider(ServiceType.Error_msg, this) &
-            ServiceManager.registerServiceProvider(ServiceType.Wng_msg, this) &
-            ServiceManager.registerServiceProvider(ServiceType.Info_msg, this) &
-            ServiceManager.registerServiceProvider(ServiceType.Sts_inf, this);
+            return ServiceManager.registerServiceProvider(ServiceType.MessageError, this) &
+            ServiceManager.registerServiceProvider(ServiceType.MessageWarning, this) &
+            ServiceManager.registerServiceProvider(ServiceType.MessageInfo, this) &
+            ServiceManager.registerServiceProvider(ServiceType.StatusInfo, this);
        }
         public bool RegisterAllServices()
         {

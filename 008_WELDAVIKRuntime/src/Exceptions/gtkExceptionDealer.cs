@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using WELDAVIK.Services;
+using IServiceProvider = WELDAVIK.Services.IServiceProvider;
 
 namespace WELDAVIK.Runtime.Exceptions
 {
@@ -22,9 +23,9 @@ namespace WELDAVIK.Runtime.Exceptions
             m_list.Add(exception);
 
             // Notificar al EventDealer que hay una nueva excepción
-            if (ServiceManager.hasProvider(ServiceType.sel_new_exception))
+            if (ServiceManager.hasProvider(ServiceType.GTKExceptionUpdateControl))
             {
-                ServiceManager.ProcessRequest(ServiceType.sel_new_exception);
+                ServiceManager.ProcessRequest(ServiceType.GTKExceptionUpdateControl);
             }
 
         }
@@ -40,24 +41,24 @@ namespace WELDAVIK.Runtime.Exceptions
         {
             switch (req.ServiceType)
             {
-                case ServiceType.AddException:
+                case ServiceType.GTKExceptionAdd:
                     {
                       if (req.InputValuesCount != 1)
                         {
-                            req.Result = Request.RequestResult.MandatoryParameterError;
+                            req.Result = Request.RequestResult.WrongInputValues;
                             return;
                         }
                         else
                         {
                             addException((Exception)req.InputValues[0]);
                         }
-                        req.Result = Request.RequestResult.ProcessedCorrectly;
+                        req.Result = Request.RequestResult.NoErrors;
                     }
                     break;
-                case ServiceType.GetAllExceptions:
+                case ServiceType.GTKExceptionGetAll:
                     {
                         req.Answer = getAllException();
-                        req.Result = Request.RequestResult.ProcessedCorrectly;
+                        req.Result = Request.RequestResult.NoErrors;
 
                     }
                     break;
@@ -66,8 +67,8 @@ namespace WELDAVIK.Runtime.Exceptions
 
         public bool RegisterAllServices()
         {
-            ServiceManager.registerServiceProvider(ServiceType.GetAllExceptions, this);
-            ServiceManager.registerServiceProvider(ServiceType.AddException, this);
+            ServiceManager.registerServiceProvider(ServiceType.GTKExceptionGetAll, this);
+            ServiceManager.registerServiceProvider(ServiceType.GTKExceptionAdd, this);
             return true;
         }
 

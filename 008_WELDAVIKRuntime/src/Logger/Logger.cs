@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using WELDAVIK.Services;
+using IServiceProvider = WELDAVIK.Services.IServiceProvider;
 
 namespace WELDAVIK.Runtime.Logger
 {
@@ -64,6 +65,7 @@ namespace WELDAVIK.Runtime.Logger
                     {
                         m_iNivelLog = (int)value;
                     }
+                    iNivelLog = m_iNivelLog; // the filter that Write applies
                 }
             }
         }
@@ -406,58 +408,58 @@ namespace WELDAVIK.Runtime.Logger
 
         public bool RegisterAllServices()
         {
-            bool res = ServiceManager.registerServiceProvider(ServiceType.Wng_wng, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Error_err, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Trace_trc, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Info_log, this);
-            res &= ServiceManager.registerServiceProvider(ServiceType.Debug_dbg, this);
+            bool res = ServiceManager.registerServiceProvider(ServiceType.LogWarning, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogError, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogTrace, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogInfo, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.LogDebug, this);
             return res;
         }
 
         public bool RegisterDatabaseOutput()
         {
-           return ServiceManager.registerServiceProvider(ServiceType.DbLogger_Out, this);
+           return ServiceManager.registerServiceProvider(ServiceType.DatabaseOutput, this);
         }
 
         public void ProcessRequest(Request request)
         {  
             if (request.FistInputValueIsString == false)
             {
-                request.Result = Request.RequestResult.MandatoryParameterError;
+                request.Result = Request.RequestResult.WrongInputValues;
                 return;
             }
 
-            request.Result = Request.RequestResult.ProcessedCorrectly;
+            request.Result = Request.RequestResult.NoErrors;
             
             switch (request.ServiceType)
             {
-                case ServiceType.Wng_wng:
+                case ServiceType.LogWarning:
                     {
                         Aviso((String)request.InputValues[0]);
                     }
                     break;
-                case ServiceType.Debug_dbg:
+                case ServiceType.LogDebug:
                     {
                         Debug((String)request.InputValues[0]);
                     }
                     break;
-                case ServiceType.Error_err:
+                case ServiceType.LogError:
                     {
                         Error((String)request.InputValues[0]);
                     }
                     break;
-                case ServiceType.Info_log:
+                case ServiceType.LogInfo:
                     {
                         Info((String)request.InputValues[0]);
                     }
                     break;
-                case ServiceType.Trace_trc:
+                case ServiceType.LogTrace:
                     {
                         Traza((String)request.InputValues[0]);
                     }
                     break;
 
-                case ServiceType.DbLogger_Out:
+                case ServiceType.DatabaseOutput:
                     {
                         String sOut = "";
                         foreach (object o in request.InputValues)
@@ -472,7 +474,7 @@ namespace WELDAVIK.Runtime.Logger
                     break;
                 default:
                     {
-                        request.Result = Request.RequestResult.NotProcessed;
+                        request.Result = Request.RequestResult.NoProvider;
                     }
                     break;
             }

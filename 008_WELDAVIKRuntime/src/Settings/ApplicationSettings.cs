@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using WELDAVIK.Services;
+using IServiceProvider = WELDAVIK.Services.IServiceProvider;
 using WELDAVIK.Security;
 
 using System.Configuration;
@@ -13,7 +14,7 @@ namespace WELDAVIK.Runtime.Settings
         protected static ApplicationSettings me = null;
         protected ApplicationSettingsBase m_appSettings;
         protected List<String> m_lEncryptedSettings = null;
-        byte[] m_bEncodingKey = {0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00};
+        byte[] m_bEncodingKey = {0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0A, 0x0B, 0x0C, 0x0D, 0x0E, 0x0F, 0x10};
 
         protected ApplicationSettings()
         {
@@ -31,7 +32,7 @@ namespace WELDAVIK.Runtime.Settings
             {
                 if (ApplicationSettings.me.m_appSettings != settings)
                 {
-                    ServiceManager.ProcessRequest(ServiceType.Info_log, "Se van a modificar los Settings de la aplicación por: " + settings.SettingsKey);
+                    ServiceManager.ProcessRequest(ServiceType.LogInfo, "Se van a modificar los Settings de la aplicación por: " + settings.SettingsKey);
                     ApplicationSettings.me.m_appSettings = settings;
                     me.m_lEncryptedSettings = new List<string>();
                 }
@@ -164,30 +165,30 @@ namespace WELDAVIK.Runtime.Settings
 
         public void ProcessRequest(Request request)
         {
-            request.Result = Request.RequestResult.ProcessedCorrectly;
+            request.Result = Request.RequestResult.NoErrors;
             
             switch (request.ServiceType)
             {
-                case ServiceType.GetSetting:
+                case ServiceType.AppSettingGetValue:
                     if (request.FistInputValueIsString == false)
                     {
-                        request.Result = Request.RequestResult.MandatoryParameterError;
+                        request.Result = Request.RequestResult.WrongInputValues;
                     }
                     else
                     {
                         request.Answer = GetValue((String)request.InputValues[0]);
                     }
                     break;
-                case ServiceType.GetSettings:
+                case ServiceType.AppSettingGetListProperties:
                     {
                         request.Answer = Properties;
                     }
                     break;
-                case ServiceType.SetSetting:
+                case ServiceType.AppSettingSetValue:
                     {
                         if (request.FistInputValueIsString == false || request.InputValues.Length < 2)
                         {
-                            request.Result = Request.RequestResult.MandatoryParameterError;
+                            request.Result = Request.RequestResult.WrongInputValues;
                         }
                         else
                         {
@@ -195,11 +196,11 @@ namespace WELDAVIK.Runtime.Settings
                         }
                     }
                     break;
-                case ServiceType.EncriptSetting:
+                case ServiceType.AppSettingSetEncrypted:
                     {
                         if (request.FistInputValueIsString == false || request.InputValues.Length < 1)
                         {
-                            request.Result = Request.RequestResult.MandatoryParameterError;
+                            request.Result = Request.RequestResult.WrongInputValues;
                         }
                         else
                         {
@@ -209,7 +210,7 @@ namespace WELDAVIK.Runtime.Settings
                     break;
                 default:
                     {
-                        request.Result = Request.RequestResult.NotProcessed;
+                        request.Result = Request.RequestResult.NoProvider;
                     }
                     break;
             }
@@ -218,10 +219,10 @@ namespace WELDAVIK.Runtime.Settings
         public bool RegisterAllServices()
         {
             
-            bool res = ServiceManager.registerServiceProvider(ServiceType.GetSetting, this) &
-                       ServiceManager.registerServiceProvider(ServiceType.GetSettings, this) &
-                       ServiceManager.registerServiceProvider(ServiceType.SetSetting, this) &
-                       ServiceManager.registerServiceProvider(ServiceType.EncriptSetting, this);
+            bool res = ServiceManager.registerServiceProvider(ServiceType.AppSettingGetValue, this) &
+                       ServiceManager.registerServiceProvider(ServiceType.AppSettingGetListProperties, this) &
+                       ServiceManager.registerServiceProvider(ServiceType.AppSettingSetValue, this) &
+                       ServiceManager.registerServiceProvider(ServiceType.AppSettingSetEncrypted, this);
             
             return res;
         }

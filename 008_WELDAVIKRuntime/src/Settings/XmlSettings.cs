@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 using WELDAVIK.Services;
+using IServiceProvider = WELDAVIK.Services.IServiceProvider;
 
 using System.Collections.Specialized;
 using System.Reflection;
@@ -61,8 +62,8 @@ namespace WELDAVIK.Runtime.Settings
         }
        protected XmlSettings()
         {
-            m_strSettingsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            m_strSettingsPath = m_strSettingsPath + "\\" + m_strSettingsFile;
+            m_strSettingsPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+            m_strSettingsPath = Path.Combine(m_strSettingsPath, m_strSettingsFile);
 
             if (m_strSettingsPath.IndexOf ("file:") >= 0)
             {
@@ -133,27 +134,27 @@ namespace WELDAVIK.Runtime.Settings
 
         void IServiceProvider.ProcessRequest(Request request)
         {
-            request.Result=Request.RequestResult.ProcessedCorrectly;
+            request.Result=Request.RequestResult.NoErrors;
 
             switch (request.ServiceType)
             {
-                case ServiceType.GetConfigSetting:
+                case ServiceType.XmlSettingGetValue:
                     if (request.FistInputValueIsString == false)
                     {
-                        request.Result = Request.RequestResult.MandatoryParameterError;
+                        request.Result = Request.RequestResult.WrongInputValues;
                     }
                     else
                     {
                         request.Answer = XmlSettings.GetValue((String)request.InputValues[0]);
                     }
                     break;
-                case ServiceType.GetConfigFileName:
+                case ServiceType.XmlSettingConfigFilename:
                     {
                         request.Answer = XmlSettings.ConfigFileName;
                     }
                     break;
                 default:
-                    request.Result = Request.RequestResult.NotProcessed;
+                    request.Result = Request.RequestResult.NoProvider;
                     break;
             }
         }
@@ -161,7 +162,7 @@ namespace WELDAVIK.Runtime.Settings
         public bool RegisterAllServices()
         {
             
-            bool res = ServiceManager.registerServiceProvider(ServiceType.GetConfigSetting, this);
+            bool res = ServiceManager.registerServiceProvider(ServiceType.XmlSettingGetValue, this);
             return res;
         }
 
