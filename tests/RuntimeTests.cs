@@ -59,20 +59,25 @@ namespace Tests
             finally { Unregister(logger); File.Delete(file + ".log"); }
         }
 
-        // XML settings: a key of config.xml beside the assembly, and that file's name.
+        // XML settings: a key of config.xml beside the assembly, and that file's name, both registered;
+        // the file written by Update reads back the same.
         [Fact]
         public void XmlSettingsAnswersKeyAndFileName()
         {
             string config = Path.Combine(Path.GetDirectoryName(typeof(XmlSettings).Assembly.Location), "config.xml");
-            File.WriteAllText(config, "<configuration><add key=\"servidor\" value=\"db1\" /></configuration>");
+            File.WriteAllText(config, "<configuration><add key=\"servidor\" value=\"db1\" /><add key=\"puerto\" value=\"5\" /></configuration>");
             XmlSettings.Reset();
+            XmlSettings.m_strSettingsPath = null;
+            Assert.Equal(config, XmlSettings.ConfigFileName);
             XmlSettings xs = XmlSettings.get();
             xs.RegisterAllServices();
-            ServiceManager.registerServiceProvider(ServiceType.XmlSettingConfigFilename, xs);
             try
             {
                 Assert.Equal("db1", ServiceManager.ProcessRequest(ServiceType.XmlSettingGetValue, "servidor").Answer);
                 Assert.Equal(config, ServiceManager.ProcessRequest(ServiceType.XmlSettingConfigFilename).Answer);
+                XmlSettings.Update();
+                XmlSettings.Reset();
+                Assert.Equal(new[] { "db1", "5" }, new[] { XmlSettings.GetValue("servidor"), XmlSettings.GetValue("puerto") });
             }
             finally { Unregister(xs); File.Delete(config); }
         }
@@ -136,6 +141,25 @@ namespace Tests
                 Assert.Equal(4, raised);
                 Assert.Equal(new[] { "e1 Error", "w1 Aviso", "i1 Info", "e2 Error" }, dealer.EventList.Select(ev => ev.Message + " " + ev.Type));
                 Assert.Equal("detalle", dealer.EventList[2].Detail);
+
+                ServiceManager.ProcessRequest(ServiceType.LogTrace, "t1");
+                ServiceManager.ProcessRequest(ServiceType.DBLogTrace, "t2");
+                ServiceManager.ProcessRequest(ServiceType.DBLogException, "x1");
+                Assert.Equal(new[] { "t1 Info", "t2 Info", "x1 Exception" }, dealer.EventList.Skip(4).Select(ev => ev.Message + " " + ev.Type));
+            }
+            finally { Unregister(dealer); }
+        }
+
+        // Event dealer: the DB error and DB warning flags each decide whether their own request is handled.
+        [Fact]
+        public void EventDealerHandlesDBErrorsAndWarningsByTheirOwnFlags()
+        {
+            GTKEventDealer dealer = new GTKEventDealer { m_bErrorDBLogger = true, m_bAvisosDBLogger = false };
+            dealer.RegisterDBLoggerServices();
+            try
+            {
+                Assert.False(ServiceManager.ProcessRequest(ServiceType.DBLogError, "e").Handled);
+                Assert.True(ServiceManager.ProcessRequest(ServiceType.DBLogWarning, "w").Handled);
             }
             finally { Unregister(dealer); }
         }

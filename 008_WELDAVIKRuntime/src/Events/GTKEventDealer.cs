@@ -179,13 +179,17 @@ namespace WELDAVIK.Runtime.Events
                     return m_bDBOutput == false;
 
                 case ServiceType.DBLogInfo:
+                case ServiceType.DBLogTrace:
                     return m_bInfoDBLogger == false;
 
                 case ServiceType.DBLogError:
-                    return m_bAvisosDBLogger == false;
+                    return m_bErrorDBLogger == false;
 
                 case ServiceType.DBLogWarning:
-                    return m_bErrorDBLogger == false;
+                    return m_bAvisosDBLogger == false;
+
+                case ServiceType.DBLogException:
+                    return m_bException == false;
 
                 case ServiceType.LogDebug:
                     return m_bInfoLogger == false;
@@ -223,8 +227,13 @@ namespace WELDAVIK.Runtime.Events
                 case ServiceType.LogInfo:
                 case ServiceType.MessageInfo:
                 case ServiceType.LogDebug:
+                case ServiceType.LogTrace:
                 case ServiceType.DBLogInfo:
+                case ServiceType.DBLogTrace:
                     return GTKEvent.GKTEventType.Info;
+
+                case ServiceType.DBLogException:
+                    return GTKEvent.GKTEventType.Exception;
 
                 case ServiceType.LogWarning:
                 case ServiceType.MessageWarning:

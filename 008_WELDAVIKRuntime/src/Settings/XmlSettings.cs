@@ -37,8 +37,8 @@ namespace WELDAVIK.Runtime.Settings
             {
                 if (m_strSettingsPath == null)
                 {
-                    m_strSettingsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                    m_strSettingsPath = m_strSettingsPath + "\\" + m_strSettingsFile;
+                    m_strSettingsPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                    m_strSettingsPath = Path.Combine(m_strSettingsPath, m_strSettingsFile);
                 }
                 return m_strSettingsPath;
                 
@@ -107,12 +107,10 @@ namespace WELDAVIK.Runtime.Settings
             textWriter.WriteStartDocument();
             // Writes the root element.
             textWriter.WriteStartElement("configuration");
-            
-            textWriter.WriteStartElement("appSettings");
 
             for (int i = 0; i < m_ptrMe.m_settings.Count; i++)
             {
-                textWriter.WriteStartElement("add");
+                textWriter.WriteStartElement(m_strAplicacion ?? "add");
                 textWriter.WriteStartAttribute("key", string.Empty);
                 textWriter.WriteString(m_ptrMe.m_settings.GetKey(i));
                 textWriter.WriteEndAttribute();
@@ -123,7 +121,6 @@ namespace WELDAVIK.Runtime.Settings
                  textWriter.WriteEndAttribute();
                 textWriter.WriteEndElement();
             }
-            textWriter.WriteEndElement();
             textWriter.WriteEndElement();
             // Ends the document.
             textWriter.Close();
@@ -163,6 +160,7 @@ namespace WELDAVIK.Runtime.Settings
         {
             
             bool res = ServiceManager.registerServiceProvider(ServiceType.XmlSettingGetValue, this);
+            res &= ServiceManager.registerServiceProvider(ServiceType.XmlSettingConfigFilename, this);
             return res;
         }
 
