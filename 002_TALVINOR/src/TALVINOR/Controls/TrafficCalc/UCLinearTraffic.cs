@@ -304,7 +304,7 @@ namespace TALVINOR.Controls.TrafficCalc
 			m_trafficLinear.RateToProject			= Double.Parse(tbProjectIMDRate.Text);//% de incremento de IMD hasta el año de Proyecto
 			m_trafficLinear.RateToOperation			= Double.Parse(tbOpenIMDRate.Text);	//% de incremento de IMD en periodo de proyecto hasta apertura
 			m_trafficLinear.IncrementOfIMDAtOperation= Double.Parse(tbOpenTrafficRate.Text);//% coeficiente de incremento de IMD debido a la entrada en servicio de la infraestructura
-			m_trafficLinear.YearsOfOperation			= Int32.Parse(tbLifeYears.Text);	//Años de vida útil para la redacción del proyecto
+			m_trafficLinear.YearsOfOperation			= (int)Double.Parse(tbLifeYears.Text);	//Años de vida útil para la redacción del proyecto
 			m_trafficLinear.RateDuringOperation		= Double.Parse(tbLifeRate.Text);	//% de incremento de IMD durante la explotación de la infraestructura
 			m_trafficLinear.DistributionOfHeavyValue	= Double.Parse(tbDistributionHeavyValue.Text);	//Valor asignado a la distribución de pesados
 							
