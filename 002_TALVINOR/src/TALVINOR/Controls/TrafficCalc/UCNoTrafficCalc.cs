@@ -151,9 +151,10 @@ namespace TALVINOR.Controls.TrafficCalc
                 m_trafficNoCalcRef = icafirelement as NoCalculationTraffic;
 
                 this.comboTrafficCategory.BeginUpdate();
+                this.comboTrafficCategory.Items.Clear();
                 // The combo index stands for the enum value here and in UpdateElement, so
                 // TrafficCategory must keep values 0, 1, 2 and so on in declaration order. Each
-                // call appends the names again.
+                // call replaces the names.
                 String[] sCategories = Enum.GetNames(typeof(TrafficCategory));
                 foreach (String sCategory in sCategories)
                 {
