@@ -373,12 +373,12 @@ namespace TALVINOR.Controls
 		private void tboxThick_ValueChanged(object sender, EventArgs e)
 		{
 			// After a single arrow step, the value snaps to a multiple of the increment. With
-			// increment 5 and old value 12, up gives 17 and Round(3.4)*5 = 15, and down gives 7
+			// increment 5 and old value 12, up gives 17 and Floor(3.4)*5 = 15, and down gives 7
 			// and Ceiling(1.4)*5 = 10. Setting Value re-enters this handler, but the difference
 			// from the old value is then not one increment, so it stops.
 			if (System.Math.Abs(tboxThick.Value - m_dThickOldValue) == tboxThick.Increment)
 			{
-				if (tboxThick.Value > m_dThickOldValue) tboxThick.Value = System.Math.Round(tboxThick.Value / tboxThick.Increment) * tboxThick.Increment;
+				if (tboxThick.Value > m_dThickOldValue) tboxThick.Value = System.Math.Floor(tboxThick.Value / tboxThick.Increment) * tboxThick.Increment;
 				else tboxThick.Value = System.Math.Ceiling(tboxThick.Value / tboxThick.Increment) * tboxThick.Increment;
 			}
 			m_dThickOldValue = tboxThick.Value;
