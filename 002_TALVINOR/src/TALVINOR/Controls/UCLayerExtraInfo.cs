@@ -145,6 +145,10 @@ namespace TALVINOR.Controls
                 tboxValue.Visible = false;
             }
             this.tboxValue.EndInit();
+            if (material.HasCBR)
+            {
+                dblInitValue = Convert.ToDouble(tboxValue.Value);
+            }
             this.ResumeLayout(false);
         }
 
