@@ -388,12 +388,14 @@ namespace TALVINOR.Controls
 
 		private void rbTrafficTypeValue_CheckedChanged(object sender, EventArgs e)
 		{
-			this.ChangeTrafficType( 1 );
+			if( this.rbTrafficTypeValue.Checked )
+				this.ChangeTrafficType( 1 );
 		}
 
 		private void rbTrafficTypeCalc_CheckedChanged(object sender, EventArgs e)
 		{
-			this.ChangeTrafficType( 0 );
+			if( this.rbTrafficTypeCalc.Checked )
+				this.ChangeTrafficType( 0 );
 		}
 
 		private void rbFoundationCategory_CheckedChanged(object sender, EventArgs e)
