@@ -617,7 +617,8 @@ namespace TALVINOR
                     return DialogResult.Cancel;
                 if (result == DialogResult.Yes)
                     //Si había algún cambio en el proyecto hay que almacenarlo
-                    SaveProjectToFile();
+                    if (!SaveProjectToFile())
+                        return DialogResult.Cancel;
             }
             //Cerrar ahora el proyecto
             m_manager.CloseProject();
