@@ -558,7 +558,7 @@ namespace TALVINOR
             }
             catch
             {
-                retorno = true;
+                retorno = false;
             }
             finally
             {
