@@ -339,7 +339,7 @@ namespace ObdeRix.Base
             double dblMinThickness = 18;
             switch (trafficCategory)
             {
-                case TrafficCategory.T00: dblMinThickness = 25; break;
+                case TrafficCategory.T00: dblMinThickness = 28; break;
                 case TrafficCategory.T0: if (reinforcedConcrete) dblMinThickness = 24; else dblMinThickness = 28; break;
                 case TrafficCategory.T1: if (reinforcedConcrete) dblMinThickness = 21; else dblMinThickness = 25; break;
                 case TrafficCategory.T2: dblMinThickness = 23; break;
