@@ -300,7 +300,7 @@ namespace ObdeRix.Base
 			else
 			{
 				m_stretchs.Insert(position, stretch);
-				stretch.Index = position;
+				RenumberStretchs();
 			}
 		}
 		
