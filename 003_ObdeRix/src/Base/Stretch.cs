@@ -590,6 +590,7 @@ namespace ObdeRix.Base
       m_startKilometricPoint = source.KPStart;
       m_endKilometricPoint = source.KPEnd;
       m_sComments = source.Comments;
+      m_bSlopeStretch = source.m_bSlopeStretch;
 
       if(source.Pavement != null)
       {
@@ -782,12 +783,11 @@ namespace ObdeRix.Base
     /// <returns></returns>
     public Substretch CreateSubstretchAt(int position)
     {
-      // Unlike AddSubstretch, only the new item gets an index; substretches after the position
-      // keep their old index until a renumber.
+      // Every substretch is renumbered after the insertion so indexes match list positions.
       Substretch s = new Substretch(this);
       m_substretchs.Insert(position, s);
       s.Index = position;
-      Soil();
+      RenumberSubstretchs();
       return s;
     }
     /// <summary>
@@ -800,9 +800,9 @@ namespace ObdeRix.Base
       Substretch s = new Substretch(this, substretch);
       m_substretchs.Insert(position, s);
       s.Index = position;
-      Soil();
-      // This returns the source passed in, not the inserted copy s.
-      return substretch;
+      RenumberSubstretchs();
+      // This returns the inserted copy s, not the source passed in.
+      return s;
     }
 
     /// <summary>
@@ -844,9 +844,9 @@ namespace ObdeRix.Base
         throw new Exception("El subtramo que se desea añadir no pertenece a este tramo");
       }
       m_substretchs.Insert(position, substretch);
-      // Later substretches keep their old indexes here; only the inserted one is set.
+      // Every substretch is renumbered so indexes match list positions.
       substretch.Index = position;
-      Soil();
+      RenumberSubstretchs();
     }
 
     /// <summary>
@@ -955,7 +955,10 @@ namespace ObdeRix.Base
         }
 
         //Ajustamos el PK con el primero de los que se pueda afectar
-        UpdateKP(Math.Min(subPosition, m_substretchs.Count-1));
+        if(m_substretchs.Count > 0)
+        {
+          UpdateKP(Math.Min(subPosition, m_substretchs.Count-1));
+        }
       }
     }
 
