@@ -228,6 +228,7 @@ namespace ObdeRix.Calc {
         }
 
         protected override void PostCalc() {
+            CheckIgnoreLayers();
             if (m_termalZone == ThermalZone.ZT4) {
                 if (m_bHasSemiroughtContact) {
                     string[] aszNames ={ "Sección de Firme - Primavera/Otoño - Valores medios", 
