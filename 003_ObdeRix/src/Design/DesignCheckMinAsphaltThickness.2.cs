@@ -176,11 +176,11 @@ namespace ObdeRix.Design
                             dMinDTotalAsphaltThickness = 12;
                         }
                 }
-                // A porous or thin layer adds 2 to the measured total before the comparison. For
-                // example, 11 becomes 13, which passes a requirement of 12.
-                if (bPorousOrThinLayer == true)
+                // A porous or thin layer adds 2 to the required minimum. For example, a
+                // requirement of 12 becomes 14, which a total of 13 does not meet.
+                if (bPorousOrThinLayer == true && dMinDTotalAsphaltThickness > 0)
                 {
-                    dMinTotalAsphaltThickness += 2;
+                    dMinDTotalAsphaltThickness += 2;
                 }
                 if (dMinTotalAsphaltThickness < dMinDTotalAsphaltThickness)
                 {

@@ -113,16 +113,16 @@ namespace ObdeRix.Design
 				// of 0, so they never fail this check.
 				if (thermalZone == ThermalZone.ZT4) // Z4
 				{
-					if (trafficCategory<ObdeRix.Base.TrafficCategory.T2) dPotenceMinimals = 15; // T1, T2   
+					if (trafficCategory<=ObdeRix.Base.TrafficCategory.T2) dPotenceMinimals = 15; // T1, T2   
 				}
 				else
 				{
 					if (trafficCategory<ObdeRix.Base.TrafficCategory.T1) dPotenceMinimals = 15; // T0, T00
-					else if (trafficCategory<ObdeRix.Base.TrafficCategory.T2) dPotenceMinimals = 12; // T1, T2
+					else if (trafficCategory<=ObdeRix.Base.TrafficCategory.T2) dPotenceMinimals = 12; // T1, T2
 				}
 				
 				// añadimos un espesor adicional si existen mezclas de tipo PA, M o F
-				if (bBinderWrong) dPotenceBituminousTotal += 2;
+				if (bBinderWrong && dPotenceMinimals > 0) dPotenceMinimals += 2;
 				
 				// comprobamos la potencia del firme bituminoso
 				if (dPotenceBituminousTotal<dPotenceMinimals)
