@@ -69,7 +69,7 @@ namespace ObdeRix.Design
                                 if (!(sMaterialName == "M" && dThick >= 2.5))
                                 if (!(sMaterialName == "LB" && dThick >= 2.5))
                                     if (!(sMaterialName == "AF" && dThick >= 3))
-                                        if (!(sMaterialName == "LB"))
+                                        if (!(sMaterialName == "LB" && dThick >= 2.5))
                                             bOk = false;
                     break;
 
