@@ -11,6 +11,11 @@ namespace ObdeRix
     public sealed class JalsafenSettings
     {
         private static JalsafenSettings instance = null;
+        /// <summary>
+        /// Set only once the models exist. Another thread waits on the lock until then, while
+        /// CreateModels, reading Instance on the building thread, gets the instance being built.
+        /// </summary>
+        private static volatile bool modelsCreated = false;
         private int m_iPavementMaterial;
         private int m_iPavementBaseMaterial;
         private int m_iEmbankmentCoreMaterial;
@@ -65,7 +70,7 @@ namespace ObdeRix
             {
                 // The unlocked check keeps the lock off every later read. The second check inside
                 // the lock stops two threads from both creating an instance.
-                if (instance == null)
+                if (!modelsCreated)
                 {
                     lock (typeof(JalsafenSettings))
                     {
@@ -73,6 +78,7 @@ namespace ObdeRix
                         {
                             instance = new JalsafenSettings();
                             instance.CreateModels();
+                            modelsCreated = true;
                         }
                     }
                 }
@@ -388,8 +394,8 @@ namespace ObdeRix
         /// </summary>
         public ProjectElementBase GetModel(Type type, PavementType pavementType)
         {
-            // A Substretch request returns the asphalt model for any pavementType.
-            if (type.Equals(typeof(Substretch))) return m_substretchModelAsphalt;
+            // A Substretch request returns the concrete model for Concrete and the asphalt model otherwise.
+            if (type.Equals(typeof(Substretch))) return pavementType == PavementType.Concrete ? m_substretchModelConcrete : m_substretchModelAsphalt;
             if (type.Equals(typeof(Stretch)))
             {
                 switch (pavementType)
