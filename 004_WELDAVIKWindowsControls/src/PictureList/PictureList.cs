@@ -285,11 +285,15 @@ namespace WELDAVIK.Windows.Controls.PictureList {
 
                     case PictureListMode.MovePictures: {
                             Control childAtPoint = this.flpPictures.GetChildAtPoint(this.flpPictures.PointToClient(new Point(e.X, e.Y)));
-                            if ((childAtPoint is PictureBox) && (childAtPoint != this.m_picboxSelectedItem)) {
+                            if (childAtPoint is Panel) {
+                                childAtPoint = childAtPoint.Controls[0];
+                            }
+                            PictureBox dragged = (PictureBox)e.Data.GetData(typeof(PictureBox));
+                            if ((childAtPoint is PictureBox) && (childAtPoint != dragged)) {
                                 // The target index is counted without deleted items, so it matches
                                 // the panel index of the picture dropped on.
                                 int newPosition = this.m_lsPictureList.IndexOfIgnoreDeleted((PictureItem)childAtPoint.Tag);
-                                this.m_lsPictureList.SetChildIndex((PictureItem)this.m_picboxSelectedItem.Tag, newPosition, true);
+                                this.m_lsPictureList.SetChildIndex((PictureItem)dragged.Tag, newPosition, true);
                             }
                             return;
                         }
@@ -487,6 +491,8 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         }
 
         private void PictureList_ItemInserted(object sender, PictureItem args) {
+            this.AddPicture(args);
+            this.flpPictures.Controls.SetChildIndex(this.flpPictures.Controls[this.flpPictures.Controls.Count - 1], this.m_lsPictureList.IndexOfIgnoreDeleted(args));
             this.ChangesDone();
         }
 
@@ -518,9 +524,10 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             if (addToSelection) {
                 if (sender != null) {
                     PictureItem tag = (PictureItem)sender.Tag;
+                    tag.Selected = !tag.Selected;
                     // Deselecting moves the current box to the first box whose item SelectedItems
                     // still lists, or to null when none is listed.
-                    if (tag.Selected) {
+                    if (!tag.Selected) {
                         sender.BorderStyle = BorderStyle.None;
                         PictureItem[] itemArray = this.m_lsPictureList.SelectedItems();
                         if (itemArray.Length > 0) {
@@ -537,7 +544,6 @@ namespace WELDAVIK.Windows.Controls.PictureList {
                         sender.BorderStyle = BorderStyle.FixedSingle;
                         this.m_picboxSelectedItem = sender;
                     }
-                    tag.Selected = !tag.Selected;
                 }
             } else {
                 // Borders and flags are cleared only when a box was current.
