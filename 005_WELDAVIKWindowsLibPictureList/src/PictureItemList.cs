@@ -330,9 +330,13 @@ namespace WELDAVIK.Windows.Lib.PictureList
 
             if (ignoreDeleted)
             {
-                // The index must name an existing visible item. A position one past the last
-                // visible item maps to -1.
+                // The index names an existing visible item, or one past the last visible item,
+                // which appends at the end of the list.
                 iTmp = this.IndexFromIgnoreDeleted(index);
+                if (iTmp == -1 && index == this.IndexToIgnoreDeleted(this.m_lsPictureItem.Count - 1) + 1)
+                {
+                    iTmp = this.m_lsPictureItem.Count;
+                }
             }
             else
             {
