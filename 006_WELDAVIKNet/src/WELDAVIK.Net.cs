@@ -41,6 +41,7 @@ namespace WELDAVIK.Net
 		{
 			string result = "OK";
 			FileStream mFile = null;
+			HttpWebResponse response = null;
 
 			try
 			{
@@ -55,7 +56,7 @@ namespace WELDAVIK.Net
 					request.Proxy = new WebProxy( proxyURL );
 				}
 
-				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+				response = (HttpWebResponse)request.GetResponse();
 
 				// Open the response stream.
 				Stream receiveStream  = null;
@@ -89,6 +90,13 @@ namespace WELDAVIK.Net
 				if ( File.Exists( path ) )
 				{
 					File.Delete( path );
+				}
+			}
+			finally
+			{
+				if ( response != null )
+				{
+					response.Close();
 				}
 			}
 			return result;
