@@ -165,13 +165,13 @@ namespace WELDAVIK.Runtime.DBLogger
                 sTag = "'" + filtraCampoSQL(InputValues[1].ToString()) + "'";
 
             string sQuery = "INSERT INTO GTKDBLog (descripcion, fecha, tag, tipo ,Usuario, aplicacion, version, stack)  VALUES ('" +
-            filtraCampoSQL(sMessage) +
+            filtraCampoSQL(sMessage.Substring(0, Math.Min(sMessage.Length, 200))) +
            "', " +
             DBConvertDateTimeToString(DateTime.Now) + ", " +
             sTag + ", '" +
             sTipo + "', '" +
             filtraCampoSQL(Environment.UserName) + "', '" +
-            filtraCampoSQL(Environment.CommandLine) + "', '" +
+            filtraCampoSQL(Environment.CommandLine.Substring(0, Math.Min(Environment.CommandLine.Length, 100))) + "', '" +
             Environment.Version + "', '" +
             filtraCampoSQL(Environment.StackTrace) + "' )";
 
