@@ -369,7 +369,7 @@ namespace WELDAVIK.Runtime.Logger
         {
             // A changed file name forces a reopen even when logging is off or a file is already
             // open.
-            if ((logFile == null && checkEnabled()) || gbLogFileChanged)
+            if ((checkEnabled() && logFile == null) || gbLogFileChanged)
             {
                 createLogFile();
             }
@@ -479,9 +479,8 @@ namespace WELDAVIK.Runtime.Logger
         /// <param name="strMensaje">Mensaje a escribir</param>
         protected static void Write(string strTipo, string strMensaje)
         {
-            // Calls itself with the same arguments, so any call recurses until the stack
-            // overflows.
-            Write(strTipo, strMensaje);
+            // Uses level iNivelError, so the message is written at every log level.
+            Write(strTipo, strMensaje, iNivelError);
         }
 
         //===============================================================================//
