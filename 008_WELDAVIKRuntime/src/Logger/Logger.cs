@@ -308,7 +308,7 @@ namespace WELDAVIK.Runtime.Logger
         
         protected static void check4Log()
         {
-            if ((logFile == null && checkEnabled()) || gbLogFileChanged)
+            if (checkEnabled() && (logFile == null || gbLogFileChanged))
             {
                 createLogFile();
             }
@@ -401,7 +401,7 @@ namespace WELDAVIK.Runtime.Logger
 
         protected static void Write(String strTipo, String strMensaje)
         {
-            Write(strTipo, strMensaje);
+            Write(strTipo, strMensaje, NIVEL_MIN);
         }
 
         #region IServiceProvider Members
