@@ -166,18 +166,34 @@ namespace WELDAVIK.Windows.Deployment
 
 			HttpWebRequest request = (HttpWebRequest) asynchronousResult.AsyncState;
 
-			HttpWebResponse myHttpWebResponse = (HttpWebResponse) request.EndGetResponse( asynchronousResult );
+			string xml;
+
+			try
+			{
+				HttpWebResponse myHttpWebResponse = (HttpWebResponse) request.EndGetResponse( asynchronousResult );
          
-			Stream streamResponse = myHttpWebResponse.GetResponseStream();
-			StreamReader streamRead = new StreamReader( streamResponse );
+				Stream streamResponse = myHttpWebResponse.GetResponseStream();
+				StreamReader streamRead = new StreamReader( streamResponse );
 
-			string xml = streamRead.ReadToEnd();
+				xml = streamRead.ReadToEnd();
             
-			streamRead.Close();
-			streamRead.Dispose();
+				streamRead.Close();
+				streamRead.Dispose();
 
-			// Close the response.
-			myHttpWebResponse.Close();
+				// Close the response.
+				myHttpWebResponse.Close();
+			}
+			catch
+			{
+				// Server unreachable or an HTTP error: the newest version cannot be known.
+				m_verLast = null;
+				m_sUpdatesURL = string.Empty;
+
+				if ( OnCheckVersion != null )
+					OnCheckVersion ( this, ProductVersionCheckResult.Unknown );
+
+				return;
+			}
 
 			ProcessXML( xml );
 		}
