@@ -49,8 +49,8 @@ namespace WELDAVIK.Windows.Deployment
 			}
 
 			// Synchronous check: the answer arrives through OnCheckVersion before GetRemoteData
-			// returns. A description that cannot be fetched (Http gives null) or read ends here as an
-			// exception.
+			// returns. A description that cannot be fetched (Http gives null) ends here as an
+			// exception; one that cannot be read is an XmlError.
 			try
 			{
 				m_updater.GetRemoteData( false );

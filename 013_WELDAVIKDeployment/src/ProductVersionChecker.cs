@@ -122,8 +122,16 @@ namespace WELDAVIK.Deployment
                 StringReader sr= new StringReader(xml);
                 XmlSerializer xSer=
                     new XmlSerializer(typeof(ProductVersion));
-                ProductVersion v= (ProductVersion) xSer.Deserialize(sr);
+                ProductVersion v;
                 version= null;
+                try
+                {
+                    v= (ProductVersion) xSer.Deserialize(sr);
+                }
+                catch (InvalidOperationException)
+                {
+                    return ProductVersionCheckResult.XmlError;
+                }
                 if ( v==null )
                 {
                     return ProductVersionCheckResult.XmlError;
