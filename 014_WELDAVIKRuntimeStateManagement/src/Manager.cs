@@ -905,8 +905,8 @@ namespace WELDAVIK.Runtime.StateManagement
 
             // start a deep clone of the mementos
             // Init the lists
-            WELDAVIK.Runtime.StateManagement.Property.List subMementoPrev = new WELDAVIK.Runtime.StateManagement.Property.List(name, elementOrigin, typeOfElements);
-            WELDAVIK.Runtime.StateManagement.Property.List subMementoNext = new WELDAVIK.Runtime.StateManagement.Property.List(name, elementDestiny, typeOfElements);
+            WELDAVIK.Runtime.StateManagement.Property.List subMementoPrev = new WELDAVIK.Runtime.StateManagement.Property.List(name, elementOrigin, (elementOld ?? elementNew).GetType());
+            WELDAVIK.Runtime.StateManagement.Property.List subMementoNext = new WELDAVIK.Runtime.StateManagement.Property.List(name, elementDestiny, (elementOld ?? elementNew).GetType());
 
             // Create a new complex class that wont be added to the tree but will be used to concentrate the deeper diferences
             Complex iterator = new Complex("", Operation.Modify, typeOfElements);
@@ -946,6 +946,12 @@ namespace WELDAVIK.Runtime.StateManagement
                                 newItem);
                         break;
                     case PropertyType.Complex:
+                        if (oldItem != null && newItem != null && oldItem.GetType() != newItem.GetType())
+                        {
+                            iterator.Properties.Add(BuildFullComplexPropertyTree("", oldItem));
+                            iteratorNext.Properties.Add(BuildFullComplexPropertyTree("", newItem));
+                            break;
+                        }
                         CheckComplexProperty(iterator, iteratorNext, "",
                                 oldItem,
                                 newItem,
@@ -1115,6 +1121,10 @@ namespace WELDAVIK.Runtime.StateManagement
                             {
                                 attribute = (PropertyStateAttribute)(property.GetCustomAttributes(typeof(PropertyStateAttribute), false).GetValue(0));
                             }
+                            if (memento.Operation == Operation.Create && GetPropertyMember(newElement, property) == null)
+                            {
+                                property.SetValue(newElement, destinyObject, null);
+                            }
                             UpdateListProperty(memento as WELDAVIK.Runtime.StateManagement.Property.List, attribute, destinyObject, newElement);
                             break;
 
@@ -1219,9 +1229,10 @@ namespace WELDAVIK.Runtime.StateManagement
                     }
                     else
                     {
-                        // A new item is built from the recorded item type and appended; the
-                        // assignment below then fills the item at the entry's key.
-                        newInstance = Activator.CreateInstance(typeofPairKey);
+                        // A new item is built from the recorded item type, or taken from the
+                        // recorded value for simple items, and appended; the assignment below
+                        // then fills the item at the entry's key.
+                        newInstance = (basePropertyElement is Simple) ? (basePropertyElement as Simple).Value : Activator.CreateInstance(typeofPairKey);
                     }
 
                     if (newInstance == null)
@@ -1291,6 +1302,11 @@ namespace WELDAVIK.Runtime.StateManagement
                         break;
                     case PropertyType.Complex:
                         object destinyObject = iListOriginal[key];
+                        // An item recorded as another class is replaced by a new instance of that class.
+                        if (basePropertyElement.Operation == Operation.Create && destinyObject.GetType() != basePropertyElement.Type)
+                        {
+                            destinyObject = Activator.CreateInstance(basePropertyElement.Type);
+                        }
                         UpdateComplexProperty(basePropertyElement as Complex, destinyObject);
                         // Assigned back so value-type items receive their updated copy.
                         iListOriginal[key] = destinyObject;
