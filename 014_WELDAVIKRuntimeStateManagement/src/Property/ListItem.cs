@@ -5,6 +5,7 @@ namespace WELDAVIK.Runtime.StateManagement.Property
 	/// <summary>
 	/// Entry of a properties list, holding a property and its operation.
 	/// </summary>
+	[Serializable]
 	public class ListItem
 	{
 		Base m_property;
