@@ -21,12 +21,13 @@ namespace Tests
         [PropertyState] public string Name { get; set; }
         [PropertyState] public List<TrackedStretch> Stretchs { get; set; } = new List<TrackedStretch>();
         [PropertyState] public List<int> Marks { get; set; } = new List<int>();
+        [PropertyState] public List<string> Tags { get; set; } = new List<string>();
 
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public IManageStates Clone()
         {
-            TrackedRoad c = new TrackedRoad { Name = Name, Marks = new List<int>(Marks) };
+            TrackedRoad c = new TrackedRoad { Name = Name, Marks = Marks == null ? null : new List<int>(Marks), Tags = new List<string>(Tags) };
             foreach (TrackedStretch s in Stretchs) c.Stretchs.Add(new TrackedStretch { Name = s.Name, Length = s.Length });
             return c;
         }
@@ -116,6 +117,34 @@ namespace Tests
             Assert.Equal(new[] { 5 }, road.Marks);
         }
 
+        // 014: a list property set to null comes back with its items on undo and goes again on redo.
+        [Fact]
+        public void UndoRedoOfListPropertySetToNull()
+        {
+            TrackedRoad road = new TrackedRoad { Name = "A" };
+            road.Marks.Add(5);
+            Manager m = new Manager(road, 100);
+            road.Marks = null; m.SetState(road, "Quitar marcas", null);
+
+            m.Undo(1);
+            Assert.Equal(new[] { 5 }, road.Marks);
+            m.Redo(1);
+            Assert.Null(road.Marks);
+        }
+
+        // 014: a removed item of a list of strings comes back on undo.
+        [Fact]
+        public void UndoOfRemovalFromListOfStrings()
+        {
+            TrackedRoad road = new TrackedRoad { Name = "A" };
+            road.Tags.Add("x"); road.Tags.Add("y");
+            Manager m = new Manager(road, 100);
+            road.Tags.RemoveAt(1); m.SetState(road, "Quitar etiqueta", null);
+
+            m.Undo(1);
+            Assert.Equal(new[] { "x", "y" }, road.Tags);
+        }
+
         // 010: a request reaches the provider registered for its service; without one it says so.
         [Fact]
         public void ServiceBusReachesRegisteredProviderOrAnswersNoProvider()
@@ -193,6 +222,23 @@ namespace Tests
             string tampered = xml.Replace("versionCode=\"1.2.3\"", "versionCode=\"9.9.9\"");
             Assert.NotEqual(xml, tampered);
             Assert.Equal(ProductVersionCheckResult.SignFail, checker.Check(tampered, out v));
+            Assert.Null(v);
+        }
+
+        // 013: a truncated version description, or one whose version code is not three numbers, is an XmlError.
+        [Fact]
+        public void MalformedVersionDescriptionIsXmlError()
+        {
+            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(1024);
+            const string code = "{11111111-2222-3333-4444-555555555555}";
+            string xml = new ProductVersionChecker("Producto", code, "1.2.3", "http://127.0.0.1/setup",
+                                                   new DateTime(2006, 5, 1, 10, 0, 0), rsa.ToXmlString(true)).GenXML();
+            ProductVersionChecker checker = new ProductVersionChecker("Producto", code, "1.0.0", rsa.ToXmlString(false));
+
+            ProductVersion v;
+            Assert.Equal(ProductVersionCheckResult.XmlError, checker.Check(xml.Substring(0, xml.Length / 2), out v));
+            Assert.Null(v);
+            Assert.Equal(ProductVersionCheckResult.XmlError, checker.Check(xml.Replace("versionCode=\"1.2.3\"", "versionCode=\"1.2\""), out v));
             Assert.Null(v);
         }
 

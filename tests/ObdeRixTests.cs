@@ -132,6 +132,35 @@ namespace Tests
         }
 
         [Fact]
+        public void InsertedAndCopiedElementsKeepTheirData()
+        {
+            Stretch stretch;
+            Manager manager = NewProject(PavementType.Asphalt, out stretch);
+            Project project = manager.Project;
+
+            stretch.SlopeStretch = true;
+            Assert.True(((Stretch)project.DuplicateChild(stretch)).SlopeStretch);
+            project.InsertStretch(0, project.CreateStretch(stretch));
+            for (int i = 0; i < project.StretchCount; i++)
+                Assert.Equal(i, project[i].Index);
+
+            Substretch inserted = stretch.CreateSubstretchAt(0, stretch[0]);
+            Assert.Same(stretch[0], inserted);
+            Assert.Equal(1, stretch[1].Index);
+            stretch.CreateSubstretchAt(0);
+            Assert.Equal(2, stretch[2].Index);
+            stretch.InsertSubstretch(0, stretch.CreateSubstretch());
+            Assert.Equal(3, stretch[3].Index);
+            while (stretch.SubstretchCount > 0)
+                stretch.RemoveLastSubstretch();
+
+            Stretch concrete;
+            NewProject(PavementType.Concrete, out concrete);
+            Substretch added = (Substretch)concrete.AddChild();
+            Assert.Equal(JalsafenSettings.Instance.FirstBaseConcretePavementMaterial, added.Section.Layers[0].IDMaterial);
+        }
+
+        [Fact]
         public void UndoAndRedoRestoreAChange()
         {
             Stretch stretch;
@@ -159,6 +188,21 @@ namespace Tests
             Assert.True(manager.Project.Update());
             stretch.KPEnd = new KilometricPoint(5);
             Assert.True(manager.Project.Update());
+        }
+
+        [Fact]
+        public void UndoAndRedoOfAddingAStretch()
+        {
+            Stretch stretch;
+            Manager manager = NewProject(PavementType.Asphalt, out stretch);
+            int layers = stretch.Pavement.Section.Layers.Count;
+            manager.SaveState("Añadir tramo", null);
+
+            manager.Undo(1);
+            Assert.Empty(manager.Project.Stretchs);
+            manager.Redo(1);
+            Assert.Single(manager.Project.Stretchs);
+            Assert.Equal(layers, manager.Project.Stretchs[0].Pavement.Section.Layers.Count);
         }
 
         [Fact]
@@ -219,6 +263,50 @@ namespace Tests
             Assert.True(pavement.MaterialPavement.ValidForTraffic(TrafficCategory.T2));
             double slab = pavement.Section.Layers[0].Thick;
             Assert.InRange(slab, 23, 40);
+        }
+
+        [Fact]
+        public void ConcreteSlabForT00IsNoThinnerThanForT0()
+        {
+            Stretch stretch;
+            Manager manager = NewProject(PavementType.Concrete, out stretch);
+            ConcretePavement pavement = (ConcretePavement)stretch.Pavement;
+            SetTraffic(stretch, TrafficCategory.T0, 20000000);
+            manager.Project.Update();
+            double slab = pavement.Section.Layers[0].Thick;
+
+            // The heaviest category never gets a thinner slab than the next lighter one.
+            SetTraffic(stretch, TrafficCategory.T00, 20000000);
+            manager.Project.Update();
+            Assert.True(pavement.Section.Layers[0].Thick >= slab);
+        }
+
+        [Fact]
+        public void ThinBituminousLayersAreLeftOutOfTheAxlesForLightTraffic()
+        {
+            Stretch stretch;
+            Manager manager = NewProject(PavementType.Asphalt, out stretch);
+            stretch.FoundationCategory = FoundationCategory.High;
+            SetTraffic(stretch, TrafficCategory.T3B, 200000);
+            Section section = SetAsphaltLayers(stretch, "S", 5, "ZA", 40);
+
+            // Under T3B the 5 cm of mix over the granular base are not checked for fatigue.
+            manager.Project.Update();
+            Assert.True(section.CalcValid);
+            Assert.DoesNotContain(Errors(manager.Project, ErrorType.Error), n => n.LayerAffected != null && n.LayerAffected.Material.BituminousMaterial);
+        }
+
+        [Fact]
+        public void DiscontinuousSurfaceRaisesTheMinimumAsphaltOverCementBase()
+        {
+            Stretch stretch;
+            Manager manager = NewProject(PavementType.Asphalt, out stretch);
+            SetTraffic(stretch, TrafficCategory.T2, 1000000);
+            SetAsphaltLayers(stretch, "F", 3, "S", 8, "SC-4", 20);
+
+            // 11 cm of mix over soil-cement: T2 needs 12, and 2 more with an F surface.
+            manager.Project.Update();
+            Assert.Contains(Errors(manager.Project, ErrorType.Error), n => n.Description.Contains(" 14 cm"));
         }
 
         [Fact]

@@ -116,5 +116,72 @@ namespace Tests
             Assert.Equal(150, box.Parent.Controls[1].Top);
             Assert.Equal(new Size(156, box.Parent.Controls[1].Height + 156), box.Parent.Size);
         }
+
+        // A drop of the dragged thumbnail's box at a point of the gallery, as DragEnter and DragDrop
+        // get it.
+        void Drop(PictureBox dragged, Control at)
+        {
+            FlowLayoutPanel flp = Part<FlowLayoutPanel>("flpPictures");
+            Point p = flp.PointToScreen(new Point(at.Left + at.Width / 2, at.Top + at.Height / 2));
+            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, p.X, p.Y, DragDropEffects.Link, DragDropEffects.Link);
+            Call("flpPictures_DragEnter", flp, e);
+            Call("flpPictures_DragDrop", flp, e);
+        }
+
+        // Dropping a thumbnail on another moves its item and its panel there.
+        [Fact]
+        public void DragThumbnailOntoAnotherReorders()
+        {
+            Call("AddPictureFiles", (object)new[] { Picture("a.png"), Picture("b.png") });
+            PictureItem a = list.Items[0], b = list.Items[1];
+            Call("SelectPicture", Thumbnail(0), false);
+            Drop(Thumbnail(0), Part<FlowLayoutPanel>("flpPictures").Controls[1]);
+            Assert.Same(b, list.Items[0]);
+            Assert.Same(a, list.Items[1]);
+            Assert.Same(a, Thumbnail(1).Tag);
+        }
+
+        // An item inserted into Items gets its thumbnail at its place, also at the end and after a
+        // deleted item, and a later delete removes the right thumbnail.
+        [Fact]
+        public void InsertedItemsGetThumbnailsInPlace()
+        {
+            PictureItem a = new PictureItem(Picture("a.png")), b = new PictureItem(Picture("b.png"));
+            PictureItem c = new PictureItem(Picture("a.png")), d = new PictureItem(Picture("b.png"));
+            list.Items.Insert(0, a);
+            list.Items.Add(b);
+            list.Items.AcceptChanges();
+            list.Items.Remove(a);
+            list.Items.Insert(1, c);
+            list.Items.Insert(0, d);
+            Assert.Equal(3, Part<FlowLayoutPanel>("flpPictures").Controls.Count);
+            Assert.Same(d, Thumbnail(0).Tag);
+            Assert.Same(b, Thumbnail(1).Tag);
+            Assert.Same(c, Thumbnail(2).Tag);
+            list.Items.Remove(b);
+            Assert.Same(c, Thumbnail(1).Tag);
+        }
+
+        // Ctrl-clicking a selected picture deselects it: the current picture becomes another selected
+        // one, or none. The click's drag ends on the picture itself, which moves nothing.
+        [Fact]
+        public void CtrlClickDeselects()
+        {
+            list.MultipleSelection = true;
+            Call("AddPictureFiles", (object)new[] { Picture("a.png"), Picture("b.png") });
+            PictureItem a = list.Items[0], b = list.Items[1];
+            Call("SelectPicture", Thumbnail(0), true);
+            Call("SelectPicture", Thumbnail(1), true);
+            Call("SelectPicture", Thumbnail(0), true);
+            Assert.Same(b, list.SelectedPicture);
+            Drop(Thumbnail(0), Thumbnail(0).Parent);
+            Assert.Same(a, list.Items[0]);
+
+            Call("SelectPicture", Thumbnail(1), true);
+            Assert.Null(list.SelectedPicture);
+            Assert.False(Part<Button>("btnDel").Enabled);
+            Drop(Thumbnail(1), Thumbnail(1).Parent);
+            Assert.Same(b, list.Items[1]);
+        }
     }
 }

@@ -271,6 +271,39 @@ namespace Tests
             Assert.Equal(EquivalenceCoefficient.ConcretePavement, traffic.EquivalenceCoefficient);
         }
 
+        [Fact]
+        public void CalculatedTraffic_TakesFractionalServiceYears()
+        {
+            m_form = ProgramWindow.Open(PavementType.Asphalt);
+            m_dm = ProgramWindow.Display(m_form);
+            Stretch stretch = m_dm.GetCurrentProject()[0];
+            ProgramWindow.SelectElement(m_form, stretch.Traffic);
+            ((RadioButton)ProgramWindow.Field(Panel, "rbTrafficTypeCalc")).Checked = true;
+            Control inner = (Control)ProgramWindow.Field(Panel, "m_icInnerTraffic");
+            TextBox years = (TextBox)ProgramWindow.Field(inner, "tbLifeYears");
+
+            // The box accepts any positive number, so a fractional one reaches the element.
+            years.Text = "25.5";
+            inner.GetType().GetMethod("ValidatePositiveNumber", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(inner, new object[] { years, new System.ComponentModel.CancelEventArgs() });
+            Assert.Equal(25, ((LinearCalculationTraffic)stretch.Traffic).YearsOfOperation);
+        }
+
+        [Fact]
+        public void ClosingANeverSavedProject_AnsweredSave_KeepsItOpen()
+        {
+            m_form = ProgramWindow.Open(PavementType.Asphalt);
+            m_dm = ProgramWindow.Display(m_form);
+            Project project = m_dm.GetCurrentProject();
+            project.ProjectName = "Sin guardar";
+
+            // A template has no file to save to, so the project stays open with its changes.
+            DialogResult result = DialogResult.None;
+            ProgramWindow.Drive<Form>(delegate { result = m_dm.CloseProject(); }, f => f.DialogResult = DialogResult.Yes, f => f.Modal);
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Same(project, m_dm.GetCurrentProject());
+        }
+
         /// <summary>Layer row i of the open section panel.</summary>
         private UCLayer Row(int i)
         {

@@ -59,6 +59,27 @@ namespace Tests
             finally { Unregister(logger); File.Delete(file + ".log"); }
         }
 
+        // File logger: with LogOn set to false the open log file is closed and nothing more is written.
+        [Fact]
+        public void FileLoggerStopsWritingWhenLogOnIsOff()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "runtime-tests-logon");
+            File.Delete(file + ".log");
+            RuntimeLogger logger = new RuntimeLogger();
+            RuntimeLogger.LogFile = file;
+            logger.RegisterAllServices();
+            try
+            {
+                ServiceManager.ProcessRequest(ServiceType.LogError, "uno");
+                RuntimeLogger.LogOn = false;
+                ServiceManager.ProcessRequest(ServiceType.LogError, "dos");
+                RuntimeLogger.closeFile();
+                Assert.Equal(new[] { "ERROR:uno" }, File.ReadAllLines(file + ".log").Where(l => l.EndsWith("uno") || l.EndsWith("dos"))
+                                                            .Select(l => l.Substring(l.LastIndexOf(' ') + 1)));
+            }
+            finally { RuntimeLogger.LogOn = true; RuntimeLogger.closeFile(); Unregister(logger); File.Delete(file + ".log"); }
+        }
+
         // XML settings: a key of config.xml beside the assembly, and that file's name, both registered;
         // the file written by Update reads back the same.
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Microsoft.Win32;
 using Stubs.UpdateServer;
+using WELDAVIK.Deployment;
 using WELDAVIK.Windows.Deployment;
 using Xunit;
 
@@ -99,6 +100,26 @@ namespace Tests
             CheckForUpdates(out message, out gotoUrl);
             Assert.StartsWith("No se encuentran los datos de actualización de " + Product, message);
             Assert.False(gotoUrl);
+        }
+
+        // The tray control's asynchronous check: an unreachable server is reported through OnCheckVersion.
+        // The response callback is posted to this thread's WinForms context, so the wait pumps messages.
+        [Fact]
+        public void AsyncCheckReportsAnUnreachableServer()
+        {
+            Serve(ServeMode.Newer);
+            server.Stop();
+            using (Updater updater = new Updater(Product))
+            {
+                ProductVersionCheckResult? result = null;
+                updater.OnCheckVersion += delegate(object s, ProductVersionCheckResult e) { result = e; };
+                Assert.True(updater.GetLocalData());
+                updater.GetRemoteData(true);
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (result == null && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
+                Assert.Equal(ProductVersionCheckResult.Unknown, result);
+                Assert.Null(updater.VerLast);
+            }
         }
 
         [Fact]
