@@ -64,7 +64,7 @@ namespace Tests
 
     public class LibraryTests
     {
-        // 014: undo/redo of a tracked graph, several steps back and forth, and the change flag.
+        // WELDAVIK.Runtime.StateManagement: undo/redo of a tracked graph, several steps back and forth, and the change flag.
         [Fact]
         public void UndoRedoWalksTrackedGraphAndSetsChangeFlag()
         {
@@ -102,7 +102,7 @@ namespace Tests
             Assert.Equal(2, road.Stretchs[0].Length);
         }
 
-        // 014: a removed item of a list of plain values comes back on undo and goes again on redo.
+        // WELDAVIK.Runtime.StateManagement: a removed item of a list of plain values comes back on undo and goes again on redo.
         [Fact]
         public void UndoRedoOfRemovalFromListOfPlainValues()
         {
@@ -117,7 +117,7 @@ namespace Tests
             Assert.Equal(new[] { 5 }, road.Marks);
         }
 
-        // 014: a list property set to null comes back with its items on undo and goes again on redo.
+        // WELDAVIK.Runtime.StateManagement: a list property set to null comes back with its items on undo and goes again on redo.
         [Fact]
         public void UndoRedoOfListPropertySetToNull()
         {
@@ -132,7 +132,7 @@ namespace Tests
             Assert.Null(road.Marks);
         }
 
-        // 014: a removed item of a list of strings comes back on undo.
+        // WELDAVIK.Runtime.StateManagement: a removed item of a list of strings comes back on undo.
         [Fact]
         public void UndoOfRemovalFromListOfStrings()
         {
@@ -145,7 +145,7 @@ namespace Tests
             Assert.Equal(new[] { "x", "y" }, road.Tags);
         }
 
-        // 010: a request reaches the provider registered for its service; without one it says so.
+        // WELDAVIK.Services: a request reaches the provider registered for its service; without one it says so.
         [Fact]
         public void ServiceBusReachesRegisteredProviderOrAnswersNoProvider()
         {
@@ -162,7 +162,7 @@ namespace Tests
             Assert.Equal(1, p.Calls);
         }
 
-        // 011: login and permission checks go over the bus to the Security provider, which asks the
+        // WELDAVIK.Security: login and permission checks go over the bus to the Security provider, which asks the
         // database service (here a provider registered by the test).
         [Fact]
         public void LoginAndPermissionCheckAnsweredThroughTheBus()
@@ -204,7 +204,7 @@ namespace Tests
             }
         }
 
-        // 013: a version description signed with the private key is accepted with the public key;
+        // WELDAVIK.Deployment: a version description signed with the private key is accepted with the public key;
         // a tampered one is refused.
         [Fact]
         public void SignedVersionVerifiedAndTamperedRefused()
@@ -225,7 +225,7 @@ namespace Tests
             Assert.Null(v);
         }
 
-        // 013: a truncated version description, or one whose version code is not three numbers, is an XmlError.
+        // WELDAVIK.Deployment: a truncated version description, or one whose version code is not three numbers, is an XmlError.
         [Fact]
         public void MalformedVersionDescriptionIsXmlError()
         {
@@ -242,7 +242,7 @@ namespace Tests
             Assert.Null(v);
         }
 
-        // 005: the item list's before/after events for add, insert and remove, and accepting changes.
+        // WELDAVIK.Windows.Lib.PictureList: the item list's before/after events for add, insert and remove, and accepting changes.
         [Fact]
         public void PictureItemListRaisesEventsAndAcceptsChanges()
         {
@@ -277,7 +277,7 @@ namespace Tests
                                  "InsertItem", "ItemInserted b.png", "DeleteItem", "ItemDeleted a.png@1", "ChangesAccepted" }, log);
         }
 
-        // 001: a form lying partly outside the screen is brought back inside the working area.
+        // WELDAVIK.SystemUtils: a form lying partly outside the screen is brought back inside the working area.
         [Fact]
         public void AdjustInWorkingAreaBringsFormInside()
         {
@@ -295,7 +295,7 @@ namespace Tests
             }
         }
 
-        // 012: switching views runs the hide and show hooks; a view or a handler can refuse.
+        // WELDAVIK.Windows.Controls.Base: switching views runs the hide and show hooks; a view or a handler can refuse.
         [Fact]
         public void UCManagerSelectionHonoursCancel()
         {

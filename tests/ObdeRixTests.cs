@@ -9,7 +9,7 @@ using StateAction = WELDAVIK.Runtime.StateManagement.Action;
 namespace Tests
 {
     /// <summary>
-    /// The model (003) driven as the program drives it: ObdeRix.Manager holds the project and its
+    /// The model (ObdeRix) driven as the program drives it: ObdeRix.Manager holds the project and its
     /// undo history, the tree edits go through the ProjectElementBase members and Project.Update
     /// recalculates everything (design checks, the DaldeVex engine, the ObvaTec materials).
     /// </summary>

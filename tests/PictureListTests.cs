@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    // 004: the picture list control over 005's item list, on a form, driven through its own code.
+    // WELDAVIK.Windows.Controls: the picture list control over WELDAVIK.Windows.Lib.PictureList's item list, on a form, driven through its own code.
     public class PictureListTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));

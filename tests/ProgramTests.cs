@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The program (002) driven as its main window joins it: FrmMain is built as Program.Main
+    /// The program (TALVINOR) driven as its main window joins it: FrmMain is built as Program.Main
     /// builds it, shown, and its DisplayManager, tree buttons, panels and menus are used.
     /// </summary>
     public class ProgramTests : IDisposable

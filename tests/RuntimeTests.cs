@@ -22,7 +22,7 @@ namespace Tests
         public string Clave { get { return (string)this["Clave"]; } set { this["Clave"] = value; } }
     }
 
-    // 008's providers, registered on the bus as a caller registers them. The bus is static, so each
+    // WELDAVIK.Runtime's providers, registered on the bus as a caller registers them. The bus is static, so each
     // test takes its providers off again.
     public class RuntimeTests
     {

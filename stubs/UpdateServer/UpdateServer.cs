@@ -1,9 +1,9 @@
 // Stand-in for the product's update server and for the installer's registry entries.
 // The real installer wrote HKLM\SOFTWARE\Northwind Software\<product> (Version, UpdateURL,
 // UpgradeCode, Signature = the RSA public key) and a web server published a signed version
-// description (013 ProductVersionChecker). This program plays both parts on this machine only:
-// it makes its own RSA key, signs a description with 013's ProductVersionChecker, serves it on
-// 127.0.0.1 with HttpListener and writes the registry values that point 009's Updater at it
+// description (WELDAVIK.Deployment ProductVersionChecker). This program plays both parts on this machine only:
+// it makes its own RSA key, signs a description with WELDAVIK.Deployment's ProductVersionChecker, serves it on
+// 127.0.0.1 with HttpListener and writes the registry values that point WELDAVIK.Windows.Deployment's Updater at it
 // (under Mono the registry lives in files; MONO_REGISTRY_PATH chooses where).
 //
 //   mono UpdateServer.exe [port] [--same | --tampered]
