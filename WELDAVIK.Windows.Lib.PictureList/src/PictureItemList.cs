@@ -188,10 +188,10 @@ namespace WELDAVIK.Windows.Lib.PictureList
 
             if (AddItem != null)
             {
-                PictureItemListEventArgs adiea = new PictureItemListEventArgs(item);
-                AddItem(this, adiea);
+                PictureItemListEventArgs args = new PictureItemListEventArgs(item);
+                AddItem(this, args);
 
-                if (adiea.Cancel)
+                if (args.Cancel)
                 {
                     return;
                 }
@@ -225,14 +225,14 @@ namespace WELDAVIK.Windows.Lib.PictureList
                 {
                     // This is taken before the item is marked, so it is the item's visible
                     // position while it still counts.
-                    int iTmp = IndexToIgnoreDeleted(i);
+                    int iVisiblePosition = IndexToIgnoreDeleted(i);
 
                     if (DeleteItem != null)
                     {
-                        PictureItemListEventArgs lsea = new PictureItemListEventArgs(pi);
-                        DeleteItem(this, lsea);
+                        PictureItemListEventArgs args = new PictureItemListEventArgs(pi);
+                        DeleteItem(this, args);
 
-                        if (lsea.Cancel)
+                        if (args.Cancel)
                         {
                             continue;
                         }
@@ -246,7 +246,7 @@ namespace WELDAVIK.Windows.Lib.PictureList
                         // when it is false.
                         if (bIgnoreDeleted)
                         {
-                            ItemDeleted(this, new PictureItemDeletedEventArgs(pi, iTmp));
+                            ItemDeleted(this, new PictureItemDeletedEventArgs(pi, iVisiblePosition));
                         }
                         else
                         {
@@ -312,54 +312,54 @@ namespace WELDAVIK.Windows.Lib.PictureList
         {
 
             // Deleted items are left out even when Selected is still set.
-            List<PictureItem> pit = new List<PictureItem>();
-            foreach (PictureItem i in this.m_lsPictureItem)
+            List<PictureItem> selected = new List<PictureItem>();
+            foreach (PictureItem item in this.m_lsPictureItem)
             {
-                if (i.Selected && i.Status != PictureItemStatus.Deleted)
+                if (item.Selected && item.Status != PictureItemStatus.Deleted)
                 {
-                    pit.Add(i);
+                    selected.Add(item);
                 }
             }
 
-            return pit.ToArray();
+            return selected.ToArray();
         }
 
         public void Insert(int index, PictureItem item, bool ignoreDeleted)
         {
-            int iTmp;
+            int iRawIndex;
 
             if (ignoreDeleted)
             {
                 // The index names an existing visible item, or one past the last visible item,
                 // which appends at the end of the list.
-                iTmp = this.IndexFromIgnoreDeleted(index);
-                if (iTmp == -1 && index == this.IndexToIgnoreDeleted(this.m_lsPictureItem.Count - 1) + 1)
+                iRawIndex = this.IndexFromIgnoreDeleted(index);
+                if (iRawIndex == -1 && index == this.IndexToIgnoreDeleted(this.m_lsPictureItem.Count - 1) + 1)
                 {
-                    iTmp = this.m_lsPictureItem.Count;
+                    iRawIndex = this.m_lsPictureItem.Count;
                 }
             }
             else
             {
-                iTmp = index;
+                iRawIndex = index;
             }
 
             if (InsertItem != null)
             {
-                PictureItemListEventArgs piilea = new PictureItemListEventArgs(item);
-                InsertItem(this, piilea);
+                PictureItemListEventArgs args = new PictureItemListEventArgs(item);
+                InsertItem(this, args);
 
-                if (piilea.Cancel)
+                if (args.Cancel)
                 {
                     return;
                 }
             }
 
-            this.m_lsPictureItem.Insert(iTmp, item);
+            this.m_lsPictureItem.Insert(iRawIndex, item);
 
             // The loop starts at the new item itself, so an inserted item with status Normal also
             // becomes Changed. Items after it are shifted, so Normal ones are marked Changed.
             // Added and Deleted are left as they are.
-            for (int i = iTmp; i < this.m_lsPictureItem.Count; i++)
+            for (int i = iRawIndex; i < this.m_lsPictureItem.Count; i++)
             {
                 if (this.m_lsPictureItem[i].Status == PictureItemStatus.Normal)
                 {
@@ -379,24 +379,24 @@ namespace WELDAVIK.Windows.Lib.PictureList
         }
         public void Remove(PictureItem item, bool ignoreDeleted)
         {
-            int iTmp;
+            int iPosition;
             if (ignoreDeleted)
             {
                 // The position is worked out before the status changes. If the item is not in the
                 // list, this is -1.
-                iTmp = this.IndexToIgnoreDeleted(this.m_lsPictureItem.IndexOf(item));
+                iPosition = this.IndexToIgnoreDeleted(this.m_lsPictureItem.IndexOf(item));
             }
             else
             {
-                iTmp = this.m_lsPictureItem.IndexOf(item);
+                iPosition = this.m_lsPictureItem.IndexOf(item);
             }
 
             if (DeleteItem != null)
             {
-                PictureItemListEventArgs lsea = new PictureItemListEventArgs(item);
-                DeleteItem(this, lsea);
+                PictureItemListEventArgs args = new PictureItemListEventArgs(item);
+                DeleteItem(this, args);
 
-                if (lsea.Cancel)
+                if (args.Cancel)
                 {
                     return;
                 }
@@ -415,7 +415,7 @@ namespace WELDAVIK.Windows.Lib.PictureList
 
             if (ItemDeleted != null)
             {
-                ItemDeleted(this, new PictureItemDeletedEventArgs(item, iTmp));
+                ItemDeleted(this, new PictureItemDeletedEventArgs(item, iPosition));
             }
 
         }
@@ -426,22 +426,22 @@ namespace WELDAVIK.Windows.Lib.PictureList
         }
         public void RemoveAt(int index, bool ignoreDeleted)
         {
-            int iTmp;
+            int iRawIndex;
 
             if (ignoreDeleted)
             {
-                iTmp = this.IndexFromIgnoreDeleted(index);
+                iRawIndex = this.IndexFromIgnoreDeleted(index);
             }
             else
             {
-                iTmp = index;
+                iRawIndex = index;
             }
 
             // This removes the raw entry outright, whatever its status. DeleteItem is not raised,
             // so the removal cannot be cancelled.
-            PictureItem pi = this.m_lsPictureItem[iTmp];
+            PictureItem pi = this.m_lsPictureItem[iRawIndex];
 
-            this.m_lsPictureItem.RemoveAt(iTmp);
+            this.m_lsPictureItem.RemoveAt(iRawIndex);
 
 
             if (ItemDeleted != null)
@@ -517,11 +517,10 @@ namespace WELDAVIK.Windows.Lib.PictureList
             iComparationMax = Math.Max(i, iComparationMax);
 
             // Every item between the old and new raw slots has moved, inclusive of both ends. For
-            // a move from 1 to 3, slots 1, 2 and 3 are checked. Status 0 is Normal, the first enum
-            // value.
+            // a move from 1 to 3, slots 1, 2 and 3 are checked.
             for (int j = iComparationMin; j <= iComparationMax; j++)
             {
-                if (this.m_lsPictureItem[j].Status == 0)
+                if (this.m_lsPictureItem[j].Status == PictureItemStatus.Normal)
                 {
                     this.m_lsPictureItem[j].Status = PictureItemStatus.Changed;
                 }
@@ -531,8 +530,7 @@ namespace WELDAVIK.Windows.Lib.PictureList
             {
                 // Both positions in the event use the same kind of index as the call: visible when
                 // ignoreDeleted is true.
-                PictureItemListSetChildIndexEventArgs pilscieargsie = new PictureItemListSetChildIndexEventArgs(child, iOldIndex, newIndex);
-                ChildIndexChanged(this, pilscieargsie);
+                ChildIndexChanged(this, new PictureItemListSetChildIndexEventArgs(child, iOldIndex, newIndex));
             }
 
 
@@ -546,7 +544,7 @@ namespace WELDAVIK.Windows.Lib.PictureList
         /// Maps a visible position to a raw index. For statuses [Normal, Deleted, Added, Normal],
         /// visible 2 is raw 3. It returns -1 when there are not enough visible items.
         /// </summary>
-        private int IndexFromIgnoreDeleted(int newIndex)
+        private int IndexFromIgnoreDeleted(int index)
         {
             int j = -1;
 
@@ -557,7 +555,7 @@ namespace WELDAVIK.Windows.Lib.PictureList
                     j++;
                 }
 
-                if (j == newIndex)
+                if (j == index)
                 {
                     return i;
                 }
