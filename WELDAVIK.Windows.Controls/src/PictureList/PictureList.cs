@@ -53,9 +53,9 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         }
 
         private void AddPictureFiles(string[] files) {
-            foreach (string str in files) {
-                if (this.FileValid(str)) {
-                    this.Add(str);
+            foreach (string file in files) {
+                if (this.FileValid(file)) {
+                    this.Add(file);
                 }
             }
         }
@@ -135,14 +135,14 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Multiselect = true;
             StringBuilder builder = new StringBuilder();
-            foreach (string str in this.m_lsValidExtensions) {
+            foreach (string extension in this.m_lsValidExtensions) {
                 if (builder.Length != 0) {
                     builder.Append('|');
                 }
                 // Each extension adds a "description|pattern" pair, e.g. "Archivos .jpg
                 // (*.jpg)|*.jpg". Pairs are joined by '|', and the all-files pair always comes
                 // last.
-                builder.AppendFormat("Archivos {0} (*{0})|*{0}", str);
+                builder.AppendFormat("Archivos {0} (*{0})|*{0}", extension);
             }
             if (builder.Length != 0) {
                 builder.Append('|');
@@ -150,9 +150,8 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             builder.Append("Todos los archivos (*.*)|*.*");
             dialog.Filter = builder.ToString();
             if (dialog.ShowDialog() == DialogResult.OK) {
-                string[] fileNames = dialog.FileNames;
                 // Files picked under the all-files filter with other extensions are skipped.
-                this.AddPictureFiles(fileNames);
+                this.AddPictureFiles(dialog.FileNames);
             }
         }
 
@@ -193,8 +192,8 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         }
 
         private bool DropValid(DragEventArgs e) {
-            string[] strArray;
-            return this.DropValid(e, out strArray);
+            string[] files;
+            return this.DropValid(e, out files);
         }
 
         /// <summary>
@@ -202,49 +201,49 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         /// file drop, the last name with a dot after its first character decides the result.
         /// </summary>
         private bool DropValid(DragEventArgs e, out string[] files) {
-            bool flag = false;
+            bool valid = false;
             if (e.Data.GetDataPresent(DataFormats.FileDrop, false)) {
                 files = (string[])e.Data.GetData(DataFormats.FileDrop);
-                foreach (string str in files) {
-                    if (str.LastIndexOf('.') > 0) {
-                        flag = this.FileValid(str);
+                foreach (string file in files) {
+                    if (file.LastIndexOf('.') > 0) {
+                        valid = this.FileValid(file);
                     }
                 }
-                if (flag) {
+                if (valid) {
                     this.m_mode = PictureListMode.ImportFiles;
                 }
             } else if (e.Data.GetDataPresent(typeof(PictureBox))) {
-                flag = true;
+                valid = true;
                 files = null;
                 this.m_mode = PictureListMode.MovePictures;
             } else {
                 files = null;
                 this.m_mode = PictureListMode.Normal;
             }
-            return flag;
+            return valid;
         }
 
         private void EditItem(PictureBox pictureBox) {
-            PictureItem tag = (PictureItem)pictureBox.Tag;
-            FormEditText text1 = new FormEditText();
-            switch (tag.StoreType) {
+            PictureItem item = (PictureItem)pictureBox.Tag;
+            FormEditText dialog = new FormEditText();
+            switch (item.StoreType) {
                 case PictureItemType.File:
-                    text1.PicturePath = tag.PicturePath;
+                    dialog.PicturePath = item.PicturePath;
                     break;
 
                 case PictureItemType.Image:
-                    text1.PictureImage = tag.PictureImage;
+                    dialog.PictureImage = item.PictureImage;
                     break;
             }
-            text1.Notes = tag.Notes;
-            if (text1.ShowDialog() == DialogResult.OK) {
-                tag.Notes = text1.Notes;
+            dialog.Notes = item.Notes;
+            if (dialog.ShowDialog() == DialogResult.OK) {
+                item.Notes = dialog.Notes;
                 // Only a Normal item becomes Changed; other statuses are kept.
-                if (tag.Status == PictureItemStatus.Normal) {
-                    tag.Status = PictureItemStatus.Changed;
+                if (item.Status == PictureItemStatus.Normal) {
+                    item.Status = PictureItemStatus.Changed;
                 }
                 // Controls[1] of the thumbnail panel is the notes label.
-                pictureBox.Parent.Controls[1].Text = tag.Notes;
+                pictureBox.Parent.Controls[1].Text = item.Notes;
                 this.ChangesDone();
             }
         }
@@ -255,16 +254,16 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         /// lowercase with the dot.
         /// </summary>
         private bool FileValid(string file) {
-            bool flag = false;
+            bool valid = false;
             int index = file.LastIndexOf('.');
             if (index < 0) {
-                return flag;
+                return valid;
             }
-            string item = file.Substring(index).ToLower();
-            if (this.m_lsValidExtensions.Contains(item)) {
-                flag = true;
+            string extension = file.Substring(index).ToLower();
+            if (this.m_lsValidExtensions.Contains(extension)) {
+                valid = true;
             }
-            return flag;
+            return valid;
         }
 
         private void flpPictures_Click(object sender, EventArgs e) {
@@ -275,11 +274,11 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             if (!this.m_bIgnoreDropFiles) {
                 switch (this.m_mode) {
                     case PictureListMode.ImportFiles:
-                        string[] strArray;
+                        string[] files;
                         // Dropped files are filtered again by AddPictureFiles, so invalid names in
                         // a mixed drop are skipped.
-                        if (this.DropValid(e, out strArray)) {
-                            this.AddPictureFiles(strArray);
+                        if (this.DropValid(e, out files)) {
+                            this.AddPictureFiles(files);
                         }
                         return;
 
@@ -497,19 +496,19 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         }
 
         private void ResizePictures() {
-            int num = this.trackBarSize.Value;
+            int size = this.trackBarSize.Value;
             this.flpPictures.SuspendLayout();
             foreach (Control control in this.flpPictures.Controls) {
                 if (control is Panel) {
-                    Control control2 = control.Controls[1];
-                    control2.Width = num;
-                    control2.Top = num;
-                    control2.Visible = this.m_bShowNotes;
-                    control.Width = num + control.Margin.Horizontal;
+                    Control label = control.Controls[1];
+                    label.Width = size;
+                    label.Top = size;
+                    label.Visible = this.m_bShowNotes;
+                    control.Width = size + control.Margin.Horizontal;
                     // The label height is added only when notes are shown, matching AddPicture.
-                    control.Height = ((this.m_bShowNotes ? control2.Height : 0) + num) + control.Margin.Vertical;
-                    Control control3 = control.Controls[0];
-                    control3.Width = (control3.Height = num);
+                    control.Height = ((this.m_bShowNotes ? label.Height : 0) + size) + control.Margin.Vertical;
+                    Control box = control.Controls[0];
+                    box.Width = (box.Height = size);
                 }
             }
             this.flpPictures.ResumeLayout();
@@ -523,11 +522,11 @@ namespace WELDAVIK.Windows.Controls.PictureList {
         private void SelectPicture(PictureBox sender, bool addToSelection) {
             if (addToSelection) {
                 if (sender != null) {
-                    PictureItem tag = (PictureItem)sender.Tag;
-                    tag.Selected = !tag.Selected;
+                    PictureItem item = (PictureItem)sender.Tag;
+                    item.Selected = !item.Selected;
                     // Deselecting moves the current box to the first box whose item SelectedItems
                     // still lists, or to null when none is listed.
-                    if (!tag.Selected) {
+                    if (!item.Selected) {
                         sender.BorderStyle = BorderStyle.None;
                         PictureItem[] itemArray = this.m_lsPictureList.SelectedItems();
                         if (itemArray.Length > 0) {
@@ -548,18 +547,18 @@ namespace WELDAVIK.Windows.Controls.PictureList {
             } else {
                 // Borders and flags are cleared only when a box was current.
                 if (this.m_picboxSelectedItem != null) {
-                    foreach (Control control2 in this.flpPictures.Controls) {
-                        PictureBox box1 = (PictureBox)control2.Controls[0];
-                        box1.BorderStyle = BorderStyle.None;
-                        PictureItem item1 = (PictureItem)box1.Tag;
-                        item1.Selected = false;
+                    foreach (Control control in this.flpPictures.Controls) {
+                        PictureBox box = (PictureBox)control.Controls[0];
+                        box.BorderStyle = BorderStyle.None;
+                        PictureItem item = (PictureItem)box.Tag;
+                        item.Selected = false;
                     }
                 }
                 this.m_picboxSelectedItem = sender;
                 if (this.m_picboxSelectedItem != null) {
                     this.m_picboxSelectedItem.BorderStyle = BorderStyle.FixedSingle;
-                    PictureItem item2 = (PictureItem)this.m_picboxSelectedItem.Tag;
-                    item2.Selected = true;
+                    PictureItem item = (PictureItem)this.m_picboxSelectedItem.Tag;
+                    item.Selected = true;
                 }
             }
             // Delete and edit are enabled whenever at least one item is selected, whichever branch
