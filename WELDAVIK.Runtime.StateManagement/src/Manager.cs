@@ -909,8 +909,8 @@ namespace WELDAVIK.Runtime.StateManagement
             WELDAVIK.Runtime.StateManagement.Property.List subMementoNext = new WELDAVIK.Runtime.StateManagement.Property.List(name, elementDestiny, (elementOld ?? elementNew).GetType());
 
             // Create a new complex class that wont be added to the tree but will be used to concentrate the deeper diferences
-            Complex iterator = new Complex("", Operation.Modify, typeOfElements);
-            Complex iteratorNext = new Complex("", Operation.Modify, typeOfElements);
+            Complex itemDiffPrev = new Complex("", Operation.Modify, typeOfElements);
+            Complex itemDiffNext = new Complex("", Operation.Modify, typeOfElements);
 
             // List iteration
             object oldItem;
@@ -941,24 +941,24 @@ namespace WELDAVIK.Runtime.StateManagement
                 switch (typeOfList)
                 {
                     case PropertyType.Simple:
-                        CheckSimpleProperty(iterator, iteratorNext, "",
+                        CheckSimpleProperty(itemDiffPrev, itemDiffNext, "",
                                 oldItem,
                                 newItem);
                         break;
                     case PropertyType.Complex:
                         if (oldItem != null && newItem != null && oldItem.GetType() != newItem.GetType())
                         {
-                            iterator.Properties.Add(BuildFullComplexPropertyTree("", oldItem));
-                            iteratorNext.Properties.Add(BuildFullComplexPropertyTree("", newItem));
+                            itemDiffPrev.Properties.Add(BuildFullComplexPropertyTree("", oldItem));
+                            itemDiffNext.Properties.Add(BuildFullComplexPropertyTree("", newItem));
                             break;
                         }
-                        CheckComplexProperty(iterator, iteratorNext, "",
+                        CheckComplexProperty(itemDiffPrev, itemDiffNext, "",
                                 oldItem,
                                 newItem,
                                 true);
                         break;
                     case PropertyType.List:
-                        CheckListProperty(iterator, iteratorNext, "",
+                        CheckListProperty(itemDiffPrev, itemDiffNext, "",
                                 oldItem,
                                 newItem);
                         break;
@@ -967,7 +967,7 @@ namespace WELDAVIK.Runtime.StateManagement
                 Operation operationPrev = Operation.Modify;
                 Operation operationNext = Operation.Modify;
                 // If the element has been modified
-                if (!iterator.IsEmpty)
+                if (!itemDiffPrev.IsEmpty)
                 {
                     // An item present only on the old side must be recreated on undo and removed
                     // on redo; one present only on the new side is the reverse.
@@ -983,12 +983,12 @@ namespace WELDAVIK.Runtime.StateManagement
                     }
                     // Entries are keyed by list index so UpdateListProperty can write back to the
                     // same position.
-                    subMementoPrev.Properties.Add(i, new WELDAVIK.Runtime.StateManagement.Property.ListItem(iterator.Properties[0], operationPrev));
-                    subMementoNext.Properties.Add(i, new WELDAVIK.Runtime.StateManagement.Property.ListItem(iteratorNext.Properties[0], operationNext));
+                    subMementoPrev.Properties.Add(i, new WELDAVIK.Runtime.StateManagement.Property.ListItem(itemDiffPrev.Properties[0], operationPrev));
+                    subMementoNext.Properties.Add(i, new WELDAVIK.Runtime.StateManagement.Property.ListItem(itemDiffNext.Properties[0], operationNext));
                     // Cleared here, so each index starts with empty scratch nodes and entry 0
                     // always belongs to the current index.
-                    iterator.Properties.Clear();
-                    iteratorNext.Properties.Clear();
+                    itemDiffPrev.Properties.Clear();
+                    itemDiffNext.Properties.Clear();
                 }
             }
 
@@ -1156,7 +1156,7 @@ namespace WELDAVIK.Runtime.StateManagement
             Base basePropertyElement;
             Operation operation;
             PropertyInfo propertyInfoInnerElement;
-            Type typeofPairKey;
+            Type typeOfItem;
 
             // Cast the List to a less restrictive IList type
             IList iListOriginal = originalList as IList;
@@ -1177,10 +1177,10 @@ namespace WELDAVIK.Runtime.StateManagement
                 }
 
                 // A plain value stored as null (a deleted item of a list of simple values) has no type
-                typeofPairKey = basePropertyElement.Type;
+                typeOfItem = basePropertyElement.Type;
 
                 // Get the property (this is usted for get the attribute and create the new types if needed
-                propertyInfoInnerElement = typeofPairKey != null ? typeofPairKey.GetProperty(basePropertyElement.Name) : null;
+                propertyInfoInnerElement = typeOfItem != null ? typeOfItem.GetProperty(basePropertyElement.Name) : null;
 
                 // Check the operations
                 if (operation == Operation.Delete)
@@ -1190,10 +1190,10 @@ namespace WELDAVIK.Runtime.StateManagement
                     // remove 2 items.
                     int numberOfDeletions = (memento.Properties.Count - i);
 
-                    MethodInfo addRemove;
+                    MethodInfo removeMethod;
                     if (propAttribute != null && propAttribute.HasParentRemoveMethod)
                     {
-                        addRemove = listParent.GetType().GetMethod(propAttribute.ParentMethodName_RemoveLastItem);
+                        removeMethod = listParent.GetType().GetMethod(propAttribute.ParentMethodName_RemoveLastItem);
                         // Single deletes at once
                         for (int j = 0; j < numberOfDeletions; ++j)
                         {
@@ -1201,7 +1201,7 @@ namespace WELDAVIK.Runtime.StateManagement
                             {
                                 // The remove method is called with no arguments, so it must remove
                                 // the last item.
-                                addRemove.Invoke(listParent, null);
+                                removeMethod.Invoke(listParent, null);
                             }
                         }
                     }
@@ -1232,7 +1232,7 @@ namespace WELDAVIK.Runtime.StateManagement
                         // A new item is built from the recorded item type, or taken from the
                         // recorded value for simple items, and appended; the assignment below
                         // then fills the item at the entry's key.
-                        newInstance = (basePropertyElement is Simple) ? (basePropertyElement as Simple).Value : Activator.CreateInstance(typeofPairKey);
+                        newInstance = (basePropertyElement is Simple) ? (basePropertyElement as Simple).Value : Activator.CreateInstance(typeOfItem);
                     }
 
                     if (newInstance == null)
@@ -1252,9 +1252,9 @@ namespace WELDAVIK.Runtime.StateManagement
                         }
                         catch (AmbiguousMatchException ambiguousException)
                         {
-                            if (typeofPairKey != null)
+                            if (typeOfItem != null)
                             {
-                                listParent.GetType().GetMethod(propAttribute.ParentMethodName_AddItem, new Type [] { typeofPairKey }).Invoke(listParent, new object [] { newInstance });
+                                listParent.GetType().GetMethod(propAttribute.ParentMethodName_AddItem, new Type [] { typeOfItem }).Invoke(listParent, new object [] { newInstance });
                             }
                             else
                             {
@@ -1386,15 +1386,15 @@ namespace WELDAVIK.Runtime.StateManagement
         {
             WELDAVIK.Runtime.StateManagement.Property.List result = null;
             // The type of the list elements
-            Type typeOfList = null;
+            Type typeOfListElement = null;
             // The List node records the list's own type, while the item kind below comes from the
             // first item.
-            Type typeOfListElement = element.GetType();
+            Type typeOfList = element.GetType();
 
             IList fullList = element as IList;
             if (fullList.Count > 0)
             {
-                typeOfList = fullList[0].GetType();
+                typeOfListElement = fullList[0].GetType();
             }
             else
             {
@@ -1402,10 +1402,10 @@ namespace WELDAVIK.Runtime.StateManagement
                 return result;
             }
 
-            result = new WELDAVIK.Runtime.StateManagement.Property.List(name, Operation.Create, typeOfListElement);
+            result = new WELDAVIK.Runtime.StateManagement.Property.List(name, Operation.Create, typeOfList);
 
             // Obtain the property's type
-            PropertyType typeOfProperty = GetPropertyType(typeOfList);
+            PropertyType typeOfProperty = GetPropertyType(typeOfListElement);
             for (int i = 0; i < fullList.Count; ++i)
             {
                 switch (typeOfProperty)
