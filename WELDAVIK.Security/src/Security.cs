@@ -25,7 +25,7 @@ namespace WELDAVIK.Security
                                 throw new Exception("No existe la tabla GTKUsers");
                             }
 
-                            string sSQL = "SELECT * FROM GTKUsers WHERE username='" + ((object[])req.InputValues)[0].ToString().Replace("'", "''") + "'";
+                            string sSQL = "SELECT * FROM GTKUsers WHERE username='" + req.InputValues[0].ToString().Replace("'", "''") + "'";
 
                             Request sql = ServiceManager.ProcessRequest(ServiceType.DBGetTable, sSQL);
                             if (sql.Answer != null)
@@ -58,8 +58,8 @@ namespace WELDAVIK.Security
                         {
                             // Validamos el usuario
                             string sSQL = "exec dbo.security_checkLogin '" +
-                                            ((object[])req.InputValues)[0].ToString().Replace("'", "''") + "','" +
-                                            ((object[])req.InputValues)[1].ToString().Replace("'", "''") + "'";
+                                            req.InputValues[0].ToString().Replace("'", "''") + "','" +
+                                            req.InputValues[1].ToString().Replace("'", "''") + "'";
 
                             Request ids = ServiceManager.ProcessRequest(ServiceType.DBExecuteScalar, sSQL);
                             if (ids.Result == Request.RequestResult.NoErrors)
@@ -108,7 +108,7 @@ namespace WELDAVIK.Security
                     case ServiceType.UserAccess:
                         if (req.FistInputValueIsInt && req.InputValueIsType(1, typeof(string)))
                         {
-                            string sSQL = "exec dbo.security_checkAccess " + ((object[])req.InputValues)[0] + " ,'" + ((object[])req.InputValues)[1].ToString().Replace("'", "''") + "'";
+                            string sSQL = "exec dbo.security_checkAccess " + req.InputValues[0] + " ,'" + req.InputValues[1].ToString().Replace("'", "''") + "'";
                             ServiceManager.ProcessRequest(ServiceType.LogInfo, "CheckPermisos:"+sSQL );
                             Request r = ServiceManager.ProcessRequest(ServiceType.DBExecuteScalar, sSQL);
                             req.Answer = r.Answer;

@@ -15,11 +15,11 @@ namespace WELDAVIK.Runtime.Logger
         /// <summary>
         /// Mínimo nivel de log de los posibles
         /// </summary>
-        protected const int NIVEL_MIN = (int)iNivelLogMin;
+        protected const int NIVEL_MIN = iNivelLogMin;
         /// <summary>
         /// Máximo nivel de log de los posibles
         /// </summary>
-        protected const int NIVEL_MAX = (int)iNivelLogMax;
+        protected const int NIVEL_MAX = iNivelLogMax;
         
         /// <summary>
         /// Mínimo nivel de log que aparecerá en el log
@@ -63,7 +63,7 @@ namespace WELDAVIK.Runtime.Logger
                     }
                     else
                     {
-                        m_iNivelLog = (int)value;
+                        m_iNivelLog = value;
                     }
                     iNivelLog = m_iNivelLog; // the filter that Write applies
                 }
@@ -94,7 +94,7 @@ namespace WELDAVIK.Runtime.Logger
 
         public static bool bServicio = false;
 
-        protected static int iNivelLog = (int)iNivelLogMax;
+        protected static int iNivelLog = iNivelLogMax;
         protected static StreamWriter logFile = null;
         protected static bool gbCreating = false;
 
