@@ -122,8 +122,7 @@ namespace WELDAVIK.Deployment
                 Encoding.UTF8.GetBytes(sMsg);
             // Con el algoritmo SHA1 el hash es de 20 bytes.
             SHA1 sha1= new SHA1CryptoServiceProvider();
-            byte[] hash= sha1.ComputeHash(signBytes);
-            return hash;
+            return sha1.ComputeHash(signBytes);
         }
     }
 }

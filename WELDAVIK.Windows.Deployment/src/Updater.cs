@@ -88,8 +88,6 @@ namespace WELDAVIK.Windows.Deployment
 
 		public bool GetLocalData()
 		{
-			bool	ret;
-
 			// A missing key or value throws here, and the catch resets all four fields.
 			try
 			{
@@ -111,9 +109,7 @@ namespace WELDAVIK.Windows.Deployment
 			 }
 
 			// True only when all four values were read and none is empty.
-			ret = (m_verLocal != null && m_sXmlURL != string.Empty && m_sUpgradeProductCode != string.Empty && m_sSignature != string.Empty);
-
-			return ret;
+			return (m_verLocal != null && m_sXmlURL != string.Empty && m_sUpgradeProductCode != string.Empty && m_sSignature != string.Empty);
 		}
 
 		public void GetRemoteData ( bool asyncMode )

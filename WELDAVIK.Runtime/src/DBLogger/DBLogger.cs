@@ -47,8 +47,7 @@ namespace WELDAVIK.Runtime.DBLogger
         {
             if (!ServiceManager.hasProvider(ServiceType.DBGetTable) || !ServiceManager.hasProvider(ServiceType.DBExecuteNonQuery))
             {
-                Request r;
-                r = ServiceManager.ProcessRequest(ServiceType.LogError, "Se requiere el servicio DBGetTAble");
+                ServiceManager.ProcessRequest(ServiceType.LogError, "Se requiere el servicio DBGetTAble");
                 return false;
             }
 

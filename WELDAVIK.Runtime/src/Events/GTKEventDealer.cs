@@ -302,12 +302,10 @@ namespace WELDAVIK.Runtime.Events
        }
         public bool RegisterAllServices()
         {
-            bool res = RegisterMessagesServices() &&
-                        RegisterDatabaseOutput() &&
-                        RegisterLogServices() &&
-                        RegisterDBLoggerServices();
-            
-            return res;
+            return RegisterMessagesServices() &&
+                   RegisterDatabaseOutput() &&
+                   RegisterLogServices() &&
+                   RegisterDBLoggerServices();
         }
 
         #endregion

@@ -68,8 +68,7 @@ namespace WELDAVIK.Runtime.Settings
                 {
                     try
                     {
-                        String sEncrypted = Crypto.DecryptToString(m_appSettings[settingname].ToString(), m_bEncodingKey);
-                        return sEncrypted;
+                        return Crypto.DecryptToString(m_appSettings[settingname].ToString(), m_bEncodingKey);
                     }
                     catch
                     {
@@ -98,8 +97,7 @@ namespace WELDAVIK.Runtime.Settings
             {
                 try
                 {
-                    String sencrypted = Crypto.EncryptToString(newvalue as String, m_bEncodingKey);
-                    newvalue = sencrypted;
+                    newvalue = Crypto.EncryptToString(newvalue as String, m_bEncodingKey);
                 }
                 catch
                 {
@@ -219,12 +217,10 @@ namespace WELDAVIK.Runtime.Settings
         public bool RegisterAllServices()
         {
             
-            bool res = ServiceManager.registerServiceProvider(ServiceType.AppSettingGetValue, this) &
-                       ServiceManager.registerServiceProvider(ServiceType.AppSettingGetListProperties, this) &
-                       ServiceManager.registerServiceProvider(ServiceType.AppSettingSetValue, this) &
-                       ServiceManager.registerServiceProvider(ServiceType.AppSettingSetEncrypted, this);
-            
-            return res;
+            return ServiceManager.registerServiceProvider(ServiceType.AppSettingGetValue, this) &
+                   ServiceManager.registerServiceProvider(ServiceType.AppSettingGetListProperties, this) &
+                   ServiceManager.registerServiceProvider(ServiceType.AppSettingSetValue, this) &
+                   ServiceManager.registerServiceProvider(ServiceType.AppSettingSetEncrypted, this);
         }
 
         #endregion
