@@ -195,7 +195,7 @@ namespace WELDAVIK.Runtime.Logger
         {
             if (bTraza)
             {
-                Write(" TRAZA:", strMensaje, 1);
+                Write(" TRAZA:", strMensaje, iNivelTraza);
             }
         }
         
@@ -212,7 +212,7 @@ namespace WELDAVIK.Runtime.Logger
         {
             if (bError)
             {
-                Write(" ERROR:",strMensaje, 0);
+                Write(" ERROR:",strMensaje, iNivelError);
             }
         }
 
@@ -229,7 +229,7 @@ namespace WELDAVIK.Runtime.Logger
         {
             if (bInfo)
             {
-                Write(" INFO:",strMensaje,2);
+                Write(" INFO:",strMensaje,iNivelInfo);
             }
         }
 
@@ -238,7 +238,7 @@ namespace WELDAVIK.Runtime.Logger
         {
             if (bAviso)
             {
-                Write(" INFO:",strMensaje,2);
+                Write(" INFO:",strMensaje,iNivelInfo);
             }
         }
 
