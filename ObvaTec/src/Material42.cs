@@ -11,11 +11,11 @@ namespace ObvaTec
         /// Same parameter list as the other catalogue materials, passed unchanged to the base
         /// constructor.
         /// </summary>
-        public Material42(int id, string lable, string description,
-            bool cbrRetrieve, bool cbrEdit, bool youngEditable, bool possionEditable,
-            bool givePhoto, int photoWidth, string photoAdd, bool allowComment)
-            : base(id, lable, description, cbrRetrieve, cbrEdit, youngEditable, possionEditable,
-            givePhoto, photoWidth, photoAdd, allowComment)
+        public Material42(int id, string name, string shortname,
+            bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial,
+            bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+            : base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial,
+            calculateAxis, colorARGB, doc, canHavePins)
         { }
 
         /// <summary>

@@ -13,9 +13,9 @@ namespace ObvaTec {
 		/// <summary>
 		/// The constructor forwards all its arguments to Material unchanged.
 		/// </summary>
-		public Material46(int id , string fullName , string shortName ,
-            bool isUnbound , bool isSoil , bool isPerpetualPavement , bool isReflective , bool isRigid , int color , string documentation , bool canBeAfterPavementLayer) :
-			base(id , fullName , shortName , isUnbound , isSoil , isPerpetualPavement , isReflective , isRigid , color , documentation , canBeAfterPavementLayer) {
+		public Material46(int id , string name , string shortname ,
+            bool hascbr , bool hasthickness , bool surfaceRought , bool bituminousMaterial , bool calculateAxis , int colorARGB , string doc , bool canHavePins) :
+			base(id , name , shortname , hascbr , hasthickness , surfaceRought , bituminousMaterial , calculateAxis , colorARGB , doc , canHavePins) {
 		}
 		/// <summary>
 		/// This is the copy constructor used by CloneMe, so that a clone keeps the concrete type.

@@ -17,9 +17,9 @@ namespace ObvaTec {
         /// instead of by id would get a different material.
         /// </summary>
         protected override void Inicializar() {
-            // The arguments after the short name are isUnbound, isSoil, isPerpetualPavement,
-            // isReflective, isRigid, the colour as a signed ARGB int, the documentation and
-            // canBeAfterPavementLayer. Only the first four soils are marked as unbound.
+            // The arguments after the short name are hascbr, hasthickness, surfaceRought,
+            // bituminousMaterial, calculateAxis, the colour as a signed ARGB int, the documentation
+            // and canHavePins. Only the first four soils are marked as having a CBR.
             Materiales.Add(new Material0(0, "Suelo Inadecuado", "SIN", true, true, false, false, false, -2515608, "", false));
             Materiales.Add(new Material1(1, "Suelo Marginal", "S00", true, true, false, false, false, -5930431, "", false));
             Materiales.Add(new Material5(5, "Suelo Tolerable", "S0", true, true, false, false, false, -5930431, "", false));
@@ -46,7 +46,7 @@ namespace ObvaTec {
             Materiales.Add(new Material20(20, "Cimiento del Firme Cat. Media", "CFM", false, true, true, false, true, -7566336, "", false));
             Materiales.Add(new Material21(21, "Cimiento del Firme Cat. Alta", "CFA", false, true, true, false, true, -8355840, "", false));
             // The bituminous mixes from D to M, together with Gravaemulsión, are the only entries
-            // marked reflective.
+            // marked bituminous.
             Materiales.Add(new Material22(22, "Mezcla Densa", "D", false, true, true, true, true, -10843277, "", false));
             Materiales.Add(new Material23(23, "Mezcla Semidensa", "S", false, true, true, true, true, -9264246, "", false));
             Materiales.Add(new Material24(24, "Mezcla Gruesa", "G", false, true, true, true, true, -6964825, "", false));
@@ -62,7 +62,7 @@ namespace ObvaTec {
             Materiales.Add(new Material41(41, "Pavimento Continuo de Hormigón Armado HF-4,5", "PCHA-HF4,5", false, true, true, false, true, -9422201, "", false));
             Materiales.Add(new Material42(42, "Pavimento Continuo de Hormigón Armado HF-4,0", "PCHA-HF4,0", false, true, true, false, true, -7517781, "", false));
             Materiales.Add(new Material43(43, "Pavimento Continuo de Hormigón Armado HF-3,5", "PCHA-HF3,5", false, true, true, false, true, -5276985, "", false));
-            // Only ids 44–46, the plain vibrated concrete slabs, set canBeAfterPavementLayer to
+            // Only ids 44–46, the plain vibrated concrete slabs, set canHavePins to
             // true. The lean concrete HM, id 47, leaves it false.
             Materiales.Add(new Material44(44, "Hormigón Vibrado en Masa HF-4,5", "HV-HF4,5", false, true, true, false, true, -7719038, "", true));
             Materiales.Add(new Material45(45, "Hormigón Vibrado en Masa HF-4,0", "HV-HF4,0", false, true, true, false, true, -5421661, "", true));

@@ -11,8 +11,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material0: Material
 	{
-		public Material0(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material0(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		/// <summary>
 		/// This is the copy constructor used by CloneMe.
 		/// </summary>
@@ -99,8 +99,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material1: Material
 	{
-		public Material1(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material1(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material1(Material material)
 			:base(material) { }
 		
@@ -165,8 +165,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material5: Material
 	{
-		public Material5(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material5(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material5(Material material)
 			:base(material) { }
 		
@@ -235,8 +235,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material6: Material
 	{
-		public Material6(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material6(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material6(Material material)
 			:base(material) { }
 		
@@ -306,8 +306,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material7: Material
 	{
-		public Material7(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material7(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material7(Material material)
 			:base(material) { }
 		
@@ -376,8 +376,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material8: Material
 	{
-		public Material8(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material8(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material8(Material material)
 			:base(material) { }
 		
@@ -442,8 +442,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material9: Material
 	{
-		public Material9(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material9(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material9(Material material)
 			:base(material) { }
 		
@@ -508,8 +508,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material10: Material
 	{
-		public Material10(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material10(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material10(Material material)
 			:base(material) { }
 		
@@ -573,8 +573,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material11: Material
 	{
-		public Material11(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material11(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material11(Material material)
 			:base(material) { }
 		
@@ -638,8 +638,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material16: Material
 	{
-		public Material16(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material16(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material16(Material material)
 			:base(material) { }
 		
@@ -707,8 +707,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material12: Material
 	{
-		public Material12(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material12(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material12(Material material)
 			:base(material) { }
 		
@@ -774,8 +774,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material15: Material
 	{
-		public Material15(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material15(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material15(Material material)
 			:base(material) { }
 		
@@ -841,8 +841,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material13: Material
 	{
-		public Material13(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material13(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material13(Material material)
 			:base(material) { }
 		
@@ -905,8 +905,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material36: Material
 	{
-		public Material36(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material36(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material36(Material material)
 			:base(material) { }
 		
@@ -969,8 +969,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material37: Material
 	{
-		public Material37(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material37(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material37(Material material)
 			:base(material) { }
 		
@@ -1033,8 +1033,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material38: Material
 	{
-		public Material38(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material38(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material38(Material material)
 			:base(material) { }
 		
@@ -1097,8 +1097,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material39: Material
 	{
-		public Material39(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material39(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material39(Material material)
 			:base(material) { }
 		
@@ -1163,8 +1163,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material14: Material
 	{
-		public Material14(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material14(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material14(Material material)
 			:base(material) { }
 		
@@ -1231,8 +1231,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material17: Material
 	{
-		public Material17(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material17(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material17(Material material)
 			:base(material) { }
 		
@@ -1301,8 +1301,8 @@ namespace ObvaTec
 	[Serializable]
 	public class Material19: Material
 	{
-		public Material19(int materID, string materialName, string description, bool fileInsertable, bool directorySelectable, bool directoryInsertable, bool visible, bool editable, int customMaterialIndex, string rootDirectory, bool embeded)
-			:base(materID, materialName, description, fileInsertable, directorySelectable, directoryInsertable, visible, editable, customMaterialIndex, rootDirectory, embeded) { }
+		public Material19(int id, string name, string shortname, bool hascbr, bool hasthickness, bool surfaceRought, bool bituminousMaterial, bool calculateAxis, int colorARGB, string doc, bool canHavePins)
+			:base(id, name, shortname, hascbr, hasthickness, surfaceRought, bituminousMaterial, calculateAxis, colorARGB, doc, canHavePins) { }
 		protected Material19(Material material)
 			:base(material) { }
 		
