@@ -98,14 +98,14 @@ namespace ObdeRix
 
         public override String ToString()
         {
-            String[] m_sLayers = new String[m_lLayerDescription.Count];
+            String[] layers = new String[m_lLayerDescription.Count];
             int i = 0;
             foreach (LayerDescription ldLayer in this.m_lLayerDescription)
             {
-                m_sLayers[i++] = ldLayer.ToString();
+                layers[i++] = ldLayer.ToString();
             }
             // Layers are joined with '#', e.g. "3;8;0.2#5;15;0.3".
-            return String.Join("#", m_sLayers);
+            return String.Join("#", layers);
         }
 
         public void FromString(String s)

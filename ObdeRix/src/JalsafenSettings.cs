@@ -450,9 +450,9 @@ namespace ObdeRix
             m_stretchModelConcrete = new Stretch(m_projectModelConcrete);
             m_stretchModelConcrete.KPStart = new KilometricPoint();
             m_stretchModelConcrete.KPEnd = new KilometricPoint();
-            ConcretePavement concreteProperties = new ConcretePavement(m_stretchModelConcrete);
-            concreteProperties.MaterialPavementID = this.ConcretePavementMaterial;
-            m_stretchModelConcrete.SetPavement(concreteProperties);
+            ConcretePavement concretePavement = new ConcretePavement(m_stretchModelConcrete);
+            concretePavement.MaterialPavementID = this.ConcretePavementMaterial;
+            m_stretchModelConcrete.SetPavement(concretePavement);
             m_substretchModelConcrete = new Substretch(m_stretchModelConcrete);
             m_substretchModelConcrete.KPStart = new KilometricPoint();
             m_substretchModelConcrete.KPEnd = new KilometricPoint();

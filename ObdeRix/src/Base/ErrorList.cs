@@ -71,11 +71,11 @@ namespace ObdeRix.Base
         {            
             if (obj is Notification)
             {
-                Notification comparer = obj as Notification;
+                Notification other = obj as Notification;
 
-                return comparer.ErrorType == this.ErrorType && comparer.ElementAffected == this.ElementAffected &&
-                       comparer.LayerAffected == this.LayerAffected && comparer.HelpID == this.HelpID &&
-                       comparer.ShowInReport == this.ShowInReport && comparer.Description == this.Description;
+                return other.ErrorType == this.ErrorType && other.ElementAffected == this.ElementAffected &&
+                       other.LayerAffected == this.LayerAffected && other.HelpID == this.HelpID &&
+                       other.ShowInReport == this.ShowInReport && other.Description == this.Description;
             }
             return false;
         }
@@ -102,9 +102,9 @@ namespace ObdeRix.Base
         {
             Notification test = new Notification(type, elementAffected, layerAffected, description, showInReport, helpID);
                     
-            foreach (Notification self in m_errorList)
+            foreach (Notification existing in m_errorList)
             {
-                if (self.Equals(test))
+                if (existing.Equals(test))
                     return; 
             }
 

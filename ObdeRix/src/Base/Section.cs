@@ -316,10 +316,10 @@ namespace ObdeRix.Base
         public override DSCalcModel CalcData
         {
             get {
-                DSCalcModel olddsCalc = null;
+                DSCalcModel dsCalc = null;
                 if (HasCalcData)
                 {
-                    olddsCalc = new DSCalcModel();
+                    dsCalc = new DSCalcModel();
                     int layerpos;
                     double currentHeight;
                     foreach (DaldeVex.Bousquinet model in m_calcStrategy.ElasticModels)
@@ -333,7 +333,7 @@ namespace ObdeRix.Base
 
                                 if (model.ECargas == DaldeVex.LoadingType.Single)
                                 {
-                                    DSCalcModel.DTStressSimpleRow sr = olddsCalc.DTStressSimple.NewRow() as DSCalcModel.DTStressSimpleRow;
+                                    DSCalcModel.DTStressSimpleRow sr = dsCalc.DTStressSimple.NewRow() as DSCalcModel.DTStressSimpleRow;
                                     sr.Young = calclayer.ElastModule / 10;
                                     sr.Poisson = calclayer.PoissonModule;
                                     sr.ModelName = model.Name;
@@ -347,11 +347,11 @@ namespace ObdeRix.Base
                                     sr.TangentialStrain = model.Deft[0, j, layerpos];
                                     sr.VerticalStress = model.Tensores[layerpos].Tension_SigmaZ[0, j] / 10;
                                     sr.TangentialStress = model.Tensores[layerpos].Tension_SigmaR[0, j] / 10;
-                                    olddsCalc.DTStressSimple.Rows.Add(sr);
+                                    dsCalc.DTStressSimple.Rows.Add(sr);
                                 }
                                 else
                                 {
-                                    DSCalcModel.DTStressDoubleRow sr = olddsCalc.DTStressDouble.NewRow() as DSCalcModel.DTStressDoubleRow;
+                                    DSCalcModel.DTStressDoubleRow sr = dsCalc.DTStressDouble.NewRow() as DSCalcModel.DTStressDoubleRow;
                                     sr.Young = calclayer.ElastModule / 10;
                                     sr.Poisson = calclayer.PoissonModule;
                                     sr.ModelName = model.Name;
@@ -373,14 +373,14 @@ namespace ObdeRix.Base
                                     sr.TangentialStress1 = model.Tensores[layerpos].Tension_SigmaT[0, j] / 10;
                                     sr.TangentialStress2 = (model.Tensores[layerpos].Tension_SigmaT[0, j] + model.Tensores[layerpos].Tension_SigmaT[2, j]) / 10;
                                     sr.TangentialStress3 = model.Tensores[layerpos].Tension_SigmaT[1, j] * 2 / 10;
-                                    olddsCalc.DTStressDouble.Rows.Add( sr );
+                                    dsCalc.DTStressDouble.Rows.Add( sr );
                                 }
                             }
                             layerpos++;
                         }
                     }
                 }
-                return olddsCalc;
+                return dsCalc;
             }
         }
 
@@ -389,9 +389,9 @@ namespace ObdeRix.Base
             RenameLayers();
         }
 
-        internal void SetCalcValid(bool p, MessageResult message)
+        internal void SetCalcValid(bool valid, MessageResult message)
         {
-            m_bCalcValid = p;
+            m_bCalcValid = valid;
             m_messageResult = message;
         }
 

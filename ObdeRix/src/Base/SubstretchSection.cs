@@ -9,16 +9,16 @@ namespace ObdeRix.Base
 			get
 			{
 				// Throws InvalidCastException when the container is not a Substretch.
-				Substretch d = (Substretch)(object)Container;
-				return d.Stretch.Project.ErrorList;
+				Substretch substretch = (Substretch)(object)Container;
+				return substretch.Stretch.Project.ErrorList;
 			}
 		}
 		public override TrafficCategory TrafficCategory
 		{
 			get
 			{
-				Substretch d = (Substretch)(object)Container;
-				return d.Stretch.Traffic.TrafficCategory;
+				Substretch substretch = (Substretch)(object)Container;
+				return substretch.Stretch.Traffic.TrafficCategory;
 			}
 		}
 		public override string Name
@@ -48,10 +48,10 @@ namespace ObdeRix.Base
 		{
 			base.Soil();
 
-			Substretch d = (Substretch)(object)m_container;
-			d.Soil();
-			if (d.Stretch != null && d.Stretch.Pavement != null)
-				d.Stretch.Pavement.Soil();
+			Substretch substretch = (Substretch)(object)m_container;
+			substretch.Soil();
+			if (substretch.Stretch != null && substretch.Stretch.Pavement != null)
+				substretch.Stretch.Pavement.Soil();
 		}
 		public override bool Equals(object obj)
 		{
@@ -111,19 +111,19 @@ namespace ObdeRix.Base
 					(m_Platform == PlatformType.EmbankmentLess2m || m_Platform == PlatformType.EmbankmentLess2mWhithGroundEnhacement ||
 						m_Platform == PlatformType.DisassembleWhithGroundEnhacement))
 				{
-					int rows;
+					int sublayers;
 					// Thickness is in cm. For example, 45 gives 2 sublayers of 22.5, 60 gives
 					// Round(2.4) = 2 of 30, and 90 gives Round(3.6) = 4 of 22.5. Math.Round rounds
 					// halves to even, so 62.5 gives 2.
 					if (layer.Thick < 40)
-						rows = 1;
+						sublayers = 1;
 					else if (layer.Thick < 50)
-						rows = 2;
-					else rows = (int)System.Math.Round(layer.Thick / 25);
+						sublayers = 2;
+					else sublayers = (int)System.Math.Round(layer.Thick / 25);
 
 					// Equal slices, so the sublayers always add back up to the original thickness.
-					double thick = layer.Thick / rows;
-					for (int i = 0; i < rows; i++)
+					double thick = layer.Thick / sublayers;
+					for (int i = 0; i < sublayers; i++)
 					{
 						Layer newlayer = layer.CloneMe();
 						newlayer.Thick = thick;
@@ -141,17 +141,17 @@ namespace ObdeRix.Base
 				// never removed.
 				for (int i = m_lDesignLayers.Count - 2; i > 0; i--)
 				{
-					Layer y = m_lDesignLayers[i], lower_layer = m_lDesignLayers[i - 1];
-					if (y.HasThickness &&
-						y.IDMaterial == lower_layer.IDMaterial &&
-						y.Material.YoungModule == lower_layer.Material.YoungModule &&
-						y.Material.PoissonModule == lower_layer.Material.PoissonModule &&
-						y.CBR == lower_layer.CBR &&
-						y.Zone == lower_layer.Zone)
+					Layer layer = m_lDesignLayers[i], lower_layer = m_lDesignLayers[i - 1];
+					if (layer.HasThickness &&
+						layer.IDMaterial == lower_layer.IDMaterial &&
+						layer.Material.YoungModule == lower_layer.Material.YoungModule &&
+						layer.Material.PoissonModule == lower_layer.Material.PoissonModule &&
+						layer.CBR == lower_layer.CBR &&
+						layer.Zone == lower_layer.Zone)
 					{
-						if (y.Zone == LayerZone.EmbankmentCore || y.Zone == LayerZone.GroundEnhacement)
+						if (layer.Zone == LayerZone.EmbankmentCore || layer.Zone == LayerZone.GroundEnhacement)
 						{
-							lower_layer.Thick += y.Thick;
+							lower_layer.Thick += layer.Thick;
 							m_lDesignLayers.RemoveAt(i);
 						}
 					}

@@ -49,7 +49,7 @@ namespace ObdeRix.Design
             List<String> sSection = new List<string>();
             BeginTopDown(1);
             Layer tyLayer;
-            Boolean bFlag = false;
+            Boolean bHotBituminousRun = false;
             TrafficCategory tyTraffic = ((AsphaltPavement)
                 m_sectionPavement.Container).Stretch.Traffic.TrafficCategory;
             while ((tyLayer = NextLayer()) != null)
@@ -58,13 +58,13 @@ namespace ObdeRix.Design
                 // layer is not skipped.
                 while (tyLayer != null && m_sHotBituminousMaterials.Contains(tyLayer.Material.ShortName))
                 {
-                    bFlag = true;
+                    bHotBituminousRun = true;
                     tyLayer = NextLayer();
                 }
-                if (bFlag == true)
+                if (bHotBituminousRun == true)
                 {
                     sSection.Add("MBC");
-                    bFlag = false;
+                    bHotBituminousRun = false;
                 }
                 if (tyLayer == null)
                     break;

@@ -30,8 +30,8 @@ namespace ObdeRix.Design
         public override bool Check()
         {
             bool bValid = true;
-            Layer aux;
-            double medpos = 0.0;
+            Layer layer;
+            double depth = 0.0;
             double minLayerThick;
 
             // The container of the foundation section must be a Substretch, or this cast throws.
@@ -63,16 +63,16 @@ namespace ObdeRix.Design
             // Checks every layer whose top lies above the minimum depth. Example, High (70) with
             // layers of 30, 30, 30 and 30: the layers starting at 0, 30 and 60 are checked, and
             // the loop stops at 90.
-            while ((aux = NextLayerWhithThick()) != null && medpos < minLayerThick)
+            while ((layer = NextLayerWhithThick()) != null && depth < minLayerThick)
             {
-                if (m_sInvalidMateials.Contains(aux.Material.ShortName))
+                if (m_sInvalidMateials.Contains(layer.Material.ShortName))
                 {
-                    string text = string.Format(Resources.sErrorMaterialNotValidTopFoundation, aux.Material.Name, minLayerThick);
+                    string text = string.Format(Resources.sErrorMaterialNotValidTopFoundation, layer.Material.Name, minLayerThick);
                     bValid = false;
-                    ErrorList.AddError(ErrorType.Error, aux.Section, aux, text, true, Resources.sHelpMaterialTopFoundation);
+                    ErrorList.AddError(ErrorType.Error, layer.Section, layer, text, true, Resources.sHelpMaterialTopFoundation);
                 }
                 // The running depth is measured to the top of the next layer.
-                medpos += aux.Thick;
+                depth += layer.Thick;
             }
 
             return bValid;
