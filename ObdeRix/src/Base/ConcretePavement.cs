@@ -237,8 +237,6 @@ namespace ObdeRix.Base
                 }
 
                 double axis = Stretch.Traffic.CalculationAxes;
-                TrafficCategory tcCalcCategory;
-                tcCalcCategory = m_trafficCategoryCalc;
                 // Materials that cannot have pins are treated as reinforced concrete and are
                 // always calculated as if pinned, whatever the Pins setting says.
                 bool pins = m_materialPavement.CanHavePins ? m_bPins : true;
@@ -248,7 +246,7 @@ namespace ObdeRix.Base
                 {
                     // One thickness is calculated and written to the slab layer of every section,
                     // because all sections share the same support material and traffic.
-                    dblThickness = Thickness(axis, tcCalcCategory, finalmaterial, m_bBorder, m_materialPavement, pins, reinforcedConcrete);
+                    dblThickness = Thickness(axis, m_trafficCategoryCalc, finalmaterial, m_bBorder, m_materialPavement, pins, reinforcedConcrete);
                     foreach(ConcreteSection section in m_sections)
                     {
                         section.Layers[0].IDMaterial = m_materialPavement.ID;

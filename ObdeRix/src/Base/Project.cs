@@ -939,7 +939,7 @@ namespace ObdeRix.Base
 			// el factor de seguridad solo se almacena en el cimiento del firme
 			if (substretch==null && stretch.Pavement is AsphaltPavement && stretch.Pavement.IsValid)
 			{
-				MessageResultSafetyFactor msg = (stretch.Pavement as AsphaltPavement).Section.MessageResult as MessageResultSafetyFactor;
+				MessageResultSafetyFactor msg = stretch.Pavement.Section.MessageResult as MessageResultSafetyFactor;
 				dSafetyFactor = msg.SafetyFactor;
 				sSafetyParameter = msg.SafetyParameter;
 				sSafetyReference = msg.SafetyReference;
@@ -1080,16 +1080,14 @@ namespace ObdeRix.Base
 			// round. index must be a valid position.
 			if (index>0)
 			{
-				KilometricPoint nk = m_stretchs[index-1].KPEnd;
-				if (nk.Value!=m_stretchs[index].KPStart.Value)
+				if (m_stretchs[index-1].KPEnd.Value!=m_stretchs[index].KPStart.Value)
 				{
 					m_stretchs[index-1].KPEnd = m_stretchs[index].KPStart;
 				}
 			}
 			if (index<m_stretchs.Count-1)
 			{
-				KilometricPoint nk = m_stretchs[index+1].KPStart;
-				if (nk.Value!=m_stretchs[index].KPEnd.Value)
+				if (m_stretchs[index+1].KPStart.Value!=m_stretchs[index].KPEnd.Value)
 				{
 					m_stretchs[index+1].KPStart = m_stretchs[index].KPEnd;
 				}

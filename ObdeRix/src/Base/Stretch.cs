@@ -495,8 +495,7 @@ namespace ObdeRix.Base
       //Ajustamos el inicial
       if(index > 0)
       {
-        KilometricPoint k = m_substretchs[index-1].KPEnd;
-        if(k.Value != m_substretchs[index].KPStart.Value)
+        if(m_substretchs[index-1].KPEnd.Value != m_substretchs[index].KPStart.Value)
         {
           // The previous substretch end follows the changed start, so that neighbour changes
           // length rather than the edited one.
@@ -513,8 +512,7 @@ namespace ObdeRix.Base
       //Ajustamos el final
       if(index < m_substretchs.Count - 1)
       {
-        KilometricPoint k = m_substretchs[index + 1].KPStart;
-        if(k.Value != m_substretchs[index].KPEnd.Value)
+        if(m_substretchs[index + 1].KPStart.Value != m_substretchs[index].KPEnd.Value)
         {
           // Likewise the next substretch start follows this end; e.g. changing substretch 1 end
           // from 3+000 to 3+200 moves substretch 2 start to 3+200.

@@ -9,7 +9,7 @@ namespace ObdeRix.Base
 			get
 			{
 				// Throws InvalidCastException when the container is not a Substretch.
-				Substretch substretch = (Substretch)(object)Container;
+				Substretch substretch = (Substretch)Container;
 				return substretch.Stretch.Project.ErrorList;
 			}
 		}
@@ -17,7 +17,7 @@ namespace ObdeRix.Base
 		{
 			get
 			{
-				Substretch substretch = (Substretch)(object)Container;
+				Substretch substretch = (Substretch)Container;
 				return substretch.Stretch.Traffic.TrafficCategory;
 			}
 		}
@@ -48,7 +48,7 @@ namespace ObdeRix.Base
 		{
 			base.Soil();
 
-			Substretch substretch = (Substretch)(object)m_container;
+			Substretch substretch = (Substretch)m_container;
 			substretch.Soil();
 			if (substretch.Stretch != null && substretch.Stretch.Pavement != null)
 				substretch.Stretch.Pavement.Soil();

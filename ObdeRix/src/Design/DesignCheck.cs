@@ -35,7 +35,7 @@ namespace ObdeRix.Design
 
         private Section CheckedSection
         {
-            get { return m_sectionPavement != null ? (Section)m_sectionPavement : m_sectionFoundation; }
+            get { return m_sectionPavement != null ? m_sectionPavement : m_sectionFoundation; }
         }
 
         /// <summary>

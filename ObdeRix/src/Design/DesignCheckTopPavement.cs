@@ -115,8 +115,7 @@ namespace ObdeRix.Design
                     bOk = true;
                     sMaterialName = tyBottom1.Material.ShortName;
                     dThick = tyBottom1.Thick;
-                    TrafficCategory tyTraffic2 = ((AsphaltPavement)(m_sectionPavement.Container)).Stretch.Traffic.TrafficCategory;
-                    switch (tyTraffic2)
+                    switch (tyTraffic)
                     {
                         case TrafficCategory.T00:
                         case TrafficCategory.T0:
