@@ -75,14 +75,15 @@ namespace TALVINOR.Controls
 
 		public delegate void TrafficDelegate( object sender, TrafficEventArgs e );
 
-		private TrafficDelegate d;
+		private TrafficDelegate m_changeTrafficTypeHandlers;
 		/// <summary>
-		/// Handlers are kept in the field d so that ChangeTrafficType can invoke them directly.
+		/// Handlers are kept in the field m_changeTrafficTypeHandlers so that ChangeTrafficType can
+		/// invoke them directly.
 		/// </summary>
 		public event TrafficDelegate OnChangeTrafficType
 		{
-			add { d = ( TrafficDelegate )System.Delegate.Combine( d, value ); }
-			remove { d = ( TrafficDelegate )System.Delegate.Remove( d, value ); }
+			add { m_changeTrafficTypeHandlers = ( TrafficDelegate )System.Delegate.Combine( m_changeTrafficTypeHandlers, value ); }
+			remove { m_changeTrafficTypeHandlers = ( TrafficDelegate )System.Delegate.Remove( m_changeTrafficTypeHandlers, value ); }
 		}
 
 		#endregion
@@ -252,15 +253,15 @@ namespace TALVINOR.Controls
 				this.m_iTrafficTypeSelectedIndex = selectedTraffic;
 
 				// disparar evento indicando que cambia el tipo de tráfico
-				if( this.d != null )
+				if( this.m_changeTrafficTypeHandlers != null )
 				{
 					if( this.m_iTrafficTypeSelectedIndex == 0 )
 					{
-						this.d( this, new TrafficEventArgs( TrafficCalcType.LinearCalc ) );
+						this.m_changeTrafficTypeHandlers( this, new TrafficEventArgs( TrafficCalcType.LinearCalc ) );
 					}
 					else
 					{
-						this.d( this, new TrafficEventArgs( TrafficCalcType.NoCalc ) );
+						this.m_changeTrafficTypeHandlers( this, new TrafficEventArgs( TrafficCalcType.NoCalc ) );
 					}
 
 					// hacer el recálculo
