@@ -329,7 +329,7 @@ namespace TALVINOR
 
         #region Eventos de control activo
 
-        void tempControl_OnChangePlatformType(object sender, UCSubstretch.SubstretchEventArgs e)
+        void m_activeControl_OnChangePlatformType(object sender, UCSubstretch.SubstretchEventArgs e)
         {
             JalsafenTreeNode w_node = m_documentTree.GetNodeElement(m_activeData);
 
@@ -350,7 +350,7 @@ namespace TALVINOR
             }
         }
 
-        void DisplayManager_OnChangeTrafficType(object sender, UCTraffic.TrafficEventArgs e)
+        void m_activeControl_OnChangeTrafficType(object sender, UCTraffic.TrafficEventArgs e)
         {
             JalsafenTreeNode w_node = m_documentTree.GetNodeElement(m_activeData);
             //Esto toca en el modelo hijos y padres
@@ -517,9 +517,9 @@ namespace TALVINOR
                     m_activeControl.OnAskForRecalc -= new JalsafenControl.DoRecalcDelegate(m_activeControl_OnAskForRecalc);
                     m_activeControl.OnAskForSaveState -= new JalsafenControl.SaveStateDelegate(m_activeControl_OnAskForSaveState);
                     if (formType == typeof(UCTraffic))
-                        (m_activeControl as UCTraffic).OnChangeTrafficType -= new UCTraffic.TrafficDelegate(DisplayManager_OnChangeTrafficType);
+                        (m_activeControl as UCTraffic).OnChangeTrafficType -= new UCTraffic.TrafficDelegate(m_activeControl_OnChangeTrafficType);
                     if (formType == typeof(UCSubstretch))
-                        (m_activeControl as UCSubstretch).OnChangePlatformType -= new UCSubstretch.SubstretchDelegate(tempControl_OnChangePlatformType);
+                        (m_activeControl as UCSubstretch).OnChangePlatformType -= new UCSubstretch.SubstretchDelegate(m_activeControl_OnChangePlatformType);
                 }
             }
             catch
@@ -528,9 +528,9 @@ namespace TALVINOR
             m_activeControl.OnAskForRecalc += new JalsafenControl.DoRecalcDelegate(m_activeControl_OnAskForRecalc);
             m_activeControl.OnAskForSaveState += new JalsafenControl.SaveStateDelegate(m_activeControl_OnAskForSaveState);
             if (formType == typeof(UCTraffic))
-                (m_activeControl as UCTraffic).OnChangeTrafficType += new UCTraffic.TrafficDelegate(DisplayManager_OnChangeTrafficType);
+                (m_activeControl as UCTraffic).OnChangeTrafficType += new UCTraffic.TrafficDelegate(m_activeControl_OnChangeTrafficType);
             if (formType == typeof(UCSubstretch))
-                (m_activeControl as UCSubstretch).OnChangePlatformType += new UCSubstretch.SubstretchDelegate(tempControl_OnChangePlatformType);
+                (m_activeControl as UCSubstretch).OnChangePlatformType += new UCSubstretch.SubstretchDelegate(m_activeControl_OnChangePlatformType);
             // The active element is set before InitializeData so that handlers fired during
             // initialization see the new element.
             m_activeData = elemnent;

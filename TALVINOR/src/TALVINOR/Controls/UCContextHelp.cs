@@ -113,7 +113,7 @@ namespace TALVINOR.Controls
                 // Setting null only drops the reference. Each non-null assignment adds one more
                 // ShowTask handler.
                 if (m_taskManager != null)
-                    m_taskManager.ShowTask += new ShowTaskDelegate(m_displayManager_ShowTask);
+                    m_taskManager.ShowTask += new ShowTaskDelegate(m_taskManager_ShowTask);
             }
             get
             {
@@ -130,7 +130,7 @@ namespace TALVINOR.Controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="args"></param>
-        void m_displayManager_ShowTask(object sender, ShowTasksEventArgs args)
+        void m_taskManager_ShowTask(object sender, ShowTasksEventArgs args)
         {
             //Establecer el objeto de scripting asociado y el nombre de la tarea
             m_objectScripting = args.ObjectScripting;
