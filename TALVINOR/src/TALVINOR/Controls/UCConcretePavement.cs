@@ -201,17 +201,17 @@ namespace TALVINOR.Controls
         {
             Panel pnContainer = (Panel)sender;
 
-            GraphicsPath m_path = new GraphicsPath();
+            GraphicsPath path = new GraphicsPath();
             int iRadius = 10;
             // The frame starts at y 15, behind the radio button at the top, and sits 4 px in from
             // the other edges.
-            m_path.AddArc(new Rectangle(4, 15, iRadius, iRadius), 180, 90);
-            m_path.AddArc(new Rectangle(pnContainer.Width - 4 - iRadius, 15, iRadius, iRadius), 270, 90);
-            m_path.AddArc(new Rectangle(pnContainer.Width - 4 - iRadius, pnContainer.Height - 4 - iRadius, iRadius, iRadius), 0, 90);
-            m_path.AddArc(new Rectangle(4, pnContainer.Height - 4 - iRadius, iRadius, iRadius), 90, 90);
-            m_path.CloseFigure();
+            path.AddArc(new Rectangle(4, 15, iRadius, iRadius), 180, 90);
+            path.AddArc(new Rectangle(pnContainer.Width - 4 - iRadius, 15, iRadius, iRadius), 270, 90);
+            path.AddArc(new Rectangle(pnContainer.Width - 4 - iRadius, pnContainer.Height - 4 - iRadius, iRadius, iRadius), 0, 90);
+            path.AddArc(new Rectangle(4, pnContainer.Height - 4 - iRadius, iRadius, iRadius), 90, 90);
+            path.CloseFigure();
 
-            e.Graphics.DrawPath(Pens.RoyalBlue, m_path);
+            e.Graphics.DrawPath(Pens.RoyalBlue, path);
         }
 
         void rbSelect_CheckedChanged(object sender, EventArgs e)
