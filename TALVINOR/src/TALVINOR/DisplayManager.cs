@@ -870,7 +870,7 @@ namespace TALVINOR
             {
                 m_taskManager.DoShowTask(formType.Name,this);
                 m_navigationPanel.Title = elemnent.Path;
-                m_navigationPanel.SetControl((JalsafenControl)CreateForm(formType, elemnent));
+                m_navigationPanel.SetControl(CreateForm(formType, elemnent));
                 // In project-wide mode the grid does not depend on the selection, so it is not
                 // reloaded here.
                 if(ShowAllErrors==false)

@@ -173,7 +173,7 @@ namespace TALVINOR
             // Pairs of equal positions cancel out, and {1,2} hashes like {3}.
             int combinedhash = m_iSelectedNode;
             foreach (int i in m_expandedNodes)
-                combinedhash ^= (i as object).GetHashCode();
+                combinedhash ^= i.GetHashCode();
             return combinedhash;
         }
 

@@ -151,8 +151,7 @@ namespace TALVINOR.Controls {
             node.ProjectElement = substretch;
 
 
-            // The explicit cast throws if Section is not a Section instance.
-            if (((Section)substretch.Section).Platform != PlatformType.ExistingPavement)
+            if (substretch.Section.Platform != PlatformType.ExistingPavement)
             {
                 ((JalsafenTreeNode) node.Nodes[0]).ProjectElement = substretch.Section;
             }
@@ -344,7 +343,7 @@ namespace TALVINOR.Controls {
 
         internal JalsafenTreeNode GetNodeElement(ObdeRix.ProjectElementBase elementbase) {
             var project = treeData.Nodes[0] as JalsafenTreeNode;
-            return (JalsafenTreeNode)project.RecurseFind(elementbase);
+            return project.RecurseFind(elementbase);
         }
 
         internal void SelectElement(ObdeRix.ProjectElementBase peChild) {

@@ -246,7 +246,7 @@ namespace TALVINOR.Controls
                     //Actualizar iconos en control available layers
                     for (int pos = panelContent.Controls.Count - 1; pos >= 0; pos--)
                     {
-                        if (panelContent.Controls[pos] as UCLayer is UCLayer)
+                        if (panelContent.Controls[pos] is UCLayer)
                             (panelContent.Controls[pos] as UCLayer).UpdateIcon();
                     }
                 }

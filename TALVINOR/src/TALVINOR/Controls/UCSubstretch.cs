@@ -245,7 +245,7 @@ namespace TALVINOR.Controls {
             // Setting SelectedIndex from code raises SelectedIndexChanged, which updates the
             // picture, but not SelectionChangeCommitted, so loading data records no undo step.
             if (m_substretchRef.Section != null) {
-                comboPlatformType.SelectedIndex = (int)( m_substretchRef.Section as Section ).Platform;
+                comboPlatformType.SelectedIndex = (int)m_substretchRef.Section.Platform;
             }
         }
 
@@ -271,12 +271,12 @@ namespace TALVINOR.Controls {
             if (m_substretchRef.Section == null ) {
                 return false;
             }
-            if ( (int) ( m_substretchRef.Section as Section ).Platform == comboPlatformType.SelectedIndex) {
+            if ( (int) m_substretchRef.Section.Platform == comboPlatformType.SelectedIndex) {
                 return false;
             }
-            ( m_substretchRef.Section as Section ).Platform = (PlatformType) comboPlatformType.SelectedIndex;
+            m_substretchRef.Section.Platform = (PlatformType) comboPlatformType.SelectedIndex;
             int layerCount = 0;
-            switch (( m_substretchRef.Section as Section ).Platform) {
+            switch (m_substretchRef.Section.Platform) {
                 case PlatformType.Disassemble:
                     layerCount = 2;
                     break;
@@ -294,7 +294,7 @@ namespace TALVINOR.Controls {
                     break;
                 // Clears all layers and leaves layerCount at 0, so the loop below adds none.
                 case PlatformType.ExistingPavement:
-                    ( m_substretchRef.Section as Section ).Layers.Clear();
+                    m_substretchRef.Section.Layers.Clear();
                     break;
                 default:
                     layerCount = 1;
@@ -302,12 +302,12 @@ namespace TALVINOR.Controls {
             }
             // Only adds layers at index 0 until the minimum is met and never removes any. For
             // example, a section with 4 layers switched to Desmonte keeps all 4.
-            while (( m_substretchRef.Section as Section ).Layers.Count < layerCount)
-                ( m_substretchRef.Section as Section ).InsertLayer( 0, -1, 0, 0 );
+            while (m_substretchRef.Section.Layers.Count < layerCount)
+                m_substretchRef.Section.InsertLayer( 0, -1, 0, 0 );
 
             // Raised after the layers are adjusted, so listeners see the final layer set.
             if (OnChangePlatformType != null) {
-                OnChangePlatformType( this, new SubstretchEventArgs( ( m_substretchRef.Section as Section ).Platform ) );
+                OnChangePlatformType( this, new SubstretchEventArgs( m_substretchRef.Section.Platform ) );
             }
 
             return true;
