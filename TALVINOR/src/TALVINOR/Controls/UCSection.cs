@@ -312,11 +312,11 @@ namespace TALVINOR.Controls
         {
             // The row step is the control height plus 2 px, and MoveDownLayer must use the same
             // step.
-            uclayerTemp.Top = uclayerTemp.Top - (uclayerTemp.Height + 2);
+            uclayerTemp.Top = uclayerTemp.Top - (uclayerTemp.Height + c_iControlsMargin);
         }
         private void MoveDownLayer(UCLayer uclayerTemp)
         {
-            uclayerTemp.Top = uclayerTemp.Top + (uclayerTemp.Height + 2);
+            uclayerTemp.Top = uclayerTemp.Top + (uclayerTemp.Height + c_iControlsMargin);
         }
 
         #endregion
