@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using ObdeRix;
@@ -86,6 +87,26 @@ namespace Tests
             Assert.Equal("Desde la línea de órdenes", m_dm.GetCurrentProject().ProjectName);
             Assert.Equal("I C A F I R - 2 0 0 6 - [" + path + "]", m_form.Text);
             Assert.IsType<UCProject>(Panel);
+        }
+
+        [Serializable]
+        private class Marker
+        {
+            public static bool Built;
+            [OnDeserialized]
+            private void Done(StreamingContext context) { Built = true; }
+        }
+
+        // A file that holds a type no project holds is refused before that type is built.
+        [Fact]
+        public void OpeningAFileOfOtherTypes_BuildsNoneOfThem()
+        {
+            string path = Path.Combine(m_dir, "ajeno.jalsafen");
+            using (Stream stream = File.Create(path))
+                new BinaryFormatter().Serialize(stream, new Marker());
+
+            Assert.Throws<SerializationException>(() => new IOManager().GetCompleteProject(path));
+            Assert.False(Marker.Built);
         }
 
         [Fact]

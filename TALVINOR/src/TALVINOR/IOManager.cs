@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using WELDAVIK;
 using ObdeRix;
@@ -110,6 +111,7 @@ namespace TALVINOR
             CompleteProject completeproject;
             Stream openfileStream = File.Open(path,FileMode.Open);
             BinaryFormatter bFormatter = new BinaryFormatter();
+            bFormatter.Binder = new ProjectBinder();
             completeproject = (CompleteProject)bFormatter.Deserialize(openfileStream);
             openfileStream.Close();
 
@@ -125,6 +127,7 @@ namespace TALVINOR
             CompleteProject completeproject;
             Stream openfileStream = File.Open(path, FileMode.Open);
             BinaryFormatter bFormatter = new BinaryFormatter();
+            bFormatter.Binder = new ProjectBinder();
             completeproject = (CompleteProject)bFormatter.Deserialize(openfileStream);
             openfileStream.Close();
 
@@ -203,6 +206,30 @@ namespace TALVINOR
                 {
                     OnRecentFilesChanged(this,new EventArgs());
                 }
+            }
+        }
+        /// <summary>
+        /// Un fichero de proyecto sólo construye los tipos que un proyecto guarda: los del programa,
+        /// sus listas y Color. Cualquier otro tipo hace fallar la lectura.
+        /// </summary>
+        private class ProjectBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Assembly.Load(assemblyName).GetType(typeName, true);
+                if (!IsProjectType(type))
+                    throw new SerializationException("Tipo no admitido en un proyecto: " + type.FullName);
+                return type;
+            }
+            private static bool IsProjectType(Type type)
+            {
+                if (type.IsArray)
+                    return IsProjectType(type.GetElementType());
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                    return IsProjectType(type.GetGenericArguments()[0]);
+                string sAssembly = type.Assembly.GetName().Name;
+                return type.IsPrimitive || type == typeof(System.Drawing.Color) || sAssembly == "TALVINOR"
+                    || sAssembly == "ObdeRix" || sAssembly == "ObvaTec" || sAssembly == "DaldeVex";
             }
         }
         #endregion
