@@ -163,7 +163,7 @@ namespace Tests
         }
 
         // WELDAVIK.Security: login and permission checks go over the bus to the Security provider, which asks the
-        // database service (here a provider registered by the test).
+        // database service (here a provider registered by the test). A user built after login leaves the logged-in one.
         [Fact]
         public void LoginAndPermissionCheckAnsweredThroughTheBus()
         {
@@ -195,6 +195,8 @@ namespace Tests
                 Assert.True(u.Can("Editar"));
                 Assert.False(u.Can("Borrar"));
                 Assert.Contains("exec dbo.security_checkAccess 7 ,'Borrar'", sql);
+                new User(3, "Otro");
+                Assert.Same(u, User.Instance);
             }
             finally
             {

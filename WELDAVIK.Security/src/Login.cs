@@ -12,6 +12,7 @@ namespace WELDAVIK.Security
 			{
 			    // Cargar permisos
 				User usr = (User)req.Answer;
+				User.Instance = usr;
                 req = ServiceManager.ProcessRequest(ServiceType.UserAccess, usr.ID, "AdminMode");
                 if (req.Result == Request.RequestResult.NoErrors && req.Answer!=null)
                 {

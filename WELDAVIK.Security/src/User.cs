@@ -17,6 +17,9 @@ namespace WELDAVIK.Security
 			get {
 				return me;
 			}
+			internal set {
+				me = value;
+			}
 		}
 				
 		public string Nombre
@@ -75,7 +78,6 @@ namespace WELDAVIK.Security
 		/// </summary>
 		public User( int id,string nombre)
 		{
-			me = this;
             m_sNombre = nombre;
             m_idUsuario = id;
             m_bIsAdmin = false;
