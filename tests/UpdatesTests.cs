@@ -102,7 +102,8 @@ namespace Tests
             Assert.False(gotoUrl);
         }
 
-        // The tray control's asynchronous check: an unreachable server is reported through OnCheckVersion.
+        // The tray control's asynchronous check: an unreachable server is reported through OnCheckVersion,
+        // and its "Ir a URL" item then opens nothing.
         // The response callback is posted to this thread's WinForms context, so the wait pumps messages.
         [Fact]
         public void AsyncCheckReportsAnUnreachableServer()
@@ -119,6 +120,7 @@ namespace Tests
                 while (result == null && DateTime.Now < end) System.Windows.Forms.Application.DoEvents();
                 Assert.Equal(ProductVersionCheckResult.Unknown, result);
                 Assert.Null(updater.VerLast);
+                updater.StartURL();
             }
         }
 

@@ -227,12 +227,13 @@ namespace WELDAVIK.Windows.Deployment
 		}
 
 		/// <summary>
-		/// m_sUpdatesURL is set only by an Ok check. The URL is opened with the shell's default
-		/// handler.
+		/// m_sUpdatesURL is set only by an Ok check; before one, or after a failed one, nothing is
+		/// opened. The URL is opened with the shell's default handler.
 		/// </summary>
 		public void StartURL()
 		{
-			Process.Start ( m_sUpdatesURL );
+			if ( !String.IsNullOrEmpty( m_sUpdatesURL ) )
+				Process.Start ( m_sUpdatesURL );
 		}
 	}
 }
