@@ -80,6 +80,29 @@ namespace Tests
             finally { RuntimeLogger.LogOn = true; RuntimeLogger.closeFile(); Unregister(logger); File.Delete(file + ".log"); }
         }
 
+        // File logger: a log past MaxLogSize is moved aside, under a numbered name when that minute's name is taken.
+        [Fact]
+        public void FileLoggerRotatesBesideAnEarlierLogOfTheSameMinute()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "runtime-tests-rotate-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "log");
+            foreach (DateTime t in new[] { DateTime.Now, DateTime.Now.AddMinutes(1) })
+                File.WriteAllText(file + "_prev" + t.DayOfYear + "-" + t.Hour + "-" + t.Minute + ".log", "antes");
+            RuntimeLogger logger = new RuntimeLogger();
+            RuntimeLogger.LogFile = file;
+            logger.RegisterAllServices();
+            try
+            {
+                ServiceManager.ProcessRequest(ServiceType.LogError, "uno");
+                RuntimeLogger.MaxLogSize = 10;
+                ServiceManager.ProcessRequest(ServiceType.LogError, "dos");
+                RuntimeLogger.closeFile();
+                Assert.Equal(2, Directory.GetFiles(dir).SelectMany(f => File.ReadAllLines(f)).Count(l => l.EndsWith("uno") || l.EndsWith("dos")));
+            }
+            finally { RuntimeLogger.MaxLogSize = 20000000; RuntimeLogger.closeFile(); Unregister(logger); Directory.Delete(dir, true); }
+        }
+
         // XML settings: a key of config.xml beside the assembly, and that file's name, both registered;
         // the file written by Update reads back the same.
         [Fact]

@@ -354,14 +354,16 @@ namespace WELDAVIK.Runtime.Logger
                     {
                     	String strSource = strLogFileName + ".log";
                     	String strDest = strNewFileName + ".log";
-                    	// Si el fichero ya existe no lo movemos al nuevo.
-                    	if (! File.Exists(strDest))
+                    	// Si el fichero ya existe se numera el nuevo.
+                    	for (int i = 1; File.Exists(strDest); i++)
                     	{
-							File.Move(strSource, strDest);
+                    		strDest = strNewFileName + "_" + i + ".log";
                     	}
+						File.Move(strSource, strDest);
                     }
-                    catch
+                    catch (Exception ee)
                     {
+                        Console.WriteLine("Error moviendo fichero de log:" + ee.ToString());
                     }
                     createLogFile();
                 }
