@@ -92,6 +92,7 @@ namespace Tests
             RuntimeLogger logger = new RuntimeLogger();
             RuntimeLogger.LogFile = file;
             logger.RegisterAllServices();
+            long maxLogSize = RuntimeLogger.MaxLogSize;
             try
             {
                 ServiceManager.ProcessRequest(ServiceType.LogError, "uno");
@@ -100,7 +101,7 @@ namespace Tests
                 RuntimeLogger.closeFile();
                 Assert.Equal(2, Directory.GetFiles(dir).SelectMany(f => File.ReadAllLines(f)).Count(l => l.EndsWith("uno") || l.EndsWith("dos")));
             }
-            finally { RuntimeLogger.MaxLogSize = 20000000; RuntimeLogger.closeFile(); Unregister(logger); Directory.Delete(dir, true); }
+            finally { RuntimeLogger.MaxLogSize = maxLogSize; RuntimeLogger.closeFile(); Unregister(logger); Directory.Delete(dir, true); }
         }
 
         // XML settings: a key of config.xml beside the assembly, and that file's name, both registered;
